@@ -1,0 +1,9 @@
+using System;
+
+namespace Accounting
+{
+    public enum Action
+    {
+        Load
+    }
+}

@@ -1,0 +1,6 @@
+namespace LANDAVEL.Client.EntityModel
+{
+    class CustomersCollectionInfo
+    {
+    }
+}

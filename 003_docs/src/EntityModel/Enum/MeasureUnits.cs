@@ -1,0 +1,12 @@
+namespace LANDAVEL.Client.EntityModel.Enum
+{
+    public enum MeasureUnits
+    {
+        mm,
+        cm,
+        In,
+        Ft,
+        m=10
+    }
+
+}

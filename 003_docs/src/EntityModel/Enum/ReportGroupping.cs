@@ -1,0 +1,8 @@
+namespace LANDAVEL.Client.EntityModel.Enum
+{
+    public enum ReportGroupping
+    {
+        Vin=1,
+        Order,
+    }
+}

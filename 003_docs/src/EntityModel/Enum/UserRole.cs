@@ -1,0 +1,9 @@
+namespace LANDAVEL.Client.EntityModel.Enum
+{
+    public enum UserRole
+    {
+        MasterUser =0,
+        LimitedUser,
+        Distributor
+    }
+}

@@ -1,0 +1,9 @@
+namespace LANDAVEL.Client.EntityModel.Enum
+{
+    public enum WarningLevels
+    {
+        Green = 0,
+        Yellow,
+        Red
+    }
+}

@@ -1,0 +1,10 @@
+namespace LANDAVEL.Client.EntityModel
+{
+    public class HostStat
+    {
+        public string IP { get; set; }
+        public HostStat()
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace LANDAVEL.Client.EntityModel
+{
+    /// <summary>
+    /// Operation progress states enumerator.
+    /// </summary>
+    public enum OperationStates
+    {
+        NotStarted = -1,
+        InProgress = 0,
+        Completed = 1,
+        Rejected = 2,
+        Error = 3,
+        Paused = 4,
+        Continue = 5,
+        Skip = 6,
+    }
+
+}

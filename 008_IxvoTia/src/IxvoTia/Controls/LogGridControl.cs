@@ -1,0 +1,10 @@
+namespace IxvoTia.Controls
+{
+    public enum LANDAVELLogGridMsgType
+    {
+        Information,
+        Error,
+        Warning,
+        Unknown
+    }
+}
