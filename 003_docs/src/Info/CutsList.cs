@@ -19,7 +19,7 @@ namespace LANDAVEL.Client.EntityModel
         }
 
         public int CutsNeeded { get { return _cutsNeeded; } set { _cutsNeeded = value; } }
-        public bool Complete { get { return _cutsNeeded >= this.Count; } }
+        public bool Complete { get { return this.Count >= _cutsNeeded; } }
 
        
         public int NextOrderId { get; set; }

@@ -20,7 +20,7 @@ namespace LANDAVEL.Client.EntityModel
 				{
 					dRet += item.FixedPrice;
 				}
-				if (dRet != this.FixedPriceManual)
+				if (this.FixedPriceManual != 0)
 				{
 					dRet = this.FixedPriceManual;
 				}
@@ -90,8 +90,8 @@ namespace LANDAVEL.Client.EntityModel
 			KeyValuePair<string, double> retVal = new KeyValuePair<string, double>();
 			foreach (KeyValuePair<string, double> priceItem in FilmTypePrices)
 			{
-				bool isCorrect = true;
-				if (priceItem.Key.Length >= materialName.Length)
+				bool isCorrect = priceItem.Key.Length <= materialName.Length;
+				if (isCorrect)
 				{
 					for (int i = 0; i < priceItem.Key.Length; i++)
 					{

@@ -16,7 +16,7 @@ using Accounting.Controls;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.EntityModel.Enum;
-using LANDAVEL.Client.EntityModel.LANDAVELDelegates;
+using static LANDAVEL.Client.EntityModel.LANDAVELDelegates;
 using LANDAVEL.Client.Framework;
 using LANDAVEL.Client.Framework.Helpers;
 using LANDAVEL.Client.Reports.Model.Enum;

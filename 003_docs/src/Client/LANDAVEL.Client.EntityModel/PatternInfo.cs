@@ -244,7 +244,7 @@ namespace LANDAVEL.Client.EntityModel
                     VehicleModel.Make.Name,
                     VehicleModel.Name,
                     VehicleTrimLevel.Name,
-                    SelectedYear == 0 ? Years[1] : SelectedYear,
+                    SelectedYear == 0 ? Years[Years.Count - 1] : SelectedYear,
                     Type.ShortName,
                     FDCode);
             }

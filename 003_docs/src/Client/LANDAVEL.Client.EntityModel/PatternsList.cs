@@ -23,7 +23,10 @@ namespace LANDAVEL.Client.EntityModel
                 { PatternState.NeedClarify, 0 },
                 { PatternState.NeedCut, 0 },
                 { PatternState.NeedKits, 0 },
-                { PatternState.ReadyForImport, 0 }
+                { PatternState.ReadyForImport, 0 },
+                { PatternState.ImportApproved, 0 },
+                { PatternState.ImportRejected, 0 },
+                { PatternState.Error, 0 }
             };
         }
 

@@ -6,7 +6,10 @@ namespace LANDAVEL.Client.EntityModel.Enum
         cm,
         In,
         Ft,
-        m=10
+        m=10,
+        Millimeter = mm,
+        Centimeter = cm,
+        Meter = m
     }
 
 }

@@ -6,6 +6,7 @@ namespace LANDAVEL.Client.EntityModel.Enum
          Percentage = 1,
          Date = 2,
          Currency=3,
-         Number=4
+         Number=4,
+         Fixed = Number
     }
 }

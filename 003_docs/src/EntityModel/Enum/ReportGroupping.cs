@@ -4,5 +4,7 @@ namespace LANDAVEL.Client.EntityModel.Enum
     {
         Vin=1,
         Order,
+        ByVIN = Vin,
+        Invoice = Order,
     }
 }

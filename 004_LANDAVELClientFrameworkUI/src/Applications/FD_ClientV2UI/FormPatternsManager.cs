@@ -1,6 +1,6 @@
 using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.EntityModel.Enum;
-using LANDAVEL.Client.EntityModel.LANDAVELDelegates;
+using static LANDAVEL.Client.EntityModel.LANDAVELDelegates;
 using LANDAVEL.Client.Framework.UI.Properties;
 using LANDAVEL.Client.Config;
 using TalneVan;

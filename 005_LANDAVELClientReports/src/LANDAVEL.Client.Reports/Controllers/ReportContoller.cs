@@ -2,7 +2,7 @@ using System;
 using System.IO;
 
 using LANDAVEL.Client.EntityModel;
-using LANDAVEL.Client.EntityModel.LANDAVELDelegates;
+using static LANDAVEL.Client.EntityModel.LANDAVELDelegates;
 using LANDAVEL.Client.Framework;
 using LANDAVEL.Client.Framework.Interfaces;
 using LANDAVEL.Client.Framework.LocalDataControllers;

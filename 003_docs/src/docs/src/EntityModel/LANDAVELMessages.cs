@@ -97,5 +97,14 @@ namespace LANDAVEL.Client.EntityModel
         LABEL_Information = 5003,
 
         #endregion
+
+        #region Resource keys
+
+        MESSAGE_1000 = 6000,
+        MESSAGE_5000 = 6001,
+        MESSAGE_5003 = 6002,
+        GenericError = 6003,
+
+        #endregion
     }
 }

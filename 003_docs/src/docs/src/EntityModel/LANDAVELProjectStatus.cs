@@ -17,5 +17,7 @@ namespace LANDAVEL.Client.EntityModel
         Closed = 2,
 
         Quick = 3,
+
+        NEW = New,
     }
 }

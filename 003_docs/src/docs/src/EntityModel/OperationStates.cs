@@ -13,6 +13,19 @@ namespace LANDAVEL.Client.EntityModel
         Paused = 4,
         Continue = 5,
         Skip = 6,
+
+        Running = InProgress,
+        Inprogress = InProgress,
+        Starting = InProgress,
+        Initializing = InProgress,
+        ExecutionPending = InProgress,
+        Finished = Completed,
+        Success = Completed,
+        ExecutionComplete = Completed,
+        Failed = Error,
+        FailedWithError = Error,
+        ExecutionFailed = Error,
+        ErrorNotComplete = Error,
     }
 
 }

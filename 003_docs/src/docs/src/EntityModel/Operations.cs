@@ -262,6 +262,9 @@ namespace LANDAVEL.Client.EntityModel
         [Description("Building a report By custom schedule")]
         ReportBuildBySchedule = 503,
 
+        [Description("Building the cut log labor report.")]
+        CutLogLaborReport = 504,
+
         #endregion
 
         #region LANDAVELAdmin

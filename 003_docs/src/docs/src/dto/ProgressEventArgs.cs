@@ -42,6 +42,11 @@ namespace LANDAVEL.Client.EntityModel
             Estimation = TimeSpan.FromMilliseconds(0);
         }
 
+        public ProgressEventArgs(int CurrentProgress)
+            : this(CurrentProgress, null)
+        {
+        }
+
         public ProgressEventArgs(int CurrentProgress, object OutgoingMessage, TimeSpan estimation)
             : this(CurrentProgress, OutgoingMessage)
         {

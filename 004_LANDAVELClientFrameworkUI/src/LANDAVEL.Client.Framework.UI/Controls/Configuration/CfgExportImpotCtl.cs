@@ -1,4 +1,4 @@
-using LANDAVEL.Client.EntityModel.LANDAVELDelegates;
+using static LANDAVEL.Client.EntityModel.LANDAVELDelegates;
 using LANDAVEL.Client.EntityModel.Parameters;
 using Microsoft.Win32;
 using System;

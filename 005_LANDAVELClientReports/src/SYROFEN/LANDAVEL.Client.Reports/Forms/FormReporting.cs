@@ -23,7 +23,7 @@ using LANDAVEL.Client.EntityModel;
 using IxvoTia;
 using System.Diagnostics;
 using LANDAVEL.Client.EntityModel.Enum;
-using LANDAVEL.Client.EntityModel.LANDAVELDelegates;
+using static LANDAVEL.Client.EntityModel.LANDAVELDelegates;
 using LANDAVEL.Client.EntityModel.Model.SchedulingUtilityModels;
 
 namespace LANDAVEL.Client.Reports

@@ -23,6 +23,22 @@ namespace LANDAVEL.Client.EntityModel.Enum
 
         #endregion
 
+        #region Other names of the applications
+
+        Accounting = LANDAVELAccounting,
+        ACCOUNTING = LANDAVELAccounting,
+        Console = LANDAVELClient,
+        Reports = LANDAVELReportingSystem,
+        iGate = FVDIGate,
+        FDPRO = FDPro,
+        UI = 11,
+        ClientV2 = 12,
+        FD_ClientV2UI = 13,
+        Launcher = 14,
+        Nuke = 15,
+
+        #endregion
+
         #region External applications
 
         LANDAVELServer = 50,
@@ -43,7 +59,9 @@ namespace LANDAVEL.Client.EntityModel.Enum
         /// <summary>
         /// Id can be modified by admin via LANDAVEL Admin
         /// </summary>
-        DigitalDesigns3 = 203
+        DigitalDesigns3 = 203,
+
+        PremiumShield = 204
 
         #endregion
 
