@@ -70,19 +70,19 @@ namespace IxvoTia.Controls
                     }
                     if (ctl.GetType() == typeof(CheckBox))
                     {
-                        key.SetValue(ctl.Name, (ctl as CheckBox).Checked, RegistryValueKind.String);
+                        key.SetValue(ctl.Name, (ctl as CheckBox).Checked.ToString(), RegistryValueKind.String);
                     }
                     if (ctl.GetType() == typeof(RadioButton))
                     {
-                        key.SetValue(ctl.Name, (ctl as RadioButton).Checked, RegistryValueKind.String);
+                        key.SetValue(ctl.Name, (ctl as RadioButton).Checked.ToString(), RegistryValueKind.String);
                     }
                     if (ctl.GetType() == typeof(TrackBar))
                     {
-                        key.SetValue(ctl.Name, (ctl as TrackBar).Value, RegistryValueKind.String);
+                        key.SetValue(ctl.Name, (ctl as TrackBar).Value.ToString(), RegistryValueKind.String);
                     }
                     if (ctl.GetType() == typeof(NumericUpDown))
                     {
-                        key.SetValue(ctl.Name, (ctl as NumericUpDown).Value, RegistryValueKind.String);
+                        key.SetValue(ctl.Name, (ctl as NumericUpDown).Value.ToString(), RegistryValueKind.String);
                     }
                 }
             }
