@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using System.Diagnostics;
 using ValsaVex.Core;
+using TalneVan;
 
 namespace ValsaVex
 {
