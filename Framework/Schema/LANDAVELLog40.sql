@@ -28,3 +28,13 @@ CREATE TABLE Users (
 	Username TEXT PRIMARY KEY,
 	FullName TEXT
 );
+
+-- The rolls in stock that FD offers for a cut (AccountingService.SyncMaterialsToCutlog); the Id of the chosen
+-- roll is written into Cuts.Materials.
+CREATE TABLE Materials (
+	Id INTEGER PRIMARY KEY,
+	Name TEXT,
+	LotPart TEXT,
+	Width INTEGER,
+	StockLength DOUBLE
+);

@@ -15,7 +15,7 @@ namespace LANDAVEL.LogService
             if (string.IsNullOrEmpty(path))
                 return string.Empty;
             else
-                return (path.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar)).ToLower();
+                return Path.DirectorySeparatorChar == '\\' ? (path.Replace(Path.AltDirectorySeparatorChar, Path.DirectorySeparatorChar)).ToLower() : path;
         }
 
         public static string FormatErrorCode(int winApiErrorCode)

@@ -182,7 +182,7 @@ namespace UpdateService
 
         private static string GetWatchingPath()
         {            
-            return Path.Combine(programFiles, _updateServiceSubDir); 
+            return LANDAVELClientFolders.UpdateServiceWorkFolder;
         }
 
         public void Stop()
