@@ -68,3 +68,22 @@ CREATE TABLE Report_Cuts (
 	SqftCutCost DOUBLE,
 	SqftFullCost DOUBLE
 );
+
+-- "My Patterns" of the pattern manager (004 FormPatternsManager through TalneVan.ClientWrapper and
+-- ClientV2LocalController): one row per FilmDesign pattern file found in the user's folders, with what its name
+-- (PatternInfo.FDCutLogTitle) tells; PublishDate set once published, ErrorMsg = validation errors (";"-separated).
+CREATE TABLE MyPatterns (
+	Id TEXT PRIMARY KEY,
+	FileName TEXT,
+	Folder TEXT,
+	FDCode TEXT,
+	[Type] TEXT,
+	Make TEXT,
+	Model TEXT,
+	Trim TEXT,
+	YearFrom INTEGER,
+	YearTo INTEGER,
+	LastFModDate DATETIME,
+	PublishDate DATETIME,
+	ErrorMsg MEMO
+);

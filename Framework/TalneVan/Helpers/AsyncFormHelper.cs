@@ -11,9 +11,10 @@ namespace TalneVan.Helpers
     {
         internal static void Run(Control owner, Action work)
         {
-            if (owner.InvokeRequired)
+            Control marshal = MarshalingControl(owner);
+            if (marshal.InvokeRequired)
             {
-                owner.Invoke(work);
+                marshal.Invoke(work);
             }
             else
             {
@@ -23,7 +24,22 @@ namespace TalneVan.Helpers
 
         private static T Run<T>(Control owner, Func<T> work)
         {
-            return owner.InvokeRequired ? (T)owner.Invoke(work) : work();
+            Control marshal = MarshalingControl(owner);
+            return marshal.InvokeRequired ? (T)marshal.Invoke(work) : work();
+        }
+
+        /// <summary>
+        /// The control itself, or while it has no window yet (e.g. hidden so far) its nearest parent that has one, as
+        /// .NET does: Mono would otherwise create the control's window on the calling thread, which pumps no messages.
+        /// </summary>
+        private static Control MarshalingControl(Control owner)
+        {
+            Control marshal = owner;
+            while (!marshal.IsHandleCreated && marshal.Parent != null)
+            {
+                marshal = marshal.Parent;
+            }
+            return marshal;
         }
 
         public static DialogResult ShowMessage(this Control parent, string msg, string title, MessageBoxButtons buttons, MessageBoxIcon icon)

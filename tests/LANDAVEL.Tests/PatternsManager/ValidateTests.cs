@@ -1,0 +1,34 @@
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace LANDAVEL.Tests.PatternsManager
+{
+	/// <summary>J5: validate the selected patterns and read their validation errors, as the grid's menu does.</summary>
+	[Collection("PatternsManager")]
+	public class ValidateTests
+	{
+		[Fact]
+		public void Validate_StoresEachPatternsErrors()
+		{
+			using (var store = new MyPatternsStore())
+			{
+				store.Scan();
+				var patterns = store.Load("Ford", false).Patterns.Concat(store.Load("Ford/Old", false).Patterns).Concat(store.Load("Toyota", false).Patterns).ToList();
+				File.Delete(store.PathOf("Ford/Ford_Fiesta__2012_[L]_(C3).fda"));
+
+				var outcome = MyPatternsStore.Run((complete, fail) => store.Wrapper.StartValidateUserDefinedPatterns(p => { }, complete, fail,
+					patterns.Select(p => p.Id.ToString()).ToArray()));
+
+				Assert.Equal(new object[] { "ValidateUserDefinedPatterns", 4 }, outcome);
+				var ford = store.Load("Ford", false).Patterns;
+				Assert.Null(ford.Single(p => p.Model == "Mustang").ErrorMsg);
+				Assert.Equal("The pattern file is missing", ford.Single(p => p.Model == "Fiesta").ErrorMsg);
+				Assert.Equal("The FD code A1 is used by another pattern", ford.Single(p => p.Model == "Focus").ErrorMsg);
+				Assert.Equal("The FD code A1 is used by another pattern", store.Load("Toyota", false).Patterns.Single().ErrorMsg);
+				Assert.Equal(new[] { "\"FDX\" is not a FilmDesign file type", "The year range 1999-1995 is reversed", "The FD code is missing" },
+					store.Load("Ford/Old", false).Patterns.Single().ErrorMsg.Split(';'));
+			}
+		}
+	}
+}
