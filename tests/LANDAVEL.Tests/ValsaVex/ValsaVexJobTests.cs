@@ -17,8 +17,11 @@ namespace LANDAVEL.Tests.ValsaVex
 	/// each from a root without the files the jobs make, with FilmDesign installed. They create windows: run under Xvfb.
 	/// </summary>
 	[Collection("WinForms")]
-	public class ValsaVexJobTests
+	public class ValsaVexJobTests : IDisposable
 	{
+		private readonly string fdExe = Path.Combine(FDFolders.FDProPath, FDFolders.FDProExeFilename);
+		private readonly bool fdPlaceholder;
+
 		private static readonly string DataPath = LANDAVELClientFolders.ClientDataPath;
 		private static readonly string[] ClientDatabases =
 		{
@@ -33,8 +36,8 @@ namespace LANDAVEL.Tests.ValsaVex
 			}
 			File.Delete(PatchController.LogServiceConfigPath);
 			// FD counts as installed when its program file is there (FDFolders).
-			string fdExe = Path.Combine(FDFolders.FDProPath, FDFolders.FDProExeFilename);
-			if (!File.Exists(fdExe))
+			fdPlaceholder = !File.Exists(fdExe);
+			if (fdPlaceholder)
 			{
 				Directory.CreateDirectory(FDFolders.FDProPath);
 				File.WriteAllBytes(fdExe, new byte[0]);
@@ -42,6 +45,14 @@ namespace LANDAVEL.Tests.ValsaVex
 			if (Directory.Exists(FDFolders.ObtainFDCutLogPath()))
 			{
 				Directory.Delete(FDFolders.ObtainFDCutLogPath(), true);
+			}
+		}
+
+		public void Dispose()
+		{
+			if (fdPlaceholder)
+			{
+				Directory.Delete(FDFolders.FDProPath, true);
 			}
 		}
 
