@@ -1,5 +1,6 @@
 -- Accounting DB: LANDAVELAccountingFolders.DBFullPath (TalneVan.OLEController.AccountingConnectionString).
--- Created by Accounting's UpgradeDB (frmMain_Load, before the login) when the file is missing.
+-- Created by Accounting's UpgradeDB (frmMain_Load, before the login) when the file is missing, and upgraded by it
+-- (tables and columns missing from an existing file are added).
 -- Read and written by the Accounting data classes (DB_Object: City, Config, Job, Vendor, Zip, POLot,
 -- POVendor and the classes the forms call), by the LogService (cuts submitted to Accounting) and by
 -- the 005 reports.
@@ -65,12 +66,14 @@ CREATE TABLE POVendor (
 );
 
 -- Users: login, report joins on Username (FullName), filled from FD's Users (SynchronizeFDUsers).
+-- Role: UserRole, 0 MasterUser (administrator), 1 LimitedUser; the first login makes the first user, a MasterUser.
 CREATE TABLE Users (
 	Username TEXT PRIMARY KEY,
 	Password TEXT,
 	FullName TEXT,
 	CanCut BIT DEFAULT 0,
-	CanReport BIT DEFAULT 0
+	CanReport BIT DEFAULT 0,
+	Role INTEGER DEFAULT 1
 );
 
 -- Options: OptionsSettings per user (reports: where Username = ? / UserName like ?),

@@ -495,7 +495,7 @@ namespace Accounting {
 
             Cuts cuts = new Cuts();
             cuts.FullPath = _options.CutlogPath;
-            CutsCollection cutsColl = cuts.LoadCutses(orderId, title, vin, isWholeMatch, isJobFree, _options.CutDays, Program.CurrentUser.Role == UserRole.None ? null : Program.CurrentUser.Username);
+            CutsCollection cutsColl = cuts.LoadCutses(orderId, title, vin, isWholeMatch, isJobFree, _options.CutDays, Program.CurrentUser.Role == UserRole.MasterUser ? null : Program.CurrentUser.Username);
             if (cutsColl.Count > 0) {
                 foreach (Cuts itemCuts in cutsColl) {
 

@@ -144,13 +144,13 @@ namespace Accounting.ClassLibrary
             tempMaterial.Width = 10000;
             for (int i = 0; i < materialcoll.Count; i++)
             {
-                if (materialcoll[i].Width <= tempMaterial.Width && materialcoll[i].Width >= CarMaterial.cut2.Width)
+                if (materialcoll[i].Width <= tempMaterial.Width && CarMaterial.cut2 != null && materialcoll[i].Width >= CarMaterial.cut2.Width)
                 {
                     isFound = true;
                     tempMaterial = materialcoll[i];
                 }
             }
-            if (!isFound)
+            if (!isFound && CarMaterial.cut2 != null)
                 throw new Exception("You cannot use these material with selected cuts!");
             _CarMaterial.material2 = tempMaterial;
 
@@ -159,13 +159,13 @@ namespace Accounting.ClassLibrary
             tempMaterial.Width = 10000;
             for (int i = 0; i < materialcoll.Count; i++)
             {
-                if (materialcoll[i].Width <= tempMaterial.Width && materialcoll[i].Width >= CarMaterial.cut3.Width)
+                if (materialcoll[i].Width <= tempMaterial.Width && CarMaterial.cut3 != null && materialcoll[i].Width >= CarMaterial.cut3.Width)
                 {
                     isFound = true;
                     tempMaterial = materialcoll[i];
                 }
             }
-            if (!isFound)
+            if (!isFound && CarMaterial.cut3 != null)
                 throw new Exception("You cannot use these material with selected cuts!");
             _CarMaterial.material3 = tempMaterial;
             isFound = false;

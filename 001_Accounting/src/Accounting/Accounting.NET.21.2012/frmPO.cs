@@ -1033,7 +1033,7 @@ namespace Accounting
                         purchaseOrder.Status = 2;
                         Program.AccountingService.UpdatePurchaseOrder(purchaseOrder);
                         POLotCollection rollsList = new POLot { POId = purchaseOrder.PurchaseOrderID }.LoadPOLots();
-                        foreach (var roll in rollsList)
+                        foreach (POLot roll in rollsList)
                         {
                             roll.PlaceToInventory();
 

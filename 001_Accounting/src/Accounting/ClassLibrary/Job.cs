@@ -5,10 +5,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.Text;
 using Accounting.ClassLibrary;
-using LANDAVEL.Client.EntityModel.Cuts;
-using LANDAVEL.Client.EntityModel.Jobs;
-using LANDAVEL.Client.EntityModel.Materials;
-using LANDAVEL.Client.EntityModel.Utils;
 using TalneVan;
 
 namespace Accounting.ClassLibrary

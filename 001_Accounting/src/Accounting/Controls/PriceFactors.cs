@@ -646,8 +646,8 @@ namespace Accounting.Controls
                  
                 if (_type == LaborType.ByCar || _type == LaborType.FlagTime)
                 {
-                    JobLabor l1 = (JobLabor)((ListViewItem)x).Tag;
-                    JobLabor l2 = (JobLabor)((ListViewItem)y).Tag;
+                    LaborInfo l1 = (LaborInfo)((ListViewItem)x).Tag;
+                    LaborInfo l2 = (LaborInfo)((ListViewItem)y).Tag;
                     if (_col == 0)
                     {
                         string s1 = l1.Name; string s2 = l2.Name;

@@ -1277,7 +1277,7 @@ namespace Accounting
 
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Program.CurrentUser.Role != LANDAVEL.Client.EntityModel.Enum.UserRole.Admin)
+            if (Program.CurrentUser.Role != LANDAVEL.Client.EntityModel.Enum.UserRole.MasterUser)
                 throw new UnauthorizedAccessException("You are not allowed to perform this operation.");
 
             List<int> idList = new List<int>();
@@ -1294,7 +1294,7 @@ namespace Accounting
 
         private void writeOffToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (Program.CurrentUser.Role != LANDAVEL.Client.EntityModel.Enum.UserRole.Admin)
+            if (Program.CurrentUser.Role != LANDAVEL.Client.EntityModel.Enum.UserRole.MasterUser)
                 throw new UnauthorizedAccessException("You are not allowed to perform this operation.");
 
             try

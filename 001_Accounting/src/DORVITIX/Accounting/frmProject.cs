@@ -667,7 +667,7 @@ namespace Accounting
 		private void LoadJobList()
 		{
             List<JobInfo> jobList = Program.AccountingService.LoadJobs(_theProject.Id,
-                Program.CurrentUser.Role == UserRole.Administrator ? null : Program.CurrentUser.Username);
+                Program.CurrentUser.Role == UserRole.MasterUser ? null : Program.CurrentUser.Username);
 			//load job list
             
             dataGridView1.Rows.Clear();
@@ -1056,7 +1056,7 @@ namespace Accounting
 						{
 							Job j = new Job();
 							j.ProjectId = _theProject.Id;
-							JobCollection jc = j.LoadJobs(Program.CurrentUser.Role == UserRole.Administrator ? null : Program.CurrentUser.Username);
+							JobCollection jc = j.LoadJobs(Program.CurrentUser.Role == UserRole.MasterUser ? null : Program.CurrentUser.Username);
 							double amt = 0;
 							foreach(Job job in jc)
 							{
@@ -1101,7 +1101,7 @@ namespace Accounting
                     {
                         Job j = new Job();
                         j.ProjectId = _theProject.Id;
-                        JobCollection jc = j.LoadJobs(Program.CurrentUser.Role == UserRole.Administrator ? null : Program.CurrentUser.Username);
+                        JobCollection jc = j.LoadJobs(Program.CurrentUser.Role == UserRole.MasterUser ? null : Program.CurrentUser.Username);
                         foreach (Job job in jc)
                         {
                             if (job.Status != JobStatus.Close)

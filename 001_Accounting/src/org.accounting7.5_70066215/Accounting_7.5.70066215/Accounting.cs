@@ -1045,7 +1045,7 @@ namespace Accounting {
 					Project project = dataGridView1.SelectedRows[0].Tag as Project;
 					project.LoadProject();		//Get project data from db
 
-					if (project.Status == ProjectStatus.Closed && Program.CurrentUser.Role != UserRole.Administrator) {
+					if (project.Status == ProjectStatus.Closed && Program.CurrentUser.Role != UserRole.MasterUser) {
 						MessageBox.Show("Project is slosed, only Administrator can modify it.", "Rejected",
 										 MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					}
@@ -1298,7 +1298,7 @@ namespace Accounting {
 			try
 			{
 				FormInventorySync form = null;
-				if (Program.CurrentUser.Role == UserRole.GuestUser) {
+				if (Program.CurrentUser.Role == UserRole.LimitedUser) {
 					form = new FormInventorySync(Program.CurrentUser.Username, Program.CurrentUser.Password);
 				}
 				else
@@ -1318,7 +1318,7 @@ namespace Accounting {
 		{
 			try
 			{
-				if (Program.CurrentUser.Role == UserRole.GuestUser)
+				if (Program.CurrentUser.Role == UserRole.LimitedUser)
 				{
 					DBManager.SwitchToUser();
 				}

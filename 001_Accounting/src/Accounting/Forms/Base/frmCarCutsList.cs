@@ -156,7 +156,7 @@ namespace Accounting
 			cuts.FullPath = _options.CutlogPath;
 
             string username = null;
-            if (Program.CurrentUser.Role != UserRole.Super)
+            if (Program.CurrentUser.Role != UserRole.MasterUser)
                 username = Program.CurrentUser.Username;
 
             CutsCollection cutsCollection = cuts.LoadCutses(orderId, title,

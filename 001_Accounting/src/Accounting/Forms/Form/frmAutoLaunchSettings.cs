@@ -143,7 +143,7 @@ namespace Accounting
 		{
 			try
 			{
-				RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"Software\LANDAVELSoftware\Accounting", true);
+				RegistryKey rk = Registry.CurrentUser.CreateSubKey(@"Software\LANDAVELSoftware\Accounting");
 				if(rbLaunchByCut.Checked)
 				{
 					rk.SetValue("AutoLaunchType", (int)eLaunchType.LaunchByCut);

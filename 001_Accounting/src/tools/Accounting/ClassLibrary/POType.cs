@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 using System.Text;
-using ClassLibrary1;
 using LANDAVEL.Client.Config;
 
 namespace Accounting.ClassLibrary
@@ -15,6 +14,7 @@ namespace Accounting.ClassLibrary
         private string _lotPart="";
         private double _quantity=1;
         private bool _returned=false;
+        private int _lotPartN=0;
         private POItem _poItem=null;
 
         public int Id {get{return _id;} set{_id=value;}}
@@ -24,6 +24,8 @@ namespace Accounting.ClassLibrary
         public int POItemId {get{return _poItemId;} set{_poItemId=value;}}
         public string LotPart {get{return _lotPart;} set{_lotPart=value;}}
         public POItem ThePOItem{ get { return _poItem;}}
+        // the lot # the rolls of this lot have in the inventory (LoadPOLots and PlaceToInventory add the part #)
+        private string InventoryLotPart{get{return _lotPartN>0? string.Format("{0}-{1}",_lotPart,_lotPartN):_lotPart;}}
 
         public POLot()
         {
@@ -40,7 +42,7 @@ namespace Accounting.ClassLibrary
             try
             {
                 StringBuilder bld=new StringBuilder();
-                bld.Append("Select Id, POId, POItemId, LotPart,Quantity ");
+                bld.Append("Select Id, POId, POItemId, LotPart,Quantity, Returned,LotPartN ");
                 bld.Append("From POLot ");
                 bld.Append("Where Id=?");
 
@@ -59,6 +61,8 @@ namespace Accounting.ClassLibrary
                         if (!reader.IsDBNull(2)) _poItemId=reader.GetInt32(2);
                         if (!reader.IsDBNull(3)) _lotPart=reader.GetString(3);
                         if (!reader.IsDBNull(4)) _quantity=reader.GetDouble(4);
+                        if (!reader.IsDBNull(5)) _returned=reader.GetBoolean(5);
+                        if (!reader.IsDBNull(6)) _lotPartN=reader.GetInt32(6);
                     }
                 }
                 reader.Close();
@@ -113,7 +117,7 @@ namespace Accounting.ClassLibrary
             Command.CommandText=bld.ToString();
             Command.CommandType=CommandType.Text;
             Command.Parameters.Clear();
-            Command.Parameters.Add("@LotPart",OleDbType.VarChar,255).Value=_lotPart;
+            Command.Parameters.Add("@LotPart",OleDbType.VarChar,255).Value=InventoryLotPart;
             OleDbDataReader reader=Command.ExecuteReader();
             bool ret=true;
             if (!reader.HasRows)
@@ -151,7 +155,7 @@ namespace Accounting.ClassLibrary
             Command.CommandText=bld.ToString();
             Command.CommandType=CommandType.Text;
             Command.Parameters.Clear();
-            Command.Parameters.Add("@LotPart",OleDbType.VarChar,255).Value=_lotPart;
+            Command.Parameters.Add("@LotPart",OleDbType.VarChar,255).Value=InventoryLotPart;
 
             Command.ExecuteNonQuery();
 

@@ -1,4 +1,3 @@
-using ClassLibrary1;
 using System.Data;
 using System.Data.OleDb;
 using System.Text;

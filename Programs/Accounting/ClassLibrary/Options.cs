@@ -1,0 +1,132 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+using System.Text;
+
+using LANDAVEL.Client.Config;
+
+namespace Accounting.ClassLibrary
+{
+	/// <summary>
+	/// The options of Accounting: the paths of the client databases (table OptionsPath, one row for all users)
+	/// and the price settings of one user (table OptionsSettings).
+	/// </summary>
+	public class Options : DB_Object
+	{
+		private string _username = "";
+		private string _landavelPath = LANDAVELClientFolders.ClientDBFullFileName;
+		private string _cutlogPath = LANDAVELClientFolders.CutlogDBFullFileName;
+		private double _laborRate = 0;
+		private double _laborMultiplier = 1;
+		private double _materialMultiplier = 1;
+		private double _lengthAddition = 0;
+		private int _cutDays = 0;
+
+		/// <summary>The client DB (car makes, models, years).</summary>
+		public string LandavelPath
+		{
+			get { return this._landavelPath; }
+			set { this._landavelPath = value; }
+		}
+		/// <summary>The client cut log DB.</summary>
+		public string CutlogPath
+		{
+			get { return this._cutlogPath; }
+			set { this._cutlogPath = value; }
+		}
+		public double LaborRate
+		{
+			get { return this._laborRate; }
+			set { this._laborRate = value; }
+		}
+		public double LaborMultiplier
+		{
+			get { return this._laborMultiplier; }
+			set { this._laborMultiplier = value; }
+		}
+		public double MaterialMultiplier
+		{
+			get { return this._materialMultiplier; }
+			set { this._materialMultiplier = value; }
+		}
+		/// <summary>Inches added to the length of each cut.</summary>
+		public double LengthAddition
+		{
+			get { return this._lengthAddition; }
+			set { this._lengthAddition = value; }
+		}
+		/// <summary>How many days back the cuts are listed (0: all).</summary>
+		public int CutDays
+		{
+			get { return this._cutDays; }
+			set { this._cutDays = value; }
+		}
+
+		public Options(string username) : base()
+		{
+			this.FullPath = LANDAVELAccountingFolders.DBFullPath;
+			this.Password = "<db-password>";
+			this._username = username;
+		}
+
+		public void LoadOptions()
+		{
+			this.LoadOptionsPath();
+			this.LoadOptionsSettings();
+		}
+
+		public void LoadOptionsPath()
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "Select top 1 LandavelPath, CutlogPath From OptionsPath";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+
+			OleDbDataReader reader = this.Command.ExecuteReader();
+			if (reader.Read())
+			{
+				if (!reader.IsDBNull(0)) this._landavelPath = reader.GetString(0);
+				if (!reader.IsDBNull(1)) this._cutlogPath = reader.GetString(1);
+			}
+			reader.Close();
+			this.SetDBState(false);
+		}
+
+		public void LoadOptionsSettings()
+		{
+			this.SetDBState(true);
+			StringBuilder sqls = new StringBuilder();
+			sqls.Append("Select LaborRate, LaborMultiplier, MaterialMultiplier, LengthAddition, CutDays ");
+			sqls.Append("From OptionsSettings ");
+			sqls.Append("Where Username=?");
+			this.Command.CommandText = sqls.ToString();
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = this._username;
+
+			OleDbDataReader reader = this.Command.ExecuteReader();
+			if (reader.Read())
+			{
+				if (!reader.IsDBNull(0)) this._laborRate = reader.GetDouble(0);
+				if (!reader.IsDBNull(1)) this._laborMultiplier = reader.GetDouble(1);
+				if (!reader.IsDBNull(2)) this._materialMultiplier = reader.GetDouble(2);
+				if (!reader.IsDBNull(3)) this._lengthAddition = reader.GetDouble(3);
+				if (!reader.IsDBNull(4)) this._cutDays = reader.GetInt32(4);
+			}
+			reader.Close();
+			this.SetDBState(false);
+		}
+
+		public void UpdateOptionsPath()
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "update OptionsPath set LandavelPath=?, CutlogPath=?";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			this.Command.Parameters.Add("@LandavelPath", OleDbType.VarChar, 255).Value = this._landavelPath;
+			this.Command.Parameters.Add("@CutlogPath", OleDbType.VarChar, 255).Value = this._cutlogPath;
+			this.Command.ExecuteNonQuery();
+			this.SetDBState(false);
+		}
+	}
+}

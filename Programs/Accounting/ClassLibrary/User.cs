@@ -1,0 +1,116 @@
+using System;
+using System.Data;
+using System.Data.OleDb;
+
+using LANDAVEL.Client.Config;
+using LANDAVEL.Client.EntityModel.Enum;
+
+namespace Accounting.ClassLibrary
+{
+	/// <summary>
+	/// A user of Accounting (table Users). sCanCut and sCanReport are the rights of the user logged in.
+	/// </summary>
+	public class User : DB_Object
+	{
+		public static bool sCanCut = false;
+		public static bool sCanReport = false;
+
+		private string _username = "";
+		private string _password = "";
+		private string _fullName = "";
+		private bool _canCut = false;
+		private bool _canReport = false;
+		private UserRole _role = UserRole.LimitedUser;
+
+		public string Username
+		{
+			get { return this._username; }
+			set { this._username = value; }
+		}
+		/// <summary>The user's password (the database password is base.Password).</summary>
+		public new string Password
+		{
+			get { return this._password; }
+			set { this._password = value; }
+		}
+		public string FullName
+		{
+			get { return this._fullName; }
+			set { this._fullName = value; }
+		}
+		public bool CanCut
+		{
+			get { return this._canCut; }
+			set { this._canCut = value; }
+		}
+		public bool CanReport
+		{
+			get { return this._canReport; }
+			set { this._canReport = value; }
+		}
+		public UserRole Role
+		{
+			get { return this._role; }
+			set { this._role = value; }
+		}
+
+		public User() : base()
+		{
+			this.FullPath = LANDAVELAccountingFolders.DBFullPath;
+			base.Password = "<db-password>";
+		}
+
+		/// <summary>Loads the user by Username; false when there is none.</summary>
+		public bool LoadUser()
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "Select Password, FullName, CanCut, CanReport, Role From Users Where Username=?";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = this._username;
+
+			bool found = false;
+			OleDbDataReader reader = this.Command.ExecuteReader();
+			if (reader.Read())
+			{
+				found = true;
+				this._password = reader.IsDBNull(0) ? "" : reader.GetString(0);
+				this._fullName = reader.IsDBNull(1) ? "" : reader.GetString(1);
+				if (!reader.IsDBNull(2)) this._canCut = reader.GetBoolean(2);
+				if (!reader.IsDBNull(3)) this._canReport = reader.GetBoolean(3);
+				if (!reader.IsDBNull(4) && Enum.IsDefined(typeof(UserRole), reader.GetInt32(4))) this._role = (UserRole)reader.GetInt32(4);
+			}
+			reader.Close();
+			this.SetDBState(false);
+			return found;
+		}
+
+		public void InsertUser()
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "insert into Users (Username, Password, FullName, CanCut, CanReport, Role) values (?,?,?,?,?,?)";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = this._username;
+			this.Command.Parameters.Add("@Password", OleDbType.VarChar, 255).Value = this._password;
+			this.Command.Parameters.Add("@FullName", OleDbType.VarChar, 255).Value = this._fullName;
+			this.Command.Parameters.Add("@CanCut", OleDbType.Boolean).Value = this._canCut;
+			this.Command.Parameters.Add("@CanReport", OleDbType.Boolean).Value = this._canReport;
+			this.Command.Parameters.Add("@Role", OleDbType.Integer).Value = (int)this._role;
+			this.Command.ExecuteNonQuery();
+			this.SetDBState(false);
+		}
+
+		/// <summary>Number of users (0 before the first login).</summary>
+		public int CountUsers()
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "Select count(*) From Users";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			int count = Convert.ToInt32(this.Command.ExecuteScalar());
+			this.SetDBState(false);
+			return count;
+		}
+	}
+}
