@@ -12,6 +12,7 @@ using System.Threading;
 using Microsoft.Reporting.WinForms;
 
 using LANDAVEL.Client.Config;
+using GeneralPermissions = LANDAVEL.Client.EntityModel.ReportPermissions;
 using TalneVan;
 using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.Reports.Model;

@@ -22,3 +22,24 @@ CREATE TABLE Locations (
 	City TEXT,
 	Zip TEXT
 );
+
+-- CryptoOLEController.CheckLockMD5: the lock password of the installation as the MD5 (lower-case hex of its UTF-8
+-- bytes); no row = no lock. While a lock is set, the user's permissions (GlobalConfigInfo) apply and the cut log
+-- clear (ClientWrapper.ClearCutlog) asks for it. None is shipped.
+CREATE TABLE ClientLock (
+	LockMD5 TEXT
+);
+
+-- The customer's price tables (LANDAVEL.Client.Framework.Services.PriceTablesOLEController), one row per rule:
+-- EntityID/EntityValue = the pattern type, TitlePattern = upper-case text the cut title must contain.
+CREATE TABLE PriceTableItem (
+	PriceTableItemID TEXT PRIMARY KEY,
+	PriceTableID TEXT,
+	EntityID TEXT,
+	EntityValue TEXT,
+	TitlePattern TEXT,
+	DescrPattern TEXT,
+	PerSQFTPrice DOUBLE DEFAULT 0,
+	Miltiplier DOUBLE DEFAULT 1,
+	ToAddValue DOUBLE DEFAULT 0
+);

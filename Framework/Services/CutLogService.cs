@@ -10,6 +10,12 @@ namespace LANDAVEL.Client.Framework.Services
 {
     public class CutLogService
     {
+        /// <summary>The users of the client cut log (the report filters offer them).</summary>
+        public List<UserInfo> GetUsers()
+        {
+            return new LocalDataControllers.CutLogDataController().GetUsers();
+        }
+
         /// <summary>
         /// Uploads to the server the cuts of the client cut log (LANDAVELClientFolders.CutlogDBFullFileName) that
         /// were not uploaded yet, with their thumbnails from &lt;cutlogPath&gt;\Thumbnails. The last uploaded CutID is

@@ -106,6 +106,11 @@ namespace System.Data.OleDb
         {
         }
 
+        public OleDbDataAdapter(string selectCommandText, string selectConnectionString)
+            : this(selectCommandText, new OleDbConnection(selectConnectionString))
+        {
+        }
+
         public new OleDbCommand SelectCommand
         {
             get { return (OleDbCommand)base.SelectCommand; }

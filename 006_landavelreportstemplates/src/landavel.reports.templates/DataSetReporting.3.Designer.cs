@@ -1,4 +1,4 @@
-namespace TalneVan.Reporting {
+namespace LANDAVEL.Client.Reports {
     
     
     /// <summary>

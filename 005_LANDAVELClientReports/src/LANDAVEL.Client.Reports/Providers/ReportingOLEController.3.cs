@@ -103,7 +103,7 @@ namespace LANDAVEL.Client.Reports.Providers
         }
       }
       this.dataSources = new List<ReportDataSourceInfo>();
-      this.FillCompanyInfo((string) null, ref reporting, ref this.dataSources);
+      this.FillCompanyInfo(null, ref reporting, ref this.dataSources);
       this.dataSources.Add(new ReportDataSourceInfo((DataSet) reporting, new string[1]
       {
         "LaborSummary"
@@ -185,14 +185,14 @@ namespace LANDAVEL.Client.Reports.Providers
           stringList.Add(Path.Combine(outputFolder, filename));
         }
         if (stringList.Count > 1)
-          ((OperationalState) state).OutParameters = (object) new object[3]
+          ((OperationalState) state).OutParameters = new object[3]
           {
             (object) this.reportType,
             (object) outputFolder,
             (object) markerName
           };
         else
-          ((OperationalState) state).OutParameters = (object) new object[3]
+          ((OperationalState) state).OutParameters = new object[3]
           {
             (object) this.reportType,
             (object) Path.Combine(outputFolder, filename),
@@ -353,7 +353,7 @@ namespace LANDAVEL.Client.Reports.Providers
         }
         reportParameterList.Add(new ReportParameter("JobsCount", jobsCount.ToString()));
         this.dataSources = new List<ReportDataSourceInfo>();
-        this.FillCompanyInfo((string) null, ref reporting, ref this.dataSources);
+        this.FillCompanyInfo(null, ref reporting, ref this.dataSources);
         this.dataSources.Add(new ReportDataSourceInfo((DataSet) reporting, new string[1]
         {
           "JobDetailed"
@@ -378,7 +378,7 @@ namespace LANDAVEL.Client.Reports.Providers
           fileStream.Write(buffer, 0, buffer.Length);
           fileStream.Flush();
         }
-        ((OperationalState) state).OutParameters = (object) new object[3]
+        ((OperationalState) state).OutParameters = new object[3]
         {
           (object) this.reportType,
           (object) Path.Combine(outputFolder, filename),

@@ -54,7 +54,7 @@ namespace LANDAVEL.Client.Reports.Providers
                 bool trialMode = !crypto.CheckLockMD5(Guid.NewGuid().ToString());
                 Config.GlobalConfigInfo cfg = new Config.GlobalConfigInfo();
                 cfg.Load();
-                if (trialMode && (cfg.EffectiveReportPermissions & Config.ReportPermissions.Customers) != Config.ReportPermissions.Customers)
+                if (trialMode && (cfg.EffectiveReportPermissions & EntityModel.ReportPermissions.Customers) != EntityModel.ReportPermissions.Customers)
                     throw new UnauthorizedAccessException("Insifficient privileges");
 
                 if (!Directory.Exists(repFolder))
@@ -274,7 +274,7 @@ namespace LANDAVEL.Client.Reports.Providers
                 bool trialMode = !crypto.CheckLockMD5(Guid.NewGuid().ToString());
                 Config.GlobalConfigInfo cfg = new Config.GlobalConfigInfo();
                 cfg.Load();
-                if (trialMode && (cfg.EffectiveReportPermissions & Config.ReportPermissions.Sales) != Config.ReportPermissions.Sales)
+                if (trialMode && (cfg.EffectiveReportPermissions & EntityModel.ReportPermissions.Sales) != EntityModel.ReportPermissions.Sales)
                     throw new UnauthorizedAccessException("Insifficient privileges");
 
                 reportType = Model.Enum.Reports.CutLogLabor;

@@ -12,6 +12,7 @@ using LANDAVEL.Client.EntityModel;
 using Microsoft.Reporting.WinForms;
 using LANDAVEL.Client.Reports.Model.Enum;
 using LANDAVEL.Client.Config;
+using Permissions = LANDAVEL.Client.EntityModel.ReportPermissions;
 
 #endregion
 

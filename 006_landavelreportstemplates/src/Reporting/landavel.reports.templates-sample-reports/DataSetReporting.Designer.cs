@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace TalneVan.Reporting {
+namespace LANDAVEL.Client.Reports {
     
     
     /// <summary>

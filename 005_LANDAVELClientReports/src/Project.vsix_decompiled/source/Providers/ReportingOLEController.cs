@@ -9,6 +9,7 @@ using Microsoft.Reporting.WinForms;
 using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.Framework.Interfaces;
 using LANDAVEL.Client.Config;
+using ReportsPermissions = LANDAVEL.Client.EntityModel.ReportPermissions;
 using LANDAVEL.Client.Reports.Model;
 
 namespace LANDAVEL.Client.Reports.Providers

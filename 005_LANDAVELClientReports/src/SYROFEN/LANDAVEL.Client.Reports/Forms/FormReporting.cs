@@ -346,6 +346,7 @@ namespace LANDAVEL.Client.Reports
 
                 if (filter != null)
                 {
+                    filter.Report = report;
                     filter.PredefinedSettings = predefinedSettings;
                     if (sch != null)
                     {

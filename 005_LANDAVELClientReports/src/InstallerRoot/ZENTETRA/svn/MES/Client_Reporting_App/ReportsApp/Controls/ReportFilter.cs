@@ -99,19 +99,19 @@ namespace LANDAVEL.Client.Reports.Controls
                 }
                 if (ctl.GetType() == typeof(CheckBox))
                 {
-                    regKey.SetValue(ctl.Name, (ctl as CheckBox).Checked, RegistryValueKind.String);
+                    regKey.SetValue(ctl.Name, (ctl as CheckBox).Checked.ToString(), RegistryValueKind.String);
                 }
                 if (ctl.GetType() == typeof(RadioButton))
                 {
-                    regKey.SetValue(ctl.Name, (ctl as RadioButton).Checked, RegistryValueKind.String);
+                    regKey.SetValue(ctl.Name, (ctl as RadioButton).Checked.ToString(), RegistryValueKind.String);
                 }
                 if (ctl.GetType() == typeof(TrackBar))
                 {
-                    regKey.SetValue(ctl.Name, (ctl as TrackBar).Value, RegistryValueKind.String);
+                    regKey.SetValue(ctl.Name, (ctl as TrackBar).Value.ToString(), RegistryValueKind.String);
                 }
                 if (ctl.GetType() == typeof(NumericUpDown))
                 {
-                    regKey.SetValue(ctl.Name, (ctl as NumericUpDown).Value, RegistryValueKind.String);
+                    regKey.SetValue(ctl.Name, (ctl as NumericUpDown).Value.ToString(), RegistryValueKind.String);
                 }
             }
 			}
