@@ -78,9 +78,15 @@ namespace LANDAVEL.Client.Reports.Controls
             this.Controls.Add(button);
         }
 
-        /// <summary>The e-mail, then the quick period choice (kept last, see the class).</summary>
+        /// <summary>The e-mail, then the quick period choice (kept last, see the class), and the buttons that remember the choices or forget them.</summary>
         protected void AddEMail()
         {
+            var apply = new Button { Text = "Apply", Name = "buttonApply", Location = new Point(550, 12) };
+            apply.Click += (s, e) => RememberChoice();
+            var clear = new Button { Text = "Clear", Name = "buttonClear", Location = new Point(550, 42) };
+            clear.Click += (s, e) => ClearChoice();
+            this.Controls.Add(apply);
+            this.Controls.Add(clear);
             textBoxEMail = AddRow("E-mail", new TextBox { Name = "textBoxEMail" });
             checkBoxSendEmail = AddRow("", new CheckBox { Name = "checkBoxSendEmail", Text = "Send the report to this e-mail" });
             if (dateTimePickerDateStart != null)
