@@ -1,11 +1,7 @@
-using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
-using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.Framework;
 using LANDAVEL.Client.Framework.Interfaces;
-using LANDAVEL.Client.Framework.Services;
 
 namespace LANDAVEL.Client.Reports.Controls
 {
@@ -22,9 +18,7 @@ namespace LANDAVEL.Client.Reports.Controls
         {
             AddPeriod();
             AddCutOptions();
-            comboBoxGroupBy = AddRow("Group by", new ComboBox { Name = "comboBoxGroupBy", DropDownStyle = ComboBoxStyle.DropDownList });
-            comboBoxGroupBy.Items.AddRange(new object[] { "VIN", "OrderID" });
-            comboBoxGroupBy.SelectedIndex = 0;
+            comboBoxGroupBy = AddGroupBy();
             textBoxOrders = AddRow("Orders (comma separated, empty = all)", new TextBox { Name = "textBoxOrders" });
             comboBoxForm = AddRow("Form", new ComboBox { Name = "comboBoxForm", DropDownStyle = ComboBoxStyle.DropDownList });
             comboBoxForm.Items.AddRange(new object[] { "Cut log", "Invoice, detailed", "Invoice, short" });

@@ -1,11 +1,4 @@
-using System;
-using System.Collections.Generic;
-using System.Globalization;
-using System.Windows.Forms;
-using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.Framework;
-using LANDAVEL.Client.Framework.Interfaces;
-using LANDAVEL.Client.Framework.Services;
 
 namespace LANDAVEL.Client.Reports.Controls
 {

@@ -1,11 +1,7 @@
-using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
-using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.Framework;
 using LANDAVEL.Client.Framework.Interfaces;
-using LANDAVEL.Client.Framework.Services;
 
 namespace LANDAVEL.Client.Reports.Controls
 {
@@ -22,9 +18,7 @@ namespace LANDAVEL.Client.Reports.Controls
             AddPeriod();
             AddCutOptions();
             textBoxUser = AddRow("User (empty = all)", new TextBox { Name = "textBoxUser" });
-            comboBoxGroupBy = AddRow("Group by", new ComboBox { Name = "comboBoxGroupBy", DropDownStyle = ComboBoxStyle.DropDownList });
-            comboBoxGroupBy.Items.AddRange(new object[] { "VIN", "OrderID" });
-            comboBoxGroupBy.SelectedIndex = 0;
+            comboBoxGroupBy = AddGroupBy();
             checkBoxMultiply = AddRow("", new CheckBox { Name = "checkBoxMultiply", Text = "Multiply the film size" });
             textBoxFilmType = AddRow("Revenue film type", new TextBox { Name = "textBoxFilmType" });
             AddEMail();

@@ -78,6 +78,14 @@ namespace LANDAVEL.Client.Reports.Controls
             this.Controls.Add(button);
         }
 
+        protected ComboBox AddGroupBy()
+        {
+            ComboBox groupBy = AddRow("Group by", new ComboBox { Name = "comboBoxGroupBy", DropDownStyle = ComboBoxStyle.DropDownList });
+            groupBy.Items.AddRange(new object[] { "VIN", "OrderID" });
+            groupBy.SelectedIndex = 0;
+            return groupBy;
+        }
+
         /// <summary>The e-mail, then the quick period choice (kept last, see the class), and the buttons that remember the choices or forget them.</summary>
         protected void AddEMail()
         {
