@@ -12,7 +12,7 @@ namespace LANDAVEL.Client.Framework
     /// The client's local data (ClientDB.mdb in LANDAVELClientFolders.ClientDataPath). "My Patterns": the FilmDesign
     /// pattern files found in the user's folders, one row of MyPatterns per file.
     /// </summary>
-    public class ClientV2LocalController
+    public partial class ClientV2LocalController
     {
         private const string PATTERN_COLUMNS = "Id, FileName, FDCode, [Type], Make, Model, Trim, YearFrom, YearTo, LastFModDate, PublishDate, ErrorMsg";
 

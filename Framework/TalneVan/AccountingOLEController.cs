@@ -8,7 +8,7 @@ namespace TalneVan
     /// Accounting's marks in the client cut log: Cuts.JobID holds the job a cut was taken into (NULL: job free).
     /// A cut is named by its barcode, the name of its thumbnail file.
     /// </summary>
-    public class AccountingOLEController
+    public partial class AccountingOLEController
     {
         private readonly string cutlogDbPath;
         private readonly string accountingDbPath;

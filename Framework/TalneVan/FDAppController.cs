@@ -8,7 +8,7 @@ using TalneVan.Helpers;
 namespace TalneVan
 {
     /// <summary>What the client knows of the installed FilmDesign (FD) and sets in it.</summary>
-    public class FDAppController
+    public partial class FDAppController
     {
         /// <summary>The installed FD edition (FD Pro first); Launcher when no FD edition is installed.</summary>
         public static LANDAVELApplications ObtainFDEdition()
