@@ -36,11 +36,14 @@ CREATE TABLE VehicleTrimLevel (
 	Name TEXT
 );
 
+-- LANDAVEL.Client.Framework.Services.DBStatServices counts CarMake, VehicleModel, CarPattern (types, AuthorCode =
+-- AuthorInfo.Code4 of the pattern's author) and DownloadCart (the pattern files).
 CREATE TABLE CarPattern (
 	PatternID TEXT PRIMARY KEY,
 	[Type] TEXT,
 	VehicleModelId TEXT,
-	VehicleTrimLevelId TEXT
+	VehicleTrimLevelId TEXT,
+	AuthorCode TEXT
 );
 
 CREATE TABLE DownloadCart (

@@ -11,6 +11,10 @@ using System.Drawing.Imaging;
 using System.IO;
 using Mono.Data.Sqlite;
 
+// The name and version the client reads from FD's program file (its FD button).
+[assembly: System.Reflection.AssemblyProduct("FilmDesign Pro")]
+[assembly: System.Reflection.AssemblyFileVersion("4.0.0.0")]
+
 namespace FilmDesign
 {
     internal static class Program

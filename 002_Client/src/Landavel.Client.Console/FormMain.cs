@@ -171,7 +171,7 @@ namespace Landavel.Client.Console
                 {
                     if (this.ASK_BEFORE_EXIT)
                     {
-                        if (MessageBox.Show(resourceManager.GetString(LANDAVELMessages.MESSAGE_1000.ToString(), Program.culture), resourceManager.GetString(LANDAVELMessages.MESSAGE_5000.ToString(), Program.culture), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                        if (MessageBox.Show(resourceManager.GetString(LANDAVELMessages.QUESTION_SureToExit.ToString(), Program.culture), resourceManager.GetString(LANDAVELMessages.LABEL_Confirmation.ToString(), Program.culture), MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                         {
                             e.Cancel = true;
                             this.CLOSE_TO_TRAY = true;
@@ -243,7 +243,7 @@ namespace Landavel.Client.Console
             {
                 if (clientSyncService.SyncIsInProgress)
                 {
-                    MessageBox.Show(resourceManager.GetString("MESSAGE_SyncInProgress", Program.culture), resourceManager.GetString(LANDAVEL.Client.EntityModel.LANDAVELMessages.MESSAGE_5003.ToString(), Program.culture), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(resourceManager.GetString("MESSAGE_SyncInProgress", Program.culture), resourceManager.GetString(LANDAVEL.Client.EntityModel.LANDAVELMessages.LABEL_Information.ToString(), Program.culture), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;
                 }
 
@@ -316,7 +316,7 @@ namespace Landavel.Client.Console
                 indicatorList.Add(String.Format("{0}:{1}", Localization.MainForm.ResourceManager.GetString("TypesShort", Program.culture), local.TypesList.Count));
                 indicatorList.Add(String.Format("{0}:{1}", Localization.MainForm.ResourceManager.GetString("AuthorsShort", Program.culture), local.AuthorsList.Count));
                 indicatorList.Add(String.Format("{0}:{1}", Localization.MainForm.ResourceManager.GetString("MakesShort", Program.culture), local.MakesCount));
-                indicatorList.Add(String.Format("{0}:{1}", Localization.MainForm.ResourceManager.GetString("ModelsShort", Program.culture), local.MakesCount));
+                indicatorList.Add(String.Format("{0}:{1}", Localization.MainForm.ResourceManager.GetString("ModelsShort", Program.culture), local.ModelsCount));
                 indicatorList.Add(String.Format("{0}:{1}", Localization.MainForm.ResourceManager.GetString("PatternsShort", Program.culture), local.PatternsCount));
                 indicatorList.Add(String.Format("{0}:{1}", Localization.MainForm.ResourceManager.GetString("FilesShort", Program.culture), local.FilesCount));
                 this.toolStripSplitButtonStatistics.Text = String.Join("; ", indicatorList.ToArray());
@@ -400,7 +400,7 @@ namespace Landavel.Client.Console
             {
                 if (interactWithUser)
                 {
-                    MessageBox.Show(resourceManager.GetString("Busy", Program.culture), resourceManager.GetString("MESSAGE_Busy", Program.culture), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show(resourceManager.GetString("MESSAGE_Busy", Program.culture), resourceManager.GetString("LABEL_Busy", Program.culture), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 return;
             }

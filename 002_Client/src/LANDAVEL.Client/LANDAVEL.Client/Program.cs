@@ -10,6 +10,7 @@ using System.Linq;
 using System.Net;
 
 using TalneVan.Helpers;
+using IxvoTia;
 
 using ValsaVex.Core;
 
@@ -202,6 +203,8 @@ namespace Landavel.Client.Console
 
                 InCodeResourceManager = new ResourceManager("Landavel.Client.Console.Localization.Incode", System.Reflection.Assembly.GetExecutingAssembly());
 
+                Parameters.Parse(args);
+
                 bool deploy = false;
 
                 if (File.Exists(Path.Combine(LANDAVELClientFolders.WtatchUpFullPath, "deploy.act")))
@@ -287,8 +290,6 @@ namespace Landavel.Client.Console
                 }
 
                 System.Threading.Thread.CurrentThread.CurrentUICulture = culture;
-
-                Parameters.Parse(args);
 
 
                 try

@@ -90,7 +90,7 @@ namespace Landavel.Client.Console.Controllers
                     ActionType = ActionType.Download,
                     Title = resourceManager.GetString("buttonDownload.Text", Thread.CurrentThread.CurrentCulture),
                     Tooltip = string.Concat(resourceManager.GetString("msgInstallToolTip", Thread.CurrentThread.CurrentCulture), oem.Url),
-                    Tag = string.Format(@"{0}\my-cabinet", oem.Url),
+                    Tag = string.Format(@"{0}/my-cabinet", oem.Url),
                 });
 
                 AddBlock(actionBlocks, ab02);
@@ -470,7 +470,7 @@ namespace Landavel.Client.Console.Controllers
                 {
                     try
                     {
-                        var logConfigFile = string.Concat(LANDAVELClientFolders.ROOT_FOLDER, @"\LogService\fvdlogcfg.xml");
+                        var logConfigFile = Path.Combine(LANDAVELClientFolders.ROOT_FOLDER, "LogService", "fvdlogcfg.xml");
 
                         if (File.Exists(logConfigFile))
                         {
@@ -512,11 +512,11 @@ namespace Landavel.Client.Console.Controllers
             {
                 var ab06 = new ActionBlock()
                 {
-                    ActionBlockNumber = (int)ActionBlockNumbers.RegistrationAlert,
+                    ActionBlockNumber = (int)ActionBlockNumbers.CutlogCompress,
                     ActionBlockID = Guid.NewGuid(),
                     BlockType = ActionBlockType.Warning,
                     Title = resourceManager.GetString("msgCutlogCompressTitle", Thread.CurrentThread.CurrentCulture),
-                    Description = string.Format(resourceManager.GetString("msgCutlogCompressDescr", Thread.CurrentThread.CurrentCulture), customer.ExpDate.ToLocalTime().ToShortDateString(), Environment.NewLine)
+                    Description = string.Format(resourceManager.GetString("msgCutlogCompressDescr", Thread.CurrentThread.CurrentCulture), 3000, Environment.NewLine)
                 };
 
                 ab06.Actions.Add(new Action()
@@ -626,7 +626,7 @@ namespace Landavel.Client.Console.Controllers
         public static bool SystemIsOK(List<ActionBlock> actionBlocks)
         {
             var count = 0;
-            foreach (ActionBlock block in Program.ActionBlocks)
+            foreach (ActionBlock block in actionBlocks)
             {
                 if (!block.Skipped && !block.Completed && block.Show)
                 {

@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using LANDAVEL.Client.EntityModel;
+
+namespace LANDAVEL.Client.Framework.LocalDataControllers
+{
+    /// <summary>The broadcast messages last read from the server: table BroadcastMessages of the client registry DB.</summary>
+    public class BroadcastMessagesOLEProvider
+    {
+        public List<BroadcastMessageInfo> Select()
+        {
+            return LocalDB.Select(LocalDB.RegDBFile, "SELECT MessageId, Header, Body, NavigateUrl, DueDate, DatePosted, IsStartupBanner FROM BroadcastMessages ORDER BY DatePosted")
+                .Select(row => new BroadcastMessageInfo
+                {
+                    MessageId = new Guid((string)row[0]),
+                    Header = row[1] as string,
+                    Body = row[2] as string,
+                    NavigateUrl = row[3] as string,
+                    DueDate = Convert.ToDateTime(row[4]),
+                    DatePosted = Convert.ToDateTime(row[5]),
+                    IsStartupBanner = Convert.ToBoolean(row[6])
+                }).ToList();
+        }
+
+        /// <summary>Keeps these messages in place of the ones kept before.</summary>
+        public void Save(IEnumerable<BroadcastMessageInfo> messages)
+        {
+            var statements = new List<KeyValuePair<string, object[]>> { new KeyValuePair<string, object[]>("DELETE FROM BroadcastMessages", new object[0]) };
+            statements.AddRange(messages.Select(m => new KeyValuePair<string, object[]>(
+                "INSERT INTO BroadcastMessages (MessageId, Header, Body, NavigateUrl, DueDate, DatePosted, IsStartupBanner) VALUES (?, ?, ?, ?, ?, ?, ?)",
+                new object[] { m.MessageId.ToString(), m.Header, m.Body, m.NavigateUrl, m.DueDate, m.DatePosted, m.IsStartupBanner })));
+            LocalDB.Execute(LocalDB.RegDBFile, statements);
+        }
+    }
+}

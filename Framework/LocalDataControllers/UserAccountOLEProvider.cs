@@ -1,0 +1,14 @@
+using System.Linq;
+
+namespace LANDAVEL.Client.Framework.LocalDataControllers
+{
+    /// <summary>The user signed in with the vendor's server: table UserAccount of the client registry DB.</summary>
+    public class UserAccountOLEProvider
+    {
+        /// <summary>The token the server issued at sign-in, null when there was none.</summary>
+        public string LoadToken()
+        {
+            return LocalDB.Select(LocalDB.RegDBFile, "SELECT Token FROM UserAccount").Select(row => row[0] as string).FirstOrDefault();
+        }
+    }
+}
