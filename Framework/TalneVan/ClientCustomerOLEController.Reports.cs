@@ -6,11 +6,6 @@ namespace TalneVan
     /// <summary>The licence holder of this client as the client registry DB keeps it (Customer, ContactDetails, Locations).</summary>
     public partial class ClientCustomerOLEController : OLEController
     {
-        public void LoadCustomer(ref CustomerInfo customer)
-        {
-            LoadBillingLocation(customer);
-        }
-
         /// <summary>The customer's billing location (Locations.Type 0) with the contact (ContactDetails): the sender of report mails.</summary>
         private void LoadBillingLocation(CustomerInfo customer)
         {
