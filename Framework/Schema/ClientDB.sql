@@ -68,3 +68,21 @@ CREATE TABLE Report_Cuts (
 	SqftCutCost DOUBLE,
 	SqftFullCost DOUBLE
 );
+
+-- The authors of the patterns and the pattern types, kept by the data sync; read by the global settings dialog (004):
+-- AuthorsOLEController.Select (colours per author, keyed by Code4) and PatternTypeServices.GetPatternTypes (view mode
+-- per type, PatternTypeInfo(object[]) reads TypeID, FullName, ShortName, SortOrder in that order).
+CREATE TABLE Authors (
+	AuthorID TEXT PRIMARY KEY,
+	Code4 TEXT,
+	CompanyName TEXT,
+	Deleted BIT DEFAULT 0
+);
+
+CREATE TABLE PatternTypes (
+	TypeID TEXT PRIMARY KEY,
+	FullName TEXT,
+	ShortName TEXT,
+	SortOrder INTEGER,
+	Deleted BIT DEFAULT 0
+);

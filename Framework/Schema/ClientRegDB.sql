@@ -5,7 +5,8 @@
 -- No rows are shipped: the customer record (CD key) comes from registration, never from this script.
 
 CREATE TABLE Customer (
-	CDKey TEXT
+	CDKey TEXT,
+	ExpDate DATETIME
 );
 
 CREATE TABLE ContactDetails (
@@ -21,4 +22,11 @@ CREATE TABLE Locations (
 	AddressLine1 TEXT,
 	City TEXT,
 	Zip TEXT
+);
+
+-- CryptoOLEController.CheckLockMD5: the lock password of the installation as the MD5 (lower-case hex of its UTF-8
+-- bytes); no row = no lock. While a lock is set, the user's permissions (GlobalConfigInfo) apply and the cut log
+-- clear (ClientWrapper.ClearCutlog) asks for it. None is shipped.
+CREATE TABLE ClientLock (
+	LockMD5 TEXT
 );

@@ -238,6 +238,7 @@ namespace LANDAVEL.Client.Framework
 
             this.checkBoxColoredAuthors.Checked = this.GlobalConfig.UseColoredAuthors;
 
+            dataGridViewColoredAuthors.Rows.Clear();
             if (this.Authors != null)
             {
                 for (int k = 0; k < Authors.Count; k++)
@@ -266,9 +267,10 @@ namespace LANDAVEL.Client.Framework
 
 
 
+            dataGridViewViewMode.Rows.Clear();
             foreach (PatternTypeInfo type in this.patternTypes)
             {
-                bool isWireframe = iGateSettings.TypesStroke.Contains(type.ShortName);
+                bool isWireframe = iGateSettings.TypesStroke.Split(',').Contains(type.ShortName);
 
                 dataGridViewViewMode.Rows.Add(new object[]{
                     type.ShortName,
@@ -461,7 +463,7 @@ namespace LANDAVEL.Client.Framework
         private void ShowOPerationCompleted()
         {
             MessageBox.Show(resourceManager.GetString("OperationCompleted"),
-                  resourceManager.GetString("LBAEL_Info"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                  resourceManager.GetString("LABEL_Info"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
         }
 
 
@@ -650,6 +652,8 @@ namespace LANDAVEL.Client.Framework
                     if (Directory.GetFiles(folderBrowserDialog1.SelectedPath).Any(x => x.ToLower().EndsWith("regkey_1.reg")))
                     {
                         AppSettingsHelper.ImportConfiguration(folderBrowserDialog1.SelectedPath);
+                        this.GlobalConfig.Load();
+                        this.iGateSettings.Load();
                         this.PopulateSettings();
                         ShowOPerationCompleted();
                     }
@@ -691,6 +695,8 @@ namespace LANDAVEL.Client.Framework
         private void dataGridViewViewMode_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             this.OnControlChanged(sender, e);
+            // Mono raises CellValueChanged also for an unchanged value: flip only while Solid and Wireframe agree
+            if (Convert.ToBoolean(dataGridViewViewMode.Rows[e.RowIndex].Cells[2].Value) != Convert.ToBoolean(dataGridViewViewMode.Rows[e.RowIndex].Cells[3].Value)) return;
 
             switch (e.ColumnIndex)
             {
