@@ -21,7 +21,7 @@ namespace LANDAVEL.Tests.GlobalSettings
 	/// shop owner's permission to edit them. "After a restart" = a new dialog reading the settings back. Run under Xvfb.
 	/// </summary>
 	[Collection("WinForms")]
-	public class GlobalSettingsJobTests
+	public class GlobalSettingsJobTests : IDisposable
 	{
 		private const string iGateKey = @"Software\LANDAVELSoftware\TalneVan\iGate";
 		private static readonly string ConfigFile = Path.Combine(LANDAVELClientFolders.ROOT_FOLDER, "GlobalConfig.json");
@@ -45,12 +45,7 @@ namespace LANDAVEL.Tests.GlobalSettings
 			{
 				step.Value();
 			}
-			Registry.CurrentUser.DeleteSubKeyTree(iGateKey, false);
-			using (var tasks = new TaskService())
-			{
-				tasks.RootFolder.DeleteTask(LANDAVELGlobalSettings.AUTOUPDATE_TASK_NAME, false);
-				tasks.RootFolder.DeleteTask(LANDAVELGlobalSettings.PANICUPDATE_TASK_NAME, false);
-			}
+			Dispose();
 			Sql(LANDAVELClientFolders.ClientDBFullFileName,
 				"INSERT INTO Authors VALUES ('" + Guid.NewGuid() + "', 'XPEL', 'Xpel Patterns', 0)",
 				"INSERT INTO Authors VALUES ('" + Guid.NewGuid() + "', 'ACME', 'Acme Films', 0)",
@@ -58,6 +53,17 @@ namespace LANDAVEL.Tests.GlobalSettings
 				"INSERT INTO PatternTypes VALUES ('2', 'Window tint, front', 'SF', 2, 0)",
 				"INSERT INTO PatternTypes VALUES ('3', 'Full coverage', 'F', 3, 0)");
 			new GlobalConfigInfo { EffectivePermissions = ClientMasks.CanEditGlobalCfgGeneral }.Save();
+		}
+
+		/// <summary>Removes the user's iGate settings and the scheduled tasks the test made.</summary>
+		public void Dispose()
+		{
+			Registry.CurrentUser.DeleteSubKeyTree(iGateKey, false);
+			using (var tasks = new TaskService())
+			{
+				tasks.RootFolder.DeleteTask(LANDAVELGlobalSettings.AUTOUPDATE_TASK_NAME, false);
+				tasks.RootFolder.DeleteTask(LANDAVELGlobalSettings.PANICUPDATE_TASK_NAME, false);
+			}
 		}
 
 		private static string FDCutLog

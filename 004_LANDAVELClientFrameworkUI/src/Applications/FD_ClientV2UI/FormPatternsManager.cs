@@ -126,8 +126,8 @@ namespace LANDAVEL.Client.Framework.UI.Forms
                 iconsBitmap = new Image[]
                 {
                     new Bitmap(1,1),
-                    Resources.world,
-                    Resources.error
+                    Properties.Resources.world,
+                    Properties.Resources.error
                 };
 
                 PopulateFolders();
