@@ -172,7 +172,7 @@ namespace IxvoTia
                                     if (pi.PropertyType == typeof(string))
                                     {
                                         var value = pi.GetValue(Description, null) as string;
-                                        if (!string.IsNullOrEmpty(value) && control.Text == value)
+                                        if (!string.IsNullOrEmpty(value) && (control.Text == value || control is CheckBox && Array.IndexOf(value.Split(' '), control.Text) >= 0))
                                         {
                                             if (control.GetType() == typeof(RadioButton))
                                             {

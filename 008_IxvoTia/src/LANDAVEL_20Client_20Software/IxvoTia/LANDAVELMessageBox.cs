@@ -242,7 +242,7 @@ namespace IxvoTia {
             this.Left = sWidth / 2 - this.Width / 2;
 
             if (_timeToWait > 0) {
-                _timer = new System.Threading.Timer(this.timer1_Tick, 1000, 0, 1000);
+                _timer = new System.Threading.Timer(this.timer1_Tick, 1000, 1000, 1000);
             }
 
         }
@@ -325,6 +325,9 @@ namespace IxvoTia {
         }
 
         private void LANDAVELMessageBox_FormClosing(object sender, FormClosingEventArgs e) {
+            if (DialogResult != DialogResult.None && (_timeToWait == 0 || _timeElapsed < _timeToWait)) {
+                _defaultResult = DialogResult; // Mono closes a modal form when a button sets DialogResult, before Button_Click runs
+            }
             if (!string.IsNullOrEmpty(dontAskKey)) {
                 RegistryHelper.WriteKey(Registry.CurrentUser, dontAskPath, dontAskKey, dontAskValue);
                 RegistryHelper.WriteKey(Registry.CurrentUser, dontAskPath, dontAskKey + "Choice", (int)_defaultResult);
