@@ -189,7 +189,11 @@ namespace TalneVan
         {
             var controller = new ClientV2LocalController(null);
             int invalid = 0;
-            foreach (var pattern in controller.LoadMyPatterns((string[])parameters[0]))
+            var patterns = controller.LoadMyPatterns((string[])parameters[0]);
+            var published = NetworkHelper.ServerIsOnlineCheck()
+                ? new LANDAVEL.Client.Framework.Services.WebApiProvider().Post<Dictionary<string, List<string>>>("api/patterns/validate", patterns.Select(p => new { Id = p.Id.ToString(), p.FDCode, Title = p.FDCutLogTitle }))
+                : new Dictionary<string, List<string>>();
+            foreach (var pattern in patterns)
             {
                 var errors = new List<string>();
                 string ext = Path.GetExtension(pattern.FileName).TrimStart('.').ToUpperInvariant();
@@ -212,6 +216,11 @@ namespace TalneVan
                 else if (controller.CountFDCode(pattern.FDCode, pattern.Id) > 0)
                 {
                     errors.Add(string.Format("The FD code {0} is used by another pattern", pattern.FDCode));
+                }
+                List<string> serverErrors;
+                if (published.TryGetValue(pattern.Id.ToString(), out serverErrors))
+                {
+                    errors.AddRange(serverErrors);
                 }
                 controller.UpdateErrorMsg(pattern.Id, errors.Count == 0 ? null : string.Join(";", errors));
                 invalid += errors.Count == 0 ? 0 : 1;

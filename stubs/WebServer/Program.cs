@@ -8,6 +8,7 @@
 //   messages/*.json             broadcast messages (one BroadcastMessageInfo each)                  GET  api/messages
 //   uploads/cutlog/             cut log uploads stored as files                                     POST api/cutlog
 //   mail/<id>/                  mails stored as mail.json plus their attachments                    POST api/mail
+//   patterns.json               [{FDCode, Title}] the published patterns                           POST api/patterns/validate
 //                               server time, to tell that the server is online                     GET  api/ping
 // Every sign-in/token (api/account/*) call is refused with 401, every licence, registration, activation and
 // unlock (api/license/*) call with 403. Answers are JSON in the shape of EntityModel's ApiResponse<T>.
@@ -103,6 +104,9 @@ namespace LANDAVEL.WebServerStub
 					case "cutlog" when post:
 						Reply(context, 200, Ok(StoreCutlog(ReadBody(request))));
 						break;
+					case "patterns" when post && parts.Length == 3 && parts[2] == "validate":
+						Reply(context, 200, Ok(ValidatePatterns(JArray.Parse(new StreamReader(request.InputStream).ReadToEnd()))));
+						break;
 					case "mail" when post:
 						Reply(context, 200, Ok(StoreMail(ReadBody(request))));
 						break;
@@ -116,6 +120,20 @@ namespace LANDAVEL.WebServerStub
 				Console.WriteLine("  refused: " + ex.Message);
 				Reply(context, 400, Error(ex.Message));
 			}
+		}
+
+		// [{Id, FDCode, Title}] -> {Id: [errors]}: an FD code that a published pattern of another title holds
+		static JObject ValidatePatterns(JArray patterns)
+		{
+			string file = Path.Combine(root, "patterns.json");
+			var published = File.Exists(file) ? JArray.Parse(File.ReadAllText(file)) : new JArray();
+			var result = new JObject();
+			foreach (var pattern in patterns)
+			{
+				var taken = published.FirstOrDefault(p => (string)p["FDCode"] == (string)pattern["FDCode"] && (string)p["Title"] != (string)pattern["Title"]);
+				result[(string)pattern["Id"]] = new JArray(taken == null ? new string[0] : new[] { string.Format("The FD code {0} is published for {1}", pattern["FDCode"], taken["Title"]) });
+			}
+			return result;
 		}
 
 		// {Computer, Cuts: [{column: value}], Thumbnails: {fileName: base64}} -> uploads/cutlog/<stamp>.json (+ thumbnails/); answers the number of cuts stored

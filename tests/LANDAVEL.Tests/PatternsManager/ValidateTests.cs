@@ -6,8 +6,15 @@ namespace LANDAVEL.Tests.PatternsManager
 {
 	/// <summary>J5: validate the selected patterns and read their validation errors, as the grid's menu does.</summary>
 	[Collection("PatternsManager")]
-	public class ValidateTests
+	public class ValidateTests : IClassFixture<LANDAVEL.Tests.WebServer.WebServerFixture>
 	{
+		private readonly LANDAVEL.Tests.WebServer.WebServerFixture server;
+
+		public ValidateTests(LANDAVEL.Tests.WebServer.WebServerFixture server)
+		{
+			this.server = server;
+		}
+
 		[Fact]
 		public void Validate_StoresEachPatternsErrors()
 		{
@@ -16,13 +23,16 @@ namespace LANDAVEL.Tests.PatternsManager
 				store.Scan();
 				var patterns = store.Load("Ford", false).Patterns.Concat(store.Load("Ford/Old", false).Patterns).Concat(store.Load("Toyota", false).Patterns).ToList();
 				File.Delete(store.PathOf("Ford/Ford_Fiesta__2012_[L]_(C3).fda"));
+				// the server holds B7 published for another vehicle
+				File.WriteAllText(Path.Combine(server.Folder, "patterns.json"), "[{\"FDCode\":\"B7\",\"Title\":\"Audi_A4_Base_2018_[S]_(B7)\"}]");
+				server.UseServer();
 
 				var outcome = MyPatternsStore.Run((complete, fail) => store.Wrapper.StartValidateUserDefinedPatterns(p => { }, complete, fail,
 					patterns.Select(p => p.Id.ToString()).ToArray()));
 
-				Assert.Equal(new object[] { "ValidateUserDefinedPatterns", 4 }, outcome);
+				Assert.Equal(new object[] { "ValidateUserDefinedPatterns", 5 }, outcome);
 				var ford = store.Load("Ford", false).Patterns;
-				Assert.Null(ford.Single(p => p.Model == "Mustang").ErrorMsg);
+				Assert.Equal("The FD code B7 is published for Audi_A4_Base_2018_[S]_(B7)", ford.Single(p => p.Model == "Mustang").ErrorMsg);
 				Assert.Equal("The pattern file is missing", ford.Single(p => p.Model == "Fiesta").ErrorMsg);
 				Assert.Equal("The FD code A1 is used by another pattern", ford.Single(p => p.Model == "Focus").ErrorMsg);
 				Assert.Equal("The FD code A1 is used by another pattern", store.Load("Toyota", false).Patterns.Single().ErrorMsg);
