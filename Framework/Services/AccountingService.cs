@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel;
+using LANDAVEL.Client.Framework.Model.Accounting;
 
 namespace LANDAVEL.Client.Framework.Services
 {
@@ -110,6 +111,189 @@ namespace LANDAVEL.Client.Framework.Services
                     Scalar(connection, transaction, "INSERT INTO Materials (Id, Name, LotPart, Width, StockLength) VALUES (?, ?, ?, ?, ?)", roll);
                 transaction.Commit();
             }
+        }
+
+        /// <summary>The vendors of the reference list, by name</summary>
+        public List<Vendor> LoadVendors()
+        {
+            var vendors = new List<Vendor>();
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var command = new OleDbCommand("SELECT Id, Name, Contact, Address, City, State, Zip, Fax FROM Vendor ORDER BY Name", connection))
+            using (var reader = command.ExecuteReader())
+            {
+                while (reader.Read())
+                    vendors.Add(new Vendor { VendorID = reader.GetInt32(0), Name = Text(reader, 1), Contact = Text(reader, 2), Address = Text(reader, 3), City = Text(reader, 4), State = Text(reader, 5), Zip = Text(reader, 6), Fax = Text(reader, 7) });
+            }
+            return vendors;
+        }
+
+        /// <summary>The purchase order with its items and their lots (rolls)</summary>
+        public PurchaseOrder LoadPurchaseOrder(int id)
+        {
+            var order = new PurchaseOrder();
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            {
+                using (var command = new OleDbCommand("SELECT Id, VendorId, DateCreated, Amount, Status FROM PO WHERE Id = ?", connection))
+                {
+                    command.Parameters.AddWithValue("?", id);
+                    using (var reader = command.ExecuteReader())
+                    {
+                        if (!reader.Read())
+                            throw new InvalidOperationException("Purchase order " + id + " does not exist.");
+                        order.PurchaseOrderID = reader.GetInt32(0);
+                        order.VendorID = reader.IsDBNull(1) ? 0 : reader.GetInt32(1);
+                        order.DateCreated = reader.IsDBNull(2) ? DateTime.Now : reader.GetDateTime(2);
+                        order.Amount = reader.IsDBNull(3) ? 0 : reader.GetDouble(3);
+                        order.Status = reader.IsDBNull(4) ? 0 : reader.GetInt32(4);
+                    }
+                }
+                using (var command = new OleDbCommand("SELECT Id, Name, FactoryPart, Description, Quantity, Length, Width, Cut1, Cut2, Cut3, Cut4, PriceRoll, PriceFoot, Infinite, Amount FROM POItem WHERE POId = ? ORDER BY Id", connection))
+                {
+                    command.Parameters.AddWithValue("?", id);
+                    using (var reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            order.OrderItems.Add(new PurchaseOrderItem
+                            {
+                                PurchaseOrderItemID = reader.GetInt32(0), Name = Text(reader, 1), FactoryPart = Text(reader, 2), Description = Text(reader, 3),
+                                Quantity = Convert.ToInt32(Number(reader, 4)), Length = Convert.ToInt32(Number(reader, 5)), Width = Convert.ToInt32(Number(reader, 6)),
+                                Cuts = new[] { Convert.ToInt32(Number(reader, 7)), Convert.ToInt32(Number(reader, 8)), Convert.ToInt32(Number(reader, 9)), Convert.ToInt32(Number(reader, 10)) },
+                                PriceRoll = Number(reader, 11), PriceFoot = Number(reader, 12), Infinite = !reader.IsDBNull(13) && reader.GetBoolean(13), Amount = Number(reader, 14)
+                            });
+                        }
+                    }
+                }
+                using (var command = new OleDbCommand("SELECT Id, POItemId, LotPart, LotPartN, Returned FROM POLot WHERE POId = ? ORDER BY Id", connection))
+                {
+                    command.Parameters.AddWithValue("?", id);
+                    using (var reader = command.ExecuteReader())
+                    {
+                        while (reader.Read())
+                        {
+                            var item = order.OrderItems.Find(i => i.PurchaseOrderItemID == reader.GetInt32(1));
+                            if (item != null)
+                                item.Lots.Add(new PurchaseOrderLot { PurchaseOrderLotID = reader.GetInt32(0), PurchaseOrderItemID = item.PurchaseOrderItemID, PurchaseOrderID = id, LotPart = Text(reader, 2), LotPartN = Convert.ToInt32(Number(reader, 3)), IsReturned = !reader.IsDBNull(4) && reader.GetBoolean(4) });
+                        }
+                    }
+                }
+            }
+            return order;
+        }
+
+        /// <summary>
+        /// Saves the purchase order (a new one gets its Id), its items (amount = rolls * price; a roll not cut into
+        /// widths is one cut of its whole width) and the lot # of its rolls. An ordered PO has no rolls; a received one
+        /// has one per roll ordered. Rolls of one item given the same lot # are numbered (LotPartN). The order's lots
+        /// then hold the ids and the Returned flags of the database.
+        /// </summary>
+        public void UpdatePurchaseOrder(PurchaseOrder order)
+        {
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var transaction = connection.BeginTransaction())
+            {
+                order.Amount = 0;
+                foreach (var item in order.OrderItems)
+                {
+                    item.Amount = item.Quantity * item.PriceRoll;
+                    order.Amount += item.Amount;
+                }
+                if (order.PurchaseOrderID == 0)
+                {
+                    Scalar(connection, transaction, "INSERT INTO PO (VendorId, DateCreated, Amount, Status) VALUES (?, ?, ?, ?)", order.VendorID, order.DateCreated, order.Amount, order.Status);
+                    order.PurchaseOrderID = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                }
+                else
+                    Scalar(connection, transaction, "UPDATE PO SET VendorId = ?, DateCreated = ?, Amount = ?, Status = ? WHERE Id = ?", order.VendorID, order.DateCreated, order.Amount, order.Status, order.PurchaseOrderID);
+
+                foreach (var item in order.OrderItems)
+                {
+                    if (item.Cuts.All(c => c <= 0))
+                        item.Cuts = new[] { item.Width, 0, 0, 0 };
+                    var values = new object[] { item.Name, item.FactoryPart, item.Description, item.Quantity, item.Length, item.Width, item.Cuts[0], item.Cuts[1], item.Cuts[2], item.Cuts[3], item.PriceRoll, item.PriceFoot, item.Infinite, item.Amount };
+                    if (item.PurchaseOrderItemID == 0)
+                    {
+                        Scalar(connection, transaction, "INSERT INTO POItem (Name, FactoryPart, Description, Quantity, Length, Width, Cut1, Cut2, Cut3, Cut4, PriceRoll, PriceFoot, Infinite, Amount, POId) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", values.Concat(new object[] { order.PurchaseOrderID }).ToArray());
+                        item.PurchaseOrderItemID = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                    }
+                    else
+                        Scalar(connection, transaction, "UPDATE POItem SET Name = ?, FactoryPart = ?, Description = ?, Quantity = ?, Length = ?, Width = ?, Cut1 = ?, Cut2 = ?, Cut3 = ?, Cut4 = ?, PriceRoll = ?, PriceFoot = ?, Infinite = ?, Amount = ? WHERE Id = ?", values.Concat(new object[] { item.PurchaseOrderItemID }).ToArray());
+
+                    if (order.Status == 0) // ordered
+                    {
+                        Scalar(connection, transaction, "DELETE FROM POLot WHERE POItemId = ?", item.PurchaseOrderItemID);
+                        item.Lots.Clear();
+                        continue;
+                    }
+                    while (item.Lots.Count < item.Quantity)
+                        item.Lots.Add(new PurchaseOrderLot { PurchaseOrderID = order.PurchaseOrderID, PurchaseOrderItemID = item.PurchaseOrderItemID, LotPart = string.Empty });
+                    foreach (var lot in item.Lots)
+                    {
+                        var same = item.Lots.Where(l => !string.IsNullOrEmpty(l.LotPart) && l.LotPart == lot.LotPart).ToList();
+                        lot.LotPartN = same.Count > 1 ? same.IndexOf(lot) + 1 : 0;
+                        if (lot.PurchaseOrderLotID == 0)
+                        {
+                            Scalar(connection, transaction, "INSERT INTO POLot (POId, POItemId, LotPart, Quantity, LotPartN) VALUES (?, ?, ?, 1, ?)", order.PurchaseOrderID, item.PurchaseOrderItemID, lot.LotPart ?? string.Empty, lot.LotPartN);
+                            lot.PurchaseOrderLotID = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                        }
+                        else
+                            Scalar(connection, transaction, "UPDATE POLot SET LotPart = ?, LotPartN = ? WHERE Id = ?", lot.LotPart ?? string.Empty, lot.LotPartN, lot.PurchaseOrderLotID);
+                        lot.IsReturned = Convert.ToBoolean(Scalar(connection, transaction, "SELECT Returned FROM POLot WHERE Id = ?", lot.PurchaseOrderLotID));
+                    }
+                }
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>Deletes the purchase order items with their lots; their orders' amounts follow</summary>
+        public void DeletePurchaseOrderItems(int[] itemIds)
+        {
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var transaction = connection.BeginTransaction())
+            {
+                foreach (int id in itemIds)
+                {
+                    object poId = Scalar(connection, transaction, "SELECT POId FROM POItem WHERE Id = ?", id);
+                    Scalar(connection, transaction, "DELETE FROM POLot WHERE POItemId = ?", id);
+                    Scalar(connection, transaction, "DELETE FROM POItem WHERE Id = ?", id);
+                    if (poId != null)
+                        Scalar(connection, transaction, "UPDATE PO SET Amount = (SELECT IIf(Sum(Amount) IS NULL, 0, Sum(Amount)) FROM POItem WHERE POId = ?) WHERE Id = ?", poId, poId);
+                }
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>Deletes the lots (received rolls) of purchase orders</summary>
+        public void DeletePurchaseOrderLots(int[] lotIds)
+        {
+            Delete("POLot", lotIds);
+        }
+
+        /// <summary>Deletes rolls from the material inventory</summary>
+        public void DeleteMaterialInventory(int[] ids)
+        {
+            Delete("MaterialInventory", ids);
+        }
+
+        private static void Delete(string table, int[] ids)
+        {
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var transaction = connection.BeginTransaction())
+            {
+                foreach (int id in ids)
+                    Scalar(connection, transaction, "DELETE FROM " + table + " WHERE Id = ?", id);
+                transaction.Commit();
+            }
+        }
+
+        private static string Text(OleDbDataReader reader, int i)
+        {
+            return reader.IsDBNull(i) ? string.Empty : Convert.ToString(reader.GetValue(i));
+        }
+
+        private static double Number(OleDbDataReader reader, int i)
+        {
+            return reader.IsDBNull(i) ? 0 : Convert.ToDouble(reader.GetValue(i), CultureInfo.InvariantCulture);
         }
     }
 }

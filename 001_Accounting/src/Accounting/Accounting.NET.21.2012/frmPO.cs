@@ -647,6 +647,7 @@ namespace Accounting
                 case POStatus.Received:
                 case POStatus.Closed:
                 case POStatus.EditClosedPO:
+                    listViewPOItem.Items.Clear();
                     foreach (var item in purchaseOrder.OrderItems)
                     {
                         foreach (var subItem in item.Lots)

@@ -317,11 +317,12 @@ namespace Accounting.ClassLibrary
 
             // check to see if this partlot already exists
             bld.Append("SELECT Id FROM POLot ");
-            bld.Append("where LotPart=@LotPart AND Id<>@Id");
+            bld.Append("where LotPart=@LotPart AND LotPartN=@LotPartN AND Id<>@Id");
             Command.CommandText=bld.ToString();
             Command.CommandType=CommandType.Text;
             Command.Parameters.Clear();
             Command.Parameters.Add("@LotPart",OleDbType.VarChar, 255).Value=_lotPart;
+            Command.Parameters.Add("@LotPartN",OleDbType.Integer).Value=_lotPartN;
             Command.Parameters.Add("@Id",OleDbType.VarChar, 255).Value=_id;
 
             OleDbDataReader reader=Command.ExecuteReader();
