@@ -135,5 +135,42 @@ namespace LANDAVEL.Tests.Accounting.Inventory
 			Assert.Equal(4, Convert.ToInt32(AccountingDb.Scalar("select count(*) from MaterialInventory")));
 			Assert.Equal(0, Convert.ToInt32(AccountingDb.Scalar("select count(*) from POLot where Returned = 1")));
 		}
+
+		[Fact]
+		public void OrderList_OpensAnOrder_AndPrintsIt()
+		{
+			FreshInventory();
+			var order = new LANDAVEL.Client.Framework.Model.Accounting.PurchaseOrder { VendorID = 1 };
+			order.OrderItems.Add(new LANDAVEL.Client.Framework.Model.Accounting.PurchaseOrderItem { Name = "Tint 20%", FactoryPart = "T20-60", Quantity = 3, Width = 60, Length = 100, PriceRoll = 300 });
+			Program.AccountingService.UpdatePurchaseOrder(order);
+			string pdf = System.IO.Path.Combine(LANDAVEL.Client.Config.LANDAVELClientFolders.ReportsPath, "PO_" + order.PurchaseOrderID + ".pdf");
+			System.IO.File.Delete(pdf);
+
+			using (FormPOList list = new FormPOList())
+			{
+				ListView orders = Field<ListView>(list, "listViewPO");
+				new FormSteps()
+					.When(() => orders.Items.Count == 1, () =>
+					{
+						Assert.Equal(new[] { order.PurchaseOrderID.ToString(), "Film Supply", 900.0.ToString("c"), "Ordered" }, orders.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Where((s, i) => i != 1).Select(s => s.Text));
+						orders.Items[0].Selected = true;
+						Handler(list, "buttonOpen_Click");
+					})
+					.When(() => Open<frmPO>() != null && Items(Open<frmPO>()).Items.Count == 1, () =>
+					{
+						Assert.StartsWith("Film Supply", Field<Label>(Open<frmPO>(), "labelVendor").Text);
+						Field<Button>(Open<frmPO>(), "buttonPrint").PerformClick();
+					})
+					.When(() => Open<frmReportPO2>() != null, () =>
+					{
+						Assert.Equal(pdf, Open<frmReportPO2>().ReportFile);
+						Open<frmReportPO2>().Close();
+					})
+					.When(() => Open<frmReportPO2>() == null, () => Field<Button>(Open<frmPO>(), "buttonOK").PerformClick())
+					.When(() => Open<frmPO>() == null, () => list.Close())
+					.ShowDialog(list);
+			}
+			Assert.StartsWith("%PDF", System.IO.File.ReadAllText(pdf).Substring(0, 4));
+		}
 	}
 }
