@@ -137,7 +137,7 @@ namespace LANDAVEL.Tests.Accounting.Inventory
 		}
 
 		[Fact]
-		public void OrderList_OpensAnOrder_AndPrintsIt()
+		public void OrderList_OpensAnOrder_ItemAddedAndDeleted_AndPrintsIt()
 		{
 			FreshInventory();
 			var order = new LANDAVEL.Client.Framework.Model.Accounting.PurchaseOrder { VendorID = 1 };
@@ -159,6 +159,28 @@ namespace LANDAVEL.Tests.Accounting.Inventory
 					.When(() => Open<frmPO>() != null && Items(Open<frmPO>()).Items.Count == 1, () =>
 					{
 						Assert.StartsWith("Film Supply", Field<Label>(Open<frmPO>(), "labelVendor").Text);
+						Field<Button>(Open<frmPO>(), "buttonNew").PerformClick();
+					})
+					.When(() => Open<FormPOItemDetails>() != null, () =>
+					{
+						FormPOItemDetails details = Open<FormPOItemDetails>();
+						Field<ComboBox>(details, "comboBoxMaterial").Text = "Clear 8 mil";
+						Field<NumericUpDown>(details, "numericUpDownWidth").Value = 48;
+						Field<NumericUpDown>(details, "numericUpDownLength").Value = 50;
+						Field<NumericUpDown>(details, "numericUpDownPriceRoll").Value = 150;
+						Control<Button>(details, "OK").PerformClick();
+					})
+					.When(() => Open<FormPOItemDetails>() == null && Items(Open<frmPO>()).Items.Count == 2, () =>
+					{
+						Assert.Equal(1050.0.ToString("c"), Field<Label>(Open<frmPO>(), "labelTotal").Text);
+						Select(Items(Open<frmPO>()), 1);
+						Handler(Open<frmPO>(), "buttonDelete_Click");
+					})
+					.When(() => OpenMessageBox != null, () => Answer("Yes"))
+					.When(() => OpenMessageBox == null && Items(Open<frmPO>()).Items.Count == 1, () =>
+					{
+						Assert.Equal(900.0.ToString("c"), Field<Label>(Open<frmPO>(), "labelTotal").Text);
+						Assert.Equal(1, Convert.ToInt32(AccountingDb.Scalar("select count(*) from POItem")));
 						Field<Button>(Open<frmPO>(), "buttonPrint").PerformClick();
 					})
 					.When(() => Open<frmReportPO2>() != null, () =>
