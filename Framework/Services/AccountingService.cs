@@ -81,6 +81,29 @@ namespace LANDAVEL.Client.Framework.Services
         }
 
         /// <summary>
+        /// Stores film types (table FilmType) in one transaction; each gets its new ID.
+        /// skipExisting: a type whose name is already there is left out (its ID is set to the stored one).
+        /// </summary>
+        public void InsertFilmTypes(FilmTypeInfo[] filmTypes, bool skipExisting)
+        {
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var transaction = connection.BeginTransaction())
+            {
+                foreach (var filmType in filmTypes)
+                {
+                    object id = skipExisting ? Scalar(connection, transaction, "SELECT Id FROM FilmType WHERE Name = ?", filmType.TypeName) : null;
+                    if (id == null)
+                    {
+                        Scalar(connection, transaction, "INSERT INTO FilmType (Name) VALUES (?)", filmType.TypeName);
+                        id = Scalar(connection, transaction, "SELECT max(Id) FROM FilmType");
+                    }
+                    filmType.ID = Convert.ToInt32(id);
+                }
+                transaction.Commit();
+            }
+        }
+
+        /// <summary>
         /// Hands the rolls in stock to FD's cut log (table Materials), where FD offers them for a cut
         /// </summary>
         public void SyncMaterialsToCutlog()

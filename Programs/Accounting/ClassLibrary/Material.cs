@@ -1,4 +1,7 @@
+using System;
 using System.Collections;
+using System.Data;
+using System.Data.OleDb;
 
 using LANDAVEL.Client.Config;
 
@@ -19,6 +22,95 @@ namespace Accounting.ClassLibrary
 		{
 			this.FullPath = LANDAVELAccountingFolders.DBFullPath;
 			this.Password = "<db-password>";
+		}
+
+		private void Prepare(string sql)
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = sql;
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+		}
+
+		public void LoadMaterial()
+		{
+			foreach (Material material in Load("Where Id=?", this.Id))
+			{
+				this.Name = material.Name;
+				this.FactoryPart = material.FactoryPart;
+				this.Width = material.Width;
+				this.Length = material.Length;
+				this.PriceFoot = material.PriceFoot;
+				this.PriceRoll = material.PriceRoll;
+			}
+		}
+
+		/// <summary>The materials whose name begins with name (isWholeMatch: equals it), by name and width.</summary>
+		public MaterialCollection LoadMaterials(string name, bool isWholeMatch)
+		{
+			if (name.Length == 0) return Load("");
+			return Load("Where Name like ?", isWholeMatch ? name : name + "%");
+		}
+
+		private MaterialCollection Load(string where, params object[] values)
+		{
+			Prepare("Select Id, Name, FactoryPart, Width, Length, PriceFoot, PriceRoll From Material " + where + " Order By Name, Width");
+			foreach (object value in values) this.Command.Parameters.AddWithValue("?", value);
+			MaterialCollection coll = new MaterialCollection();
+			OleDbDataReader reader = this.Command.ExecuteReader();
+			while (reader.Read())
+			{
+				Material material = new Material();
+				material.Id = reader.GetInt32(0);
+				material.Name = reader.IsDBNull(1) ? "" : reader.GetString(1);
+				material.FactoryPart = reader.IsDBNull(2) ? "" : reader.GetString(2);
+				if (!reader.IsDBNull(3)) material.Width = reader.GetInt32(3);
+				if (!reader.IsDBNull(4)) material.Length = (int)reader.GetDouble(4);
+				if (!reader.IsDBNull(5)) material.PriceFoot = reader.GetDouble(5);
+				if (!reader.IsDBNull(6)) material.PriceRoll = reader.GetDouble(6);
+				coll.Add(material);
+			}
+			reader.Close();
+			this.SetDBState(false);
+			return coll;
+		}
+
+		public int InsertMaterial()
+		{
+			Prepare("insert into Material (Name, FactoryPart, Width, Length, PriceFoot, PriceRoll) values (?,?,?,?,?,?)");
+			AddValues();
+			this.Command.ExecuteNonQuery();
+			Prepare("Select max(Id) from Material");
+			this.Id = Convert.ToInt32(this.Command.ExecuteScalar());
+			this.SetDBState(false);
+			return this.Id;
+		}
+
+		public void UpdateMaterial()
+		{
+			Prepare("update Material set Name=?, FactoryPart=?, Width=?, Length=?, PriceFoot=?, PriceRoll=? where Id=?");
+			AddValues();
+			this.Command.Parameters.Add("@Id", OleDbType.Integer).Value = this.Id;
+			this.Command.ExecuteNonQuery();
+			this.SetDBState(false);
+		}
+
+		private void AddValues()
+		{
+			this.Command.Parameters.Add("@Name", OleDbType.VarChar, 255).Value = this.Name ?? "";
+			this.Command.Parameters.Add("@FactoryPart", OleDbType.VarChar, 255).Value = this.FactoryPart ?? "";
+			this.Command.Parameters.Add("@Width", OleDbType.Integer).Value = this.Width;
+			this.Command.Parameters.Add("@Length", OleDbType.Double).Value = (double)this.Length;
+			this.Command.Parameters.Add("@PriceFoot", OleDbType.Double).Value = this.PriceFoot;
+			this.Command.Parameters.Add("@PriceRoll", OleDbType.Double).Value = this.PriceRoll;
+		}
+
+		public void DeleteMaterial()
+		{
+			Prepare("delete from Material where Id=?");
+			this.Command.Parameters.Add("@Id", OleDbType.Integer).Value = this.Id;
+			this.Command.ExecuteNonQuery();
+			this.SetDBState(false);
 		}
 	}
 

@@ -117,6 +117,29 @@ namespace Accounting.ClassLibrary
 			this.SetDBState(false);
 		}
 
+		/// <summary>Stores the user's price settings (his row is made on the first save).</summary>
+		public void UpdateOptionsSettings()
+		{
+			this.SetDBState(true);
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			this.Command.CommandText = "Select count(*) From OptionsSettings Where Username=?";
+			this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = this._username;
+			bool exists = Convert.ToInt32(this.Command.ExecuteScalar()) > 0;
+			this.Command.CommandText = exists
+				? "update OptionsSettings set LaborRate=?, LaborMultiplier=?, MaterialMultiplier=?, LengthAddition=?, CutDays=? where Username=?"
+				: "insert into OptionsSettings (LaborRate, LaborMultiplier, MaterialMultiplier, LengthAddition, CutDays, Username) values (?,?,?,?,?,?)";
+			this.Command.Parameters.Clear();
+			this.Command.Parameters.Add("@LaborRate", OleDbType.Double).Value = this._laborRate;
+			this.Command.Parameters.Add("@LaborMultiplier", OleDbType.Double).Value = this._laborMultiplier;
+			this.Command.Parameters.Add("@MaterialMultiplier", OleDbType.Double).Value = this._materialMultiplier;
+			this.Command.Parameters.Add("@LengthAddition", OleDbType.Double).Value = this._lengthAddition;
+			this.Command.Parameters.Add("@CutDays", OleDbType.Integer).Value = this._cutDays;
+			this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = this._username;
+			this.Command.ExecuteNonQuery();
+			this.SetDBState(false);
+		}
+
 		public void UpdateOptionsPath()
 		{
 			this.SetDBState(true);

@@ -101,6 +101,66 @@ namespace Accounting.ClassLibrary
 			this.SetDBState(false);
 		}
 
+		/// <summary>All users, by user name.</summary>
+		public UserCollection LoadUsers()
+		{
+			return LoadUsers("", false);
+		}
+
+		/// <summary>The users whose user name begins with name (isWholeMatch: equals it), by user name.</summary>
+		public UserCollection LoadUsers(string name, bool isWholeMatch)
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "Select Username, Password, FullName, CanCut, CanReport, Role From Users" + (name.Length > 0 ? " Where Username like ?" : "") + " Order By Username";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			if (name.Length > 0)
+				this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = isWholeMatch ? name : name + "%";
+			UserCollection users = new UserCollection();
+			OleDbDataReader reader = this.Command.ExecuteReader();
+			while (reader.Read())
+			{
+				User user = new User();
+				user.Username = reader.GetString(0);
+				user.Password = reader.IsDBNull(1) ? "" : reader.GetString(1);
+				user.FullName = reader.IsDBNull(2) ? "" : reader.GetString(2);
+				if (!reader.IsDBNull(3)) user.CanCut = reader.GetBoolean(3);
+				if (!reader.IsDBNull(4)) user.CanReport = reader.GetBoolean(4);
+				if (!reader.IsDBNull(5) && Enum.IsDefined(typeof(UserRole), reader.GetInt32(5))) user.Role = (UserRole)reader.GetInt32(5);
+				users.Add(user);
+			}
+			reader.Close();
+			this.SetDBState(false);
+			return users;
+		}
+
+		public void UpdateUser()
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "update Users set Password=?, FullName=?, CanCut=?, CanReport=?, Role=? where Username=?";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			this.Command.Parameters.Add("@Password", OleDbType.VarChar, 255).Value = this._password;
+			this.Command.Parameters.Add("@FullName", OleDbType.VarChar, 255).Value = this._fullName;
+			this.Command.Parameters.Add("@CanCut", OleDbType.Boolean).Value = this._canCut;
+			this.Command.Parameters.Add("@CanReport", OleDbType.Boolean).Value = this._canReport;
+			this.Command.Parameters.Add("@Role", OleDbType.Integer).Value = (int)this._role;
+			this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = this._username;
+			this.Command.ExecuteNonQuery();
+			this.SetDBState(false);
+		}
+
+		public void DeleteUser()
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "delete from Users where Username=?";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = this._username;
+			this.Command.ExecuteNonQuery();
+			this.SetDBState(false);
+		}
+
 		/// <summary>Number of users (0 before the first login).</summary>
 		public int CountUsers()
 		{
@@ -111,6 +171,22 @@ namespace Accounting.ClassLibrary
 			int count = Convert.ToInt32(this.Command.ExecuteScalar());
 			this.SetDBState(false);
 			return count;
+		}
+	}
+
+	public class UserCollection : System.Collections.CollectionBase
+	{
+		public User this[int index]
+		{
+			get { return (User)this.List[index]; }
+		}
+		public void Add(User user)
+		{
+			this.List.Add(user);
+		}
+		public void Insert(int index, User user)
+		{
+			this.List.Insert(index, user);
 		}
 	}
 }

@@ -109,6 +109,8 @@ namespace Accounting.ClassLibrary
             this.Command.Parameters.Clear();
             this.Command.Parameters.Add("@Name", OleDbType.VarChar, 255).Value = this._name;
             this.Command.ExecuteNonQuery();
+            this.Command.CommandText = "Select max(Id) from Zip";
+            this._id = System.Convert.ToInt32(this.Command.ExecuteScalar());
             this.SetDBState(false);
         }
         public bool Exists()

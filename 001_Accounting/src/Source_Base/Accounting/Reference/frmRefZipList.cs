@@ -72,7 +72,7 @@ namespace Accounting
                 }
 
                 if (_isOrderAsc == false)
-                    retval = (retval == 1) ? 0 : 1;
+                    retval = -retval;
 
                 return retval;
             }
