@@ -18,6 +18,8 @@ namespace Accounting
 			if (!IsFirstInstance())
 				return;
 
+			// Mono scales the designer layouts (AutoScaleBaseSize) to its own font, several times over: keep them as drawn
+			Environment.SetEnvironmentVariable("MONO_MWF_SCALING", "disable");
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
 

@@ -137,7 +137,7 @@ namespace Accounting
 			// statusBarForm
 			// 
 			this.statusBarForm.Name = "statusBarForm";
-			this.statusBarForm.Panels.Add(new StatusBarPanel());
+			this.statusBarForm.Panels.Add(new StatusBarPanel { AutoSize = StatusBarPanelAutoSize.Spring });
 			this.statusBarForm.ShowPanels = true;
 			// 
 			// frmRefList
