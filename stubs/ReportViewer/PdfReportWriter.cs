@@ -44,6 +44,11 @@ namespace Microsoft.Reporting.WinForms
 
         public XElement Report { get; private set; }
 
+        public int PageCount
+        {
+            get { return document.PageCount; }
+        }
+
         private void NewPage()
         {
             gfx?.Dispose();

@@ -112,6 +112,7 @@ namespace Accounting {
             this.listViewCuts.MouseMove += new System.Windows.Forms.MouseEventHandler(this.listViewCuts_MouseMove);
             this.listViewCuts.KeyDown += new System.Windows.Forms.KeyEventHandler(this.listViewCuts_KeyDown);
             this.listViewCuts.Click += new System.EventHandler(this.listViewCuts_Click);
+            this.listViewCuts.ItemCheck += new System.Windows.Forms.ItemCheckEventHandler(this.listViewCuts_ItemCheck);
             // 
             // columnHeaderCutId
             // 
@@ -317,7 +318,6 @@ namespace Accounting {
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Select Cuts";
             this.Load += new System.EventHandler(this.frmCuts_Load);
-            this.SizeChanged += new System.EventHandler(this.frmCuts_SizeChanged);
             ((System.ComponentModel.ISupportInitialize)(this.statusBarPanelCount)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -343,7 +343,7 @@ namespace Accounting {
                 _options.LoadOptionsPath();
                 _options.LoadOptionsSettings();
 
-                if (this.TheJob.Status == LANDAVELJobStatus.InProgress) {
+                if (this.TheJob.Status == LANDAVELJobStatus.New) {
                     this.buttonCheckAll.Visible = true;
                     this.buttonCheckAll.Enabled = true;
                     this.buttonSelect.Visible = true;
@@ -365,7 +365,7 @@ namespace Accounting {
                     }
                 }
 
-                if (this.TheJob.Status == LANDAVELJobStatus.Completed) {
+                if (this.TheJob.Status == LANDAVELJobStatus.Close) {
                     this.buttonCheckAll.Visible = false;
                     this.buttonCheckAll.Enabled = false;
                     this.buttonSelect.Visible = false;
@@ -522,7 +522,7 @@ namespace Accounting {
                     item.Tag = itemCuts;
                     if (itemCuts.ThumbnailFile.Length > 0) {
                         try {
-                            string cutPathImage = docFolder + "\\Thumbnails\\" + itemCuts.ThumbnailFile;
+                            string cutPathImage = Path.Combine(docFolder, "Thumbnails", itemCuts.ThumbnailFile);
                             if (System.IO.File.Exists(cutPathImage)) {
                                 imageListData.Images.Add(Image.FromFile(cutPathImage));
                                 previewIndex++;
@@ -684,7 +684,7 @@ namespace Accounting {
 
             try {
 
-                if (this.TheJob.Status == LANDAVELJobStatus.Completed) return;
+                if (this.TheJob.Status == LANDAVELJobStatus.Close) return;
                 if (this.listViewCuts.CheckedItems.Count == 0 && _jobCutsColl.Count == 0) {
                     MessageBox.Show("At least one item should be selected", @"Warning", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
@@ -697,7 +697,10 @@ namespace Accounting {
                 }
 
                 if (cuts != null && _jobCutsColl.Count == 0) this.TheJob.Title = cuts.Title;
-                if (cuts != null && _jobCutsColl.Count == 0) this.TheJob.Vehicle.Vin = cuts.Vin;
+                if (cuts != null && _jobCutsColl.Count == 0) {
+                    if (this.TheJob.Vehicle == null) this.TheJob.Vehicle = new VehicleEntity();
+                    this.TheJob.Vehicle.Vin = cuts.Vin;
+                }
 
                 this.DialogResult = DialogResult.OK;
                 Hide();
@@ -791,7 +794,7 @@ namespace Accounting {
                         cutsFirst.FullPath = _options.CutlogPath;
                         cutsFirst = (Cuts)this.listViewCuts.Items[e.Index].Tag;
 
-                        if (_jobCutsColl.Count > 0) {
+                        if (_jobCutsColl != null && _jobCutsColl.Count > 0) {
                             foreach (JobCuts jobCuts in _jobCutsColl) {
                                 if (jobCuts.Vin.Length > 0) {
                                     if (jobCuts.Vin != cutsFirst.Vin) {
@@ -867,6 +870,8 @@ namespace Accounting {
 
             } catch (Exception ex) {
                 MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            } finally {
+                _isLoading = false;
             }
         }
         #endregion

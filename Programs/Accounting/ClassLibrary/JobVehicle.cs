@@ -21,6 +21,17 @@ namespace Accounting.ClassLibrary
 			this.Password = "<db-password>";
 		}
 
+		/// <summary>
+		/// Make and Model from the title of a cut: FD titles are Make_Model_Trim_Year_..., other titles
+		/// "Make Model ...".
+		/// </summary>
+		public void Parse(string cutTitle)
+		{
+			string[] parts = (cutTitle ?? "").Split(cutTitle != null && cutTitle.IndexOf('_') > -1 ? '_' : ' ');
+			this.Make = parts[0].Trim();
+			this.Model = parts.Length > 1 ? parts[1].Trim() : "";
+		}
+
 		public void LoadVehicle(int jobId)
 		{
 			this.JobId = jobId;

@@ -182,7 +182,7 @@ namespace Accounting
 					{
 						try
 						{
-							string filename = thumbnailPath + @"\Thumbnails\" + cut.ThumbnailFile;
+							string filename = Path.Combine(thumbnailPath, "Thumbnails", cut.ThumbnailFile);
 							if(System.IO.File.Exists(filename))
 							{
 								imageList.Images.Add(System.Drawing.Image.FromFile(filename));
