@@ -151,6 +151,7 @@ namespace Microsoft.Reporting.WinForms
         public string ReportEmbeddedResource
         {
             get { return embeddedResource; }
+            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             set
             {
                 embeddedResource = value;
