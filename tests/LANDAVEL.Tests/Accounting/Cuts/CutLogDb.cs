@@ -13,8 +13,9 @@ namespace LANDAVEL.Tests.Accounting
 {
 	/// <summary>
 	/// The databases of the car pickers and cut lists: a fresh Accounting DB, a fresh client DB with makes, models
-	/// and years, and a client cut log with cuts recorded by the FD stand-in (FDPro.exe in a scratch folder) and
-	/// copied, with their thumbnails, into the client cut log as the LogService does.
+	/// and years, and a client cut log with cuts recorded by the FD stand-in (FDPro.exe in a scratch folder), their
+	/// rows copied into the client cut log as the LogService does, their thumbnails into Thumbnails beside it (where
+	/// the cut lists look for them; the LogService does not copy them).
 	/// </summary>
 	internal static class CutLogDb
 	{
