@@ -2,6 +2,9 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
+using System.IO;
+using System.Text;
 
 using LANDAVEL.Client.Config;
 
@@ -124,6 +127,37 @@ namespace Accounting.ClassLibrary
 		public void Add(Material material)
 		{
 			this.InnerList.Add(material);
+		}
+
+		private const string CsvHeader = "Id,Name,FactoryPart,Width,Length,PriceFoot,PriceRoll";
+
+		/// <summary>A header line, then one line per material (the cost accounting file, frmCostAccounting).</summary>
+		public void SaveIntoCsvFile(StreamWriter writer)
+		{
+			writer.WriteLine(CsvHeader);
+			foreach (Material m in this.InnerList)
+				writer.WriteLine(CsvLine.Join(m.Id, m.Name ?? "", m.FactoryPart ?? "", m.Width, m.Length, m.PriceFoot, m.PriceRoll));
+		}
+
+		/// <summary>Replaces the materials by those of the lines after the header, up to an empty line.</summary>
+		public void LoadFromCsvFile(StreamReader reader)
+		{
+			this.InnerList.Clear();
+			string line = reader.ReadLine();
+			if (line != CsvHeader) throw new FormatException("Not a cost accounting file");
+			while ((line = reader.ReadLine()) != null && line.Trim().Length > 0)
+			{
+				string[] f = CsvLine.Split(line);
+				Material m = new Material();
+				m.Id = int.Parse(f[0], CultureInfo.InvariantCulture);
+				m.Name = f[1];
+				m.FactoryPart = f[2];
+				m.Width = int.Parse(f[3], CultureInfo.InvariantCulture);
+				m.Length = int.Parse(f[4], CultureInfo.InvariantCulture);
+				m.PriceFoot = CsvLine.Double(f[5]);
+				m.PriceRoll = CsvLine.Double(f[6]);
+				this.InnerList.Add(m);
+			}
 		}
 	}
 }
