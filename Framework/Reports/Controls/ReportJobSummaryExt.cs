@@ -29,7 +29,7 @@ namespace LANDAVEL.Client.Reports.Controls
         {
             string user = textBoxUser.Text.Trim();
             return new object[] { FileNamePrefix, "", ReportsFolder, null, "", CultureInfo.CurrentCulture, user.Length == 0 ? null : user, Start, Finish,
-                comboBoxGroupBy.Text, PriceTableId, numericUpDownLength.Value, "", RollWidthsByTypes, numericUpDownTrim.Value, checkBoxMultiply.Checked, "",
+                comboBoxGroupBy.Text, PriceTableId, numericUpDownLength.Value, false, RollWidthsByTypes, numericUpDownTrim.Value, checkBoxMultiply.Checked, "",
                 textBoxFilmType.Text.Trim(), EMail };
         }
     }

@@ -76,6 +76,18 @@ namespace LANDAVEL.Client.Reports.Controllers
                             case Reports.EployeeVSCuts:
                                 reportFilter = new ReportEmpMaterialFilter(clientController, cutLogService);
                                 break;
+                            case Reports.JobSummaryAuto:
+                                reportFilter = new ReportJobSummaryExt(clientController, priceTableService);
+                                break;
+                            case Reports.LaborSummary:
+                                reportFilter = new ReportLaborSummaryFilter(clientController);
+                                break;
+                            case Reports.LaborVsRevenue:
+                                reportFilter = new ReportLaborVsRevenueFilter();
+                                break;
+                            case Reports.CutsSummaryLinked:
+                                reportFilter = new ReportCutsSummaryLinkedFilter(LANDAVEL.Client.Config.LANDAVELAccountingFolders.DBFullPath, LANDAVEL.Client.Config.LANDAVELAccountingFolders.REPORTS_TEMPLATE_FOLDER);
+                                break;
                         }
 
                         reportFilter.Report = report;
@@ -139,6 +151,7 @@ namespace LANDAVEL.Client.Reports.Controllers
                         {
                             DataSetReporting ds = ((object[])controller.OpState.OutParameters)[3] as DataSetReporting;
                             filePath = filePath.Replace(".pdf", string.Format(".{0}", settings.FileType));
+                            settings.GroupBy = "VIN".Equals(filterParams.Length > 14 ? filterParams[14] : null) ? EntityModel.Enum.ReportGroupping.ByVIN : settings.GroupBy;
                             ReportDataProcessingService service = new ReportDataProcessingService();
                             ReportModel reportModel = service.AssembleReportModel(ds, report, settings);
                             byte[] result = null;

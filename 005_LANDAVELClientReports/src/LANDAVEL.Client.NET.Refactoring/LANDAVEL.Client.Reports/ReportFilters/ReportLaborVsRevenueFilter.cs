@@ -37,7 +37,7 @@ namespace LANDAVEL.Client.Reports.Controls
 
 			d_output.Add(new DateTime(dateTimePickerDateStart.Value.Year, dateTimePickerDateStart.Value.Month, dateTimePickerDateStart.Value.Day, 0, 0, 0));
 			d_output.Add(new DateTime(dateTimePickerDateFinish.Value.Year, dateTimePickerDateFinish.Value.Month, dateTimePickerDateFinish.Value.Day, 23, 59, 59));
-			d_output.Add(textBoxUsers.Text.Split(','));
+			d_output.Add(textBoxUsers.Text.Trim().Length == 0 ? null : textBoxUsers.Text.Split(','));
 			d_output.Add(textBoxEMail.Text.Trim());
 			if (checkBox1.Checked)
 			{
@@ -54,7 +54,7 @@ namespace LANDAVEL.Client.Reports.Controls
 		private void linkLabelDropLastRunTime_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
 		{
 			dateTimePickerLastRun.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, 0, 0, 1);
-			RegistryHelper.WriteKey(Microsoft.Win32.Registry.CurrentUser, Path.Combine("Software\\AlveNor\\TalneVan\\ReportFilters", "LastRun"), ((int)this.Report).ToString(), dateTimePickerLastRun.Value);
+			RegistryHelper.WriteKey(Microsoft.Win32.Registry.CurrentUser, Path.Combine("Software\\LANDAVELSoftware\\TalneVan\\ReportFilters", "LastRun"), ((int)this.Report).ToString(), dateTimePickerLastRun.Value);
 		}
 
 		private void linkLabel5_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

@@ -135,7 +135,7 @@ namespace LANDAVEL.Client.Reports.Providers
                     conn.Open();
 
                     var queryStatements = new[]{
-                        @"SELECT c.Title,c.FDCode,c.OrderID,c.Username,c.Length,c.Width,",
+                        @"SELECT c.Title,c.FDCode,c.OrderType,c.Username,c.Length,c.Width,",
                         "Count(c.CutID) AS CutCount,Sum(c.Length) AS SumCutLength,sum (c.Length * c.Width) as SumCutSQFT",
                         @"FROM Cuts AS c LEFT JOIN K_OrderTypes AS o ON c.OrderType = o.OrderTypeID",
                     };
@@ -158,7 +158,7 @@ namespace LANDAVEL.Client.Reports.Providers
 
                     //---add GROUP BY parameters                    
                     query = query + 
-                                "GROUP BY c.Title,c.FDCode,c.OrderID,c.Username,c.Length,c.Width;";
+                                "GROUP BY c.Title,c.FDCode,c.OrderType,c.Username,c.Length,c.Width;";
 
                     using (OleDbCommand cmd = new OleDbCommand(query, conn))
                     {
@@ -179,7 +179,7 @@ namespace LANDAVEL.Client.Reports.Providers
                         {
                             while (reader.Read())
                             {
-                                var orderType = orderTypes.FirstOrDefault(x => x.OrderTypeId == Convert.ToInt32(reader["OrderID"]));
+                                var orderType = orderTypes.FirstOrDefault(x => x.OrderTypeId == Convert.ToInt32(reader["OrderType"]));
                                 var childUsername = reader["Username"] == DBNull.Value ? null : reader["Username"].ToString();
                                 var childUser = string.IsNullOrEmpty(childUsername) ? null : users.FirstOrDefault(x => String.Compare(x.Username, childUsername, true) == 0); 
                                 var childLength = Convert.ToDouble(reader["Length"]) / 12;

@@ -335,8 +335,6 @@ namespace LANDAVEL.Client.Reports.Providers
                     {
                         commandText.Append("where j.Id = ? and j.LaborType = 0 ");
                     }
-                    commandText.Append("order by jl.Name ");
-
                     commandText.Append("union ");
 
                     if (reportType == Reports.JobToCustomer)
