@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using LANDAVEL.Client.Config;
+using LANDAVEL.Client.Reports;
+using LANDAVEL.Client.Reports.Controllers;
+using LANDAVEL.Client.Reports.Controls;
+using TalneVan.Helpers;
+using Xunit;
+using ReportKind = LANDAVEL.Client.Reports.Model.Enum.Reports;
+using static LANDAVEL.Tests.Reports.ReportRun;
+
+namespace LANDAVEL.Tests.Reports
+{
+    /// <summary>The report tool's jobs around the reports: scheduled runs (command line, event files) with saved
+    /// configurations, and the small dialogs of the toolbar and the filters. Forms: run under Xvfb.</summary>
+    [Collection("WinForms")]
+    public class ReportToolJobsTests
+    {
+        private static readonly DateTime Day = new DateTime(2026, 1, 5);
+
+        public ReportToolJobsTests()
+        {
+            MakeClientDatabases(
+                "INSERT INTO Users (Username, FullName) VALUES ('bob', 'Bob Smith');" +
+                "INSERT INTO Cuts (OrderID, OrderType, VIN, FDCode, [Timestamp], Title, Width, Length, Username, ThumbnailFile) VALUES " +
+                "(1, 0, 'VIN1', 'A1', '2026-01-05 09:00:00', 'Ford_Focus_SE_2014_[S]_(A1)', 24, 60, 'bob', 'a1.jpg'), " +
+                "(2, 0, 'VIN2', 'B1', '2026-01-07 13:30:00', 'Honda_Civic_LX_2018_[S]_(B1)', 20, 36, 'bob', 'b1.jpg'), " +
+                "(3, 0, 'VIN3', 'C1', '2026-01-08 08:00:00', 'Toyota_Camry_SE_2020_[S]_(C1)', 12, 12, 'bob', 'c1.jpg')");
+        }
+
+        /// <summary>The cut log filter's choices of 5-7 January saved as the configuration "Weekly", then forgotten.</summary>
+        private static string SaveWeeklyConfiguration()
+        {
+            var filter = new ReportFDCutLogClient(null, null) { Report = ReportKind.ClientFDCutLog };
+            Control<DateTimePicker>(filter, "dateTimePickerDateStart").Value = Day;
+            Control<DateTimePicker>(filter, "dateTimePickerDateFinish").Value = Day.AddDays(2);
+            filter.RememberChoice();
+            string folder = Path.Combine(LANDAVELGlobal.ReportCfgPath, filter.Name);
+            Directory.CreateDirectory(folder);
+            new ReportSettingsController(null).SaveSettings(filter.Name, Path.Combine(folder, "Weekly.reg"));
+            filter.ClearChoice();
+            return filter.Name;
+        }
+
+        /// <summary>Shows the report window until a new cut log PDF is written; its text.</summary>
+        private static string RunWindowUntilReport(Action whileShown)
+        {
+            Directory.CreateDirectory(LANDAVELClientFolders.ReportsPath);
+            foreach (string old in Directory.GetFiles(LANDAVELClientFolders.ReportsPath, "ClientFDCutLog_*.pdf"))
+            {
+                File.Delete(old);
+            }
+            var form = new FormReporting();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                whileShown();
+                string pdf = null;
+                for (int i = 0; i < 600 && pdf == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                    pdf = Directory.GetFiles(LANDAVELClientFolders.ReportsPath, "ClientFDCutLog_*.pdf").FirstOrDefault(f => new FileInfo(f).Length > 0);
+                }
+                Assert.NotNull(pdf);
+                Thread.Sleep(500);
+                string text = PdfText(pdf);
+                File.Delete(pdf);
+                return text;
+            }
+            finally
+            {
+                // the tray balloon of the scheduled run, shown from the background run, is put away before the window goes
+                var tray = (NotifyIcon)typeof(FormReporting).GetField("notifyIcon1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                form.Invoke((MethodInvoker)tray.Dispose);
+                form.Close();
+                form.Dispose();
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+        }
+
+        [Fact]
+        public void A_saved_configuration_is_listed_and_a_report_event_file_runs_the_report_with_it()
+        {
+            string filterName = SaveWeeklyConfiguration();
+            Assert.Equal("Weekly", new ReportSettingsController(null).GetSettings(filterName).Single().Title);
+            string eventFile = Path.Combine(LANDAVELClientFolders.WtatchUpFullPath, "report15.ev");
+
+            string text = RunWindowUntilReport(() => File.WriteAllText(eventFile, "Weekly"));
+
+            Assert.Contains("Honda_Civic_LX_2018_[S]_(B1)", text);
+            Assert.DoesNotContain("Toyota", text);
+            Assert.Contains("Cuts: 2", text);
+            for (int i = 0; i < 50 && File.Exists(eventFile); i++)
+            {
+                Thread.Sleep(100);
+            }
+            Assert.False(File.Exists(eventFile));
+        }
+
+        [Fact]
+        public void The_command_line_runs_the_report_with_its_saved_configuration()
+        {
+            SaveWeeklyConfiguration();
+            Program.CmdParameters = ReportCmdParameters.Parse(new[] { "report=15", "cfg=Weekly" });
+            try
+            {
+                string text = RunWindowUntilReport(() => { });
+
+                Assert.Contains("Ford_Focus_SE_2014_[S]_(A1)", text);
+                Assert.DoesNotContain("Toyota", text);
+            }
+            finally
+            {
+                Program.CmdParameters = new ReportCmdParameters();
+            }
+        }
+    }
+}
