@@ -7,6 +7,8 @@ using LANDAVEL.Client.Config;
 using LANDAVEL.Client.Reports;
 using LANDAVEL.Client.Reports.Controllers;
 using LANDAVEL.Client.Reports.Controls;
+using LANDAVEL.Client.Framework.Services;
+using LANDAVEL.Client.Framework.UI.Forms;
 using TalneVan.Helpers;
 using Xunit;
 using ReportKind = LANDAVEL.Client.Reports.Model.Enum.Reports;
@@ -118,6 +120,68 @@ namespace LANDAVEL.Tests.Reports
             finally
             {
                 Program.CmdParameters = new ReportCmdParameters();
+            }
+        }
+
+        /// <summary>Answers the next dialog of type T that opens (modal: the handler under test waits on it).</summary>
+        private static void WhenShown<T>(Action<T> answer) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    timer.Dispose();
+                    answer(dialog);
+                }
+            };
+            timer.Start();
+        }
+
+        private static TreeView Tree(FormReporting form)
+        {
+            return (TreeView)typeof(FormReporting).GetField("treeView1", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        [Fact]
+        public void Roll_width_rules_set_in_their_dialog_round_the_cuts_of_the_job_summary_imitation()
+        {
+            new AccountingReportsTests();
+            File.Delete(MeasurementsServices.RulesFile);
+            var form = new FormReporting();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Tree(form).SelectedNode = Tree(form).Nodes.Find(((int)ReportKind.JobSummaryAuto).ToString(), true).Single();
+                var filter = Control<ReportJobSummaryExt>(form, "ReportJobSummaryExt");
+                Control<DateTimePicker>(filter, "dateTimePickerDateStart").Value = Day;
+                Control<DateTimePicker>(filter, "dateTimePickerDateFinish").Value = Day.AddDays(2);
+
+                WhenShown<FormRollWidthRulesList>(dialog =>
+                {
+                    var grid = dialog.Controls.OfType<DataGridView>().Single();
+                    grid.Rows.Add("S", "60, 36");
+                    dialog.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
+                Control<Button>(filter, "buttonRollWidths").PerformClick();
+
+                Assert.Equal("1 rule(s) defined", Control<TextBox>(filter, "textBoxRollWidths").Text);
+                var rule = new MeasurementsServices().GetRollWidthRoundingRules().Single();
+                Assert.Equal((int)ReportKind.JobSummaryAuto, rule.ReportID);
+                Assert.Equal(new[] { 36.0, 60.0 }, filter.RollWidthsByTypes["S"]);
+
+                // the [S] cuts 24 in wide are counted on a 36 in roll
+                string text = RunToText(ReportKind.JobSummaryAuto, filter.CollectData());
+                Assert.Contains("Sq ft cut: 37 Sq ft full: 43", text);
+            }
+            finally
+            {
+                form.Close();
+                form.Dispose();
+                File.Delete(MeasurementsServices.RulesFile);
             }
         }
     }
