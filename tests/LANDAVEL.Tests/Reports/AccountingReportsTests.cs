@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using LANDAVEL.Client.Config;
@@ -12,6 +15,8 @@ using LANDAVEL.Client.Reports.Model;
 using LANDAVEL.Client.Reports.Providers;
 using Microsoft.Reporting.WinForms;
 using Mono.Data.Sqlite;
+using LANDAVEL.Client.Reports;
+using Timer = System.Windows.Forms.Timer;
 using Xunit;
 using ReportKind = LANDAVEL.Client.Reports.Model.Enum.Reports;
 using static LANDAVEL.Tests.Reports.ReportRun;
@@ -191,8 +196,8 @@ namespace LANDAVEL.Tests.Reports
             Assert.Contains("VIN2 Honda Civic 2018 15 15", text);
         }
 
-        [Fact]
-        public void Cuts_summary_linked_shows_the_linked_column_of_the_template()
+        /// <summary>A linker table of the cut log (stock numbers of cuts) and its template "Stock" in the templates folder.</summary>
+        private static void MakeStockLinker()
         {
             using (var connection = new SqliteConnection("Data Source=" + LANDAVELClientFolders.CutlogDBFullFileName))
             {
@@ -205,7 +210,12 @@ namespace LANDAVEL.Tests.Reports
             {
                 new XmlSerializer(typeof(LinkerTemplateInfo)).Serialize(stream, template);
             }
+        }
 
+        [Fact]
+        public void Cuts_summary_linked_shows_the_linked_column_of_the_template()
+        {
+            MakeStockLinker();
             string text = Report(ReportKind.CutsSummaryLinked, Period(new ReportCutsSummaryLinkedFilter(LANDAVELAccountingFolders.DBFullPath, LANDAVELAccountingFolders.REPORTS_TEMPLATE_FOLDER)),
                 f => Control<ComboBox>(f, "comboBoxTemplate").SelectedItem = "Stock");
 
@@ -269,6 +279,76 @@ namespace LANDAVEL.Tests.Reports
             File.Delete(file);
             Assert.Contains("Cuts summary From: 01/05/2026 To: 01/07/2026", text);
             Assert.Contains("Cuts: 4 Area, sq ft: 37.00", text);
+        }
+
+        [Fact]
+        public void Every_report_of_the_tree_is_run_from_the_report_window_and_its_pdf_opened()
+        {
+            MakeStockLinker();
+            string shellLog = Path.Combine(Path.GetTempPath(), "landavel-shell-" + Guid.NewGuid().ToString("N") + ".log");
+            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "shell"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);
+            Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", shellLog);
+            var errors = new List<string>();
+            var watch = new Timer { Interval = 100 };
+            watch.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.Text == "Error").ToList())
+                {
+                    errors.Add(string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text)));
+                    box.Close();
+                }
+            };
+            var form = new FormReporting();
+            try
+            {
+                watch.Start();
+                form.Show();
+                Application.DoEvents();
+                var tree = (TreeView)typeof(FormReporting).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                MethodInfo run = typeof(FormReporting).GetMethod("RunReport", BindingFlags.NonPublic | BindingFlags.Instance);
+                var reports = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => (ReportKind)int.Parse(n.Name)).ToList();
+                Assert.Equal(15, reports.Count);
+                foreach (ReportKind report in reports)
+                {
+                    tree.SelectedNode = tree.Nodes.Find(((int)report).ToString(), true).Single();
+                    Control filter = form.Controls.Find("panel1", true).Single().Controls[0];
+                    foreach (DateTimePicker start in filter.Controls.Find("dateTimePickerDateStart", true).Cast<DateTimePicker>())
+                    {
+                        start.Value = Day;
+                    }
+                    foreach (DateTimePicker finish in filter.Controls.Find("dateTimePickerDateFinish", true).Cast<DateTimePicker>())
+                    {
+                        finish.Value = Day.AddDays(2);
+                    }
+                    foreach (ComboBox template in filter.Controls.Find("comboBoxTemplate", true).Cast<ComboBox>())
+                    {
+                        template.SelectedItem = "Stock";
+                    }
+                    int opened = File.Exists(shellLog) ? File.ReadAllLines(shellLog).Length : 0;
+                    run.Invoke(form, new object[] { false, "pdf" });
+                    for (int i = 0; i < 300 && errors.Count == 0 && (!File.Exists(shellLog) || File.ReadAllLines(shellLog).Length == opened); i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+                    Assert.True(errors.Count == 0, report + ": " + string.Join("; ", errors));
+                    string line = File.ReadAllLines(shellLog).Last();
+                    string pdf = line.Substring(line.IndexOf("explorer.exe ") + "explorer.exe ".Length);
+                    Assert.True(PdfText(pdf).Length > 0, report.ToString());
+                    File.Delete(pdf);
+                }
+                Assert.Equal(15, File.ReadAllLines(shellLog).Length);
+            }
+            finally
+            {
+                watch.Stop();
+                form.Close();
+                form.Dispose();
+                Environment.SetEnvironmentVariable("PATH", path);
+                File.Delete(shellLog);
+            }
         }
     }
 }

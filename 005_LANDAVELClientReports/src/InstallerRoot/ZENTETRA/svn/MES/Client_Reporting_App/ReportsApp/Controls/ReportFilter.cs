@@ -114,6 +114,7 @@ namespace LANDAVEL.Client.Reports.Controls
                     regKey.SetValue(ctl.Name, (ctl as NumericUpDown).Value.ToString(), RegistryValueKind.String);
                 }
             }
+            regKey.Close();
 			}
 			catch (Exception ex)
 			{
