@@ -13,6 +13,15 @@ namespace LANDAVEL.Client.Framework.Interfaces
     {
         /// <summary>The rules of a price table; with an entity id only those of that pattern type.</summary>
         List<PriceTableItemInfo> GetPriceTableItems(Guid priceTableId, string entityId);
+
+        /// <summary>One rule (FormPricingEditRule, 004).</summary>
+        PriceTableItemInfo GetPriceTableItem(string priceTableItemId);
+
+        /// <summary>The pattern types a rule can be for: those of the client database.</summary>
+        List<PatternTypeInfo> GetPatternTypes(string entityId);
+
+        /// <summary>Stores a rule, new or changed.</summary>
+        void UpdatePriceTableItem(PriceTableItemInfo item);
     }
 
     public interface IPatternsService
@@ -38,25 +47,81 @@ namespace LANDAVEL.Client.Framework.Services
         {
             return local.SelectItems(priceTableId).Where(i => entityId == null || i.EntityID == entityId).ToList();
         }
+
+        public PriceTableItemInfo GetPriceTableItem(string priceTableItemId)
+        {
+            return local.SelectItem(priceTableItemId);
+        }
+
+        public List<PatternTypeInfo> GetPatternTypes(string entityId)
+        {
+            return new PatternTypeServices().GetPatternTypes();
+        }
+
+        public void UpdatePriceTableItem(PriceTableItemInfo item)
+        {
+            local.Save(item);
+        }
     }
 
     public class PriceTablesOLEController : OLEController
     {
         public List<PriceTableItemInfo> SelectItems(Guid priceTableId)
         {
-            return Read(ClientRegConnectionString, "select * from PriceTableItem where PriceTableID = ?", priceTableId.ToString())
-                .Select(r => new PriceTableItemInfo
+            return Read(ClientRegConnectionString, "select * from PriceTableItem where PriceTableID = ?", priceTableId.ToString()).Select(Item).ToList();
+        }
+
+        public PriceTableItemInfo SelectItem(string priceTableItemId)
+        {
+            return Read(ClientRegConnectionString, "select * from PriceTableItem where PriceTableItemID = ?", priceTableItemId).Select(Item).FirstOrDefault();
+        }
+
+        /// <summary>The ids of the price tables that hold rules.</summary>
+        public List<Guid> SelectTableIds()
+        {
+            return Read(ClientRegConnectionString, "select distinct PriceTableID from PriceTableItem").Select(r => new Guid((string)r["PriceTableID"])).ToList();
+        }
+
+        public void Save(PriceTableItemInfo item)
+        {
+            Execute("delete from PriceTableItem where PriceTableItemID = ?", item.PriceTableItemID);
+            Execute("insert into PriceTableItem (PriceTableItemID, PriceTableID, EntityID, EntityValue, TitlePattern, DescrPattern, PerSQFTPrice, Miltiplier, ToAddValue) values (?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                item.PriceTableItemID, item.PriceTableID, item.EntityID, item.EntityValue, item.TitlePattern, item.DescrPattern, item.PerSQFTPrice, item.Miltiplier, item.ToAddValue);
+        }
+
+        public void Delete(string priceTableItemId)
+        {
+            Execute("delete from PriceTableItem where PriceTableItemID = ?", priceTableItemId);
+        }
+
+        private void Execute(string sql, params object[] values)
+        {
+            using (var connection = new OleDbConnection(ClientRegConnectionString))
+            using (var command = new OleDbCommand(sql, connection))
+            {
+                connection.Open();
+                foreach (object value in values)
                 {
-                    PriceTableItemID = r["PriceTableItemID"] as string,
-                    PriceTableID = r["PriceTableID"] as string,
-                    EntityID = r["EntityID"] as string,
-                    EntityValue = r["EntityValue"] as string,
-                    TitlePattern = r["TitlePattern"] as string,
-                    DescrPattern = r["DescrPattern"] as string,
-                    PerSQFTPrice = Convert.ToDouble(r["PerSQFTPrice"] ?? 0),
-                    Miltiplier = Convert.ToDouble(r["Miltiplier"] ?? 1),
-                    ToAddValue = Convert.ToDouble(r["ToAddValue"] ?? 0)
-                }).ToList();
+                    command.Parameters.AddWithValue("@p" + command.Parameters.Count, value ?? DBNull.Value);
+                }
+                command.ExecuteNonQuery();
+            }
+        }
+
+        private static PriceTableItemInfo Item(Dictionary<string, object> r)
+        {
+            return new PriceTableItemInfo
+            {
+                PriceTableItemID = r["PriceTableItemID"] as string,
+                PriceTableID = r["PriceTableID"] as string,
+                EntityID = r["EntityID"] as string,
+                EntityValue = r["EntityValue"] as string,
+                TitlePattern = r["TitlePattern"] as string,
+                DescrPattern = r["DescrPattern"] as string,
+                PerSQFTPrice = Convert.ToDouble(r["PerSQFTPrice"] ?? 0),
+                Miltiplier = Convert.ToDouble(r["Miltiplier"] ?? 1),
+                ToAddValue = Convert.ToDouble(r["ToAddValue"] ?? 0)
+            };
         }
     }
 
@@ -94,7 +159,7 @@ namespace LANDAVEL.Client.Framework.Services
             }
             title = (title ?? "").ToUpperInvariant();
             string type = PatternType(fdCode) ?? Regex.Match(title, @"_\[([^\]]+)\]_").Groups[1].Value;
-            PriceTableItemInfo rule = items.FirstOrDefault(i => string.Equals(i.EntityValue ?? i.EntityID, type, StringComparison.OrdinalIgnoreCase)
+            PriceTableItemInfo rule = items.FirstOrDefault(i => (string.Equals(i.EntityID, type, StringComparison.OrdinalIgnoreCase) || string.Equals(i.EntityValue, type, StringComparison.OrdinalIgnoreCase))
                 && (string.IsNullOrEmpty(i.TitlePattern) || title.Contains(i.TitlePattern.ToUpperInvariant())));
             return rule == null ? 0 : rule.PerSQFTPrice * sqft * rule.Miltiplier + rule.ToAddValue;
         }

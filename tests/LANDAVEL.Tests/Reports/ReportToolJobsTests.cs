@@ -184,5 +184,51 @@ namespace LANDAVEL.Tests.Reports
                 File.Delete(MeasurementsServices.RulesFile);
             }
         }
+
+        [Fact]
+        public void A_price_rule_added_in_the_pricing_dialog_prices_the_cuts_of_the_cut_log()
+        {
+            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + LANDAVELClientFolders.ClientDBFullFileName))
+            {
+                connection.Open();
+                new Mono.Data.Sqlite.SqliteCommand("INSERT INTO PatternTypes (TypeID, FullName, ShortName, SortOrder) VALUES ('1', 'Side windows', 'S', 1), ('2', 'Windshield', 'F', 2)", connection).ExecuteNonQuery();
+            }
+            var form = new FormPricing(null);
+            Guid table;
+            try
+            {
+                form.Show();
+                WhenShown<FormPricingEditRule>(dialog =>
+                {
+                    var types = Control<ComboBox>(dialog, "comboBox2");
+                    types.SelectedIndex = types.Items.Cast<LANDAVEL.Client.EntityModel.PatternTypeInfo>().ToList().FindIndex(t => t.ShortName == "S");
+                    Control<CheckBox>(dialog, "checkBoxPerSQFTPrice").Checked = true;
+                    Control<TextBox>(dialog, "textBoxPerSQFTPrice").Text = "2.5";
+                    Control<TextBox>(dialog, "textBoxTrimPattern").Text = "ford";
+                    Control<Button>(dialog, "buttonOK").PerformClick();
+                });
+                Control<Button>(form, "buttonAdd").PerformClick();
+
+                table = form.TableId;
+                var rule = (LANDAVEL.Client.EntityModel.PriceTableItemInfo)Control<ListView>(form, "listViewRules").Items.Cast<ListViewItem>().Single().Tag;
+                Assert.Equal("S", rule.EntityID);
+                Assert.Equal("FORD", rule.TitlePattern);
+                Assert.Equal(2.5, rule.PerSQFTPrice);
+            }
+            finally
+            {
+                form.Close();
+                form.Dispose();
+            }
+
+            // the cut log priced by that table: the Ford side window cut of 10 sq ft at 2.5
+            var filter = new ReportFDCutLogClient(null, null) { Report = ReportKind.ClientFDCutLog };
+            Control<DateTimePicker>(filter, "dateTimePickerDateStart").Value = Day;
+            Control<DateTimePicker>(filter, "dateTimePickerDateFinish").Value = Day.AddDays(2);
+            Control<TextBox>(filter, "textBoxPriceTable").Text = table.ToString();
+            string text = RunToText(ReportKind.ClientFDCutLog, filter.CollectData());
+            Assert.Contains("10.00 25.00", text);
+            Assert.Contains("5.00 0.00", text);
+        }
     }
 }

@@ -207,6 +207,7 @@ namespace LANDAVEL.Tests.Reports
             string shellLog = Path.Combine(Path.GetTempPath(), "landavel-shell-" + Guid.NewGuid().ToString("N") + ".log");
             string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "shell"));
             string path = Environment.GetEnvironmentVariable("PATH");
+            string previousLog = Environment.GetEnvironmentVariable("SHELL_STUBS_LOG");
             Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);
             Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", shellLog);
             var form = new FormReporting();
@@ -241,6 +242,7 @@ namespace LANDAVEL.Tests.Reports
                 form.Close();
                 form.Dispose();
                 Environment.SetEnvironmentVariable("PATH", path);
+                Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", previousLog);
                 File.Delete(shellLog);
             }
         }
