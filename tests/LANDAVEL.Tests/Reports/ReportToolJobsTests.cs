@@ -230,5 +230,66 @@ namespace LANDAVEL.Tests.Reports
             Assert.Contains("10.00 25.00", text);
             Assert.Contains("5.00 0.00", text);
         }
+
+        [Fact]
+        public void A_configuration_exported_to_a_package_is_imported_again()
+        {
+            new AccountingReportsTests();
+            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + LANDAVELAccountingFolders.DBFullPath))
+            {
+                connection.Open();
+                new Mono.Data.Sqlite.SqliteCommand("INSERT INTO Vendor (Name, Phone) VALUES ('Film Supply', '555-0300');" +
+                    "INSERT INTO Material (Name, FactoryPart, Width, Length, PriceFoot, PriceRoll) VALUES ('Tint 20', 'T20', 30, 100, 2, 200), ('Old film', 'O1', 20, 50, 1, 50);", connection).ExecuteNonQuery();
+            }
+            string filterName = SaveWeeklyConfiguration();
+            new ReportFDCutLogClient(null, null) { Report = ReportKind.ClientFDCutLog }.RememberChoice();
+            string folder = Path.Combine(Path.GetTempPath(), "landavel-cfg-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            string package;
+            using (var export = new FormCfgExport())
+            {
+                export.Show();
+                foreach (string box in new[] { "checkBoxAccounting", "checkBoxVendors", "checkBoxLabor", "checkBoxMaterials", "checkBoxReportsCfg" })
+                {
+                    Control<CheckBox>(export, box).Checked = true;
+                }
+                Control<RadioButton>(export, "radioButtonMaterialsInv").Checked = true;
+                Control<TextBox>(export, "textBox1").Text = folder;
+                Control<Button>(export, "buttonRun").PerformClick();
+                package = Directory.GetFiles(folder, "*.fcfg").Single();
+                Assert.Equal("Saved to " + package, Control<Label>(export, "labelResult").Text);
+            }
+
+            // another installation: an empty Accounting DB, no report configurations
+            Make(LANDAVELAccountingFolders.DBFullPath, "Accounting.sql", "");
+            Directory.Delete(LANDAVELGlobal.ReportCfgPath, true);
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(@"Software\LANDAVELSoftware\TalneVan\ReportFilters", false);
+            using (var import = new FormCfgImport())
+            {
+                import.Show();
+                var panel = import.Controls.OfType<LANDAVEL.Client.Framework.UI.Controls.CfgExportImpotCtl>().Single();
+                Control<TextBox>(import, "textBox1").Text = package;
+                panel.OnBrowseCommited(new object[] { package });
+                Assert.True(Control<CheckBox>(import, "checkBoxLabor").Checked);
+                Assert.False(Control<CheckBox>(import, "checkBoxInventory").Enabled);
+                Control<Button>(import, "buttonRun").PerformClick();
+                Assert.Equal("Imported from " + package, Control<Label>(import, "labelResult").Text);
+            }
+
+            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + LANDAVELAccountingFolders.DBFullPath))
+            {
+                connection.Open();
+                Func<string, object> scalar = sql => new Mono.Data.Sqlite.SqliteCommand(sql, connection).ExecuteScalar();
+                Assert.Equal("Film Supply", scalar("select Name from Vendor"));
+                Assert.Equal(2L, scalar("select count(*) from Labor"));
+                Assert.Equal(40.0, scalar("select LaborRate from OptionsSettings where Username = 'bob'"));
+                // only the materials of the inventory, and not the inventory itself
+                Assert.Equal("Tint 20", scalar("select group_concat(Name) from Material"));
+                Assert.Equal(0L, scalar("select count(*) from MaterialInventory"));
+            }
+            Assert.True(File.Exists(Path.Combine(LANDAVELGlobal.ReportCfgPath, filterName, "Weekly.reg")));
+            Assert.NotNull(RegistryHelper.ReadKey(Microsoft.Win32.Registry.CurrentUser, @"Software\LANDAVELSoftware\TalneVan\ReportFilters\" + filterName, "dateTimePickerDateStart"));
+            Directory.Delete(folder, true);
+        }
     }
 }
