@@ -240,7 +240,7 @@ namespace LANDAVEL.Client.Reports.Providers
                     fs.Write(pdfBuffer, 0, pdfBuffer.Length);
                 }
 
-                (state as OperationalState).OutParameters = new object[] { Reports.LaborVsRevenue, Path.Combine(LANDAVELClientFolders.ReportsPath, fileName), null };
+                (state as OperationalState).OutParameters = new object[] { Reports.LaborVsRevenue, Path.Combine(LANDAVELClientFolders.ReportsPath, fileName), (state as OperationalState).InParameters.Length > 4 ? (state as OperationalState).InParameters[4] : null };
 
                 if (OperationProgress != null)
                     OperationProgress(this, new ProgressEventArgs(100, null));

@@ -155,6 +155,16 @@ namespace LANDAVEL.Tests.Reports
 
             Assert.Contains("Users: All Total hours: 2 Total labor cost: 100", text);
             Assert.Contains("VIN1 bob Install 2 50 100", text);
+
+            // "Send to e-mail" hands the address on to the mail of the run
+            var filter = Period(new ReportLaborVsRevenueFilter());
+            Control<TextBox>(filter, "textBoxEMail").Text = "boss@example.com";
+            Control<CheckBox>(filter, "checkBox1").Checked = true;
+            var controller = new ReportingOLEController(null);
+            controller.StartBuildReport(ReportKind.LaborVsRevenue, filter.CollectData(), false);
+            object[] result = (object[])controller.OpState.OutParameters;
+            File.Delete((string)result[1]);
+            Assert.Equal("boss@example.com", result[2]);
         }
 
         [Fact]
