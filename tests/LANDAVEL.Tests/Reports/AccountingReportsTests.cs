@@ -134,6 +134,10 @@ namespace LANDAVEL.Tests.Reports
             Assert.Contains("Jobs: 1 Work days: 3", text);
             Assert.Contains("Overall revenue: 250 Overall film cost: 32 Overall labor cost: 50", text);
             Assert.Contains("17.5 32 50 250 82 168", text);
+
+            // orders that are no order numbers: no cut of the period counts, the job itself stays
+            string none = Report(ReportKind.JobSummary, Period(new ReportJobFilter(null, null)), f => Control<TextBox>(f, "textBoxOrders").Text = "none");
+            Assert.Contains("Overall revenue: 250 Overall film cost: 0 Overall labor cost: 50", none);
         }
 
         [Fact]

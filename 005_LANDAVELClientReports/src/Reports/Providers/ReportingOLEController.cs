@@ -281,7 +281,7 @@ namespace LANDAVEL.Client.Reports.Providers
                 if (id != null && long.TryParse(id.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out value))
                     safeIds.Add(value.ToString(CultureInfo.InvariantCulture));
             }
-            return String.Join(",", safeIds.ToArray());
+            return safeIds.Count == 0 ? "NULL" : String.Join(",", safeIds.ToArray());
         }
 
     }
