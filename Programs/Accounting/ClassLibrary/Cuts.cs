@@ -100,6 +100,19 @@ namespace Accounting.ClassLibrary
 			this.SetDBState(false);
 			return coll;
 		}
+
+		/// <summary>The cuts of the cut log of the period (of the user), oldest first: table CutLog of the quick reports.</summary>
+		public OleDbDataAdapter CutsAdapter(DateTime from, DateTime to, string username)
+		{
+			this.SetDBState(true);
+			this.Command.Parameters.Clear();
+			StringBuilder sqls = new StringBuilder("SELECT c.CutID, c.[Timestamp], c.Title, c.VIN, c.FDCode, o.FullName AS OrderType, c.Width, c.Length, c.Username, c.Comments, c.ThumbnailFile ");
+			sqls.Append("FROM Cuts c left join K_OrderTypes o on o.OrderTypeID = c.OrderType where true ");
+			Utile.AppendPeriod(sqls, this.Command, "c.[Timestamp]", from, to);
+			Utile.AppendUser(sqls, this.Command, "c.Username", username);
+			sqls.Append("ORDER BY c.[Timestamp], c.CutID");
+			return Utile.ReportAdapter(this, sqls);
+		}
 	}
 
 	public class CutsCollection : CollectionBase

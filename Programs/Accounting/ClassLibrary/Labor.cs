@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Data.OleDb;
+using System.Text;
 
 using LANDAVEL.Client.Config;
 
@@ -111,6 +112,41 @@ namespace Accounting.ClassLibrary
 			this.Command.Parameters.Add("@Id", OleDbType.Integer).Value = this.Id;
 			this.Command.ExecuteNonQuery();
 			this.SetDBState(false);
+		}
+
+		// The quick reports (frmReportQuick2) on the labor of the jobs of the projects created in the period.
+		private const string JobLaborFrom = "FROM (JobLabor jl inner join Job j on j.Id=jl.JobId) inner join Project p on p.Id=j.ProjectId where true ";
+
+		/// <summary>The labor of every job of the period (of the user): table Labor.</summary>
+		public OleDbDataAdapter LaborAdapter(DateTime from, DateTime to, string username)
+		{
+			this.SetDBState(true);
+			this.Command.Parameters.Clear();
+			StringBuilder sqls = new StringBuilder("SELECT p.Id AS ProjectId, p.Created, j.Title, j.Username, jl.Name, jl.Description, jl.Hours, jl.Price " + JobLaborFrom);
+			Utile.AppendPeriod(sqls, this.Command, "p.Created", from, to);
+			Utile.AppendUser(sqls, this.Command, "j.Username", username);
+			sqls.Append("ORDER BY p.Created, jl.Name");
+			return Utile.ReportAdapter(this, sqls);
+		}
+
+		/// <summary>The labor of the period per labor: Name, Jobs, Hours, Price.</summary>
+		public OleDbDataAdapter LaborSummaryAdapter(DateTime from, DateTime to, string username)
+		{
+			this.SetDBState(true);
+			this.Command.Parameters.Clear();
+			StringBuilder sqls = new StringBuilder("SELECT jl.Name, Count(jl.Id) AS Jobs, Sum(jl.Hours) AS Hours, Sum(jl.Price) AS Price " + JobLaborFrom);
+			Utile.AppendPeriod(sqls, this.Command, "p.Created", from, to);
+			Utile.AppendUser(sqls, this.Command, "j.Username", username);
+			sqls.Append("GROUP BY jl.Name ORDER BY jl.Name");
+			return Utile.ReportAdapter(this, sqls);
+		}
+
+		/// <summary>The labor price list (price setup): table Labor.</summary>
+		public OleDbDataAdapter LaborPriceAdapter()
+		{
+			this.SetDBState(true);
+			this.Command.Parameters.Clear();
+			return Utile.ReportAdapter(this, new StringBuilder("SELECT Name, Description, Hours, Price FROM Labor ORDER BY [Order], Name"));
 		}
 	}
 

@@ -115,6 +115,16 @@ namespace Accounting.ClassLibrary
 			this.Command.ExecuteNonQuery();
 			this.SetDBState(false);
 		}
+
+		/// <summary>The rolls in stock (not written off, some length left): table InventoryMaterial of the quick reports; Id is the scan #.</summary>
+		public OleDbDataAdapter MaterialInventoryAdapter()
+		{
+			this.SetDBState(true);
+			this.Command.Parameters.Clear();
+			StringBuilder sqls = new StringBuilder("SELECT Id, Name, FactoryPart, Description, LotPart, Width, Length, StockLength, PriceRoll, PriceFoot, StockLength*PriceFoot AS Amount FROM MaterialInventory ");
+			sqls.Append("where (IsWaste is null or IsWaste=False) and StockLength>0 ORDER BY Name, LotPart, Id");
+			return Utile.ReportAdapter(this, sqls);
+		}
 	}
 
 	public class MaterialCollection : CollectionBase

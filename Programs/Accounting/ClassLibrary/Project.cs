@@ -174,6 +174,39 @@ namespace Accounting.ClassLibrary
 			this._total = project._total;
 			this._description = project._description;
 		}
+
+		// The profit and loss of the quick summary report: the invoiced and closed projects created in the period.
+		/// <summary>The amount of their jobs (of the user).</summary>
+		public double GetInvoiceByPeriod(DateTime from, DateTime to, string username)
+		{
+			return this.SumByPeriod("SELECT Sum(j.Amount) FROM Job j inner join Project p on p.Id=j.ProjectId ", from, to, username);
+		}
+
+		/// <summary>The price of the material their job cuts took.</summary>
+		public double GetCostOfGoods(DateTime from, DateTime to, string username)
+		{
+			return this.SumByPeriod("SELECT Sum(mc.Price) FROM ((MaterialCuts mc inner join JobCuts jc on jc.Id=mc.JobCutsId) inner join Job j on j.Id=jc.JobId) inner join Project p on p.Id=j.ProjectId ", from, to, username);
+		}
+
+		/// <summary>The price of the labor of their jobs.</summary>
+		public double GetLaborExpenses(DateTime from, DateTime to, string username)
+		{
+			return this.SumByPeriod("SELECT Sum(jl.Price) FROM (JobLabor jl inner join Job j on j.Id=jl.JobId) inner join Project p on p.Id=j.ProjectId ", from, to, username);
+		}
+
+		private double SumByPeriod(string select, DateTime from, DateTime to, string username)
+		{
+			this.SetDBState(true);
+			this.Command.Parameters.Clear();
+			StringBuilder sqls = new StringBuilder(select + "where p.Status in (1, 2) ");
+			Utile.AppendPeriod(sqls, this.Command, "p.Created", from, to);
+			Utile.AppendUser(sqls, this.Command, "j.Username", username);
+			this.Command.CommandText = sqls.ToString();
+			this.Command.CommandType = CommandType.Text;
+			object sum = this.Command.ExecuteScalar();
+			this.SetDBState(false);
+			return sum == null || sum == DBNull.Value ? 0 : Convert.ToDouble(sum);
+		}
 	}
 
 	public class ProjectCollection : System.Collections.CollectionBase

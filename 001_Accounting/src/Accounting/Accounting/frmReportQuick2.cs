@@ -527,7 +527,7 @@ namespace Accounting
             int count = ds.CutLog.Count;
             if (count <= 0) return;
 
-             string temppath = Path.Combine(Environment.GetEnvironmentVariable("Temp"), "temp.jpg");
+             string temppath = Path.Combine(Path.GetTempPath(), "temp.jpg");
         
              var options = new Options(Program.CurrentUser.Username);
              options.LoadOptionsPath(); 
@@ -541,7 +541,7 @@ namespace Accounting
                      if (ds.CutLog[i].ThumbnailFile.Length > 0)
                          try
                          {
-                             string pictureFile = dir + "\\Thumbnails\\" + ds.CutLog[i].ThumbnailFile;
+                             string pictureFile = Path.Combine(dir, "Thumbnails", ds.CutLog[i].ThumbnailFile);
         
                              if (File.Exists(pictureFile))
                                  ds.CutLog[i].Image = ConvertJpgToBmp(pictureFile, temppath);
@@ -566,7 +566,7 @@ namespace Accounting
             int count = ds.Inventory.Count;
             if (count <= 0) return;
 
-            string temppath = Path.Combine(Environment.GetEnvironmentVariable("Temp"), "temp.jpg");
+            string temppath = Path.Combine(Path.GetTempPath(), "temp.jpg");
         
             var options = new Options(Program.CurrentUser.Username);
             options.LoadOptionsPath(); 
@@ -579,7 +579,7 @@ namespace Accounting
                     if (ds.Inventory[i].ThumbnailFile.Length > 0)
                         try
                         {
-                            string pictureFile = dir + "\\Thumbnails\\" + ds.Inventory[i].ThumbnailFile;
+                            string pictureFile = Path.Combine(dir, "Thumbnails", ds.Inventory[i].ThumbnailFile);
         
                             if (File.Exists(pictureFile))
                             {
