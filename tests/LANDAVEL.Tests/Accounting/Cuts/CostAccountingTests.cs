@@ -48,7 +48,7 @@ namespace LANDAVEL.Tests.Accounting
 			CutLogDb.Record("title=Ford_Focus_SE_2014_[S]_(A3)", "width=60", "length=20", "user=boss");
 			string report = Path.Combine(Path.GetTempPath(), "Accounting.Reports.ReportViewerCostAccounting.pdf");
 			File.Delete(report);
-			string csv = Path.Combine(Path.GetTempPath(), "wt13-cost.csv");
+			string csv = Path.Combine(Path.GetTempPath(), "cost-" + Guid.NewGuid().ToString("N") + ".csv");
 
 			using (frmCostAccounting frm = new frmCostAccounting())
 			{
