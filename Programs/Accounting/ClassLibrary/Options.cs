@@ -62,6 +62,9 @@ namespace Accounting.ClassLibrary
 			set { this._cutDays = value; }
 		}
 
+		/// <summary>The CD key of the client's licence holder (LoadUserNameAndPassowrdFromLANDAVEL).</summary>
+		public string CustomerCDKey { get; set; }
+
 		public Options(string username) : base()
 		{
 			this.FullPath = LANDAVELAccountingFolders.DBFullPath;
@@ -73,6 +76,26 @@ namespace Accounting.ClassLibrary
 		{
 			this.LoadOptionsPath();
 			this.LoadOptionsSettings();
+		}
+
+		/// <summary>Reads the licence holder of the LANDAVEL client from the client registry DB.</summary>
+		public void LoadUserNameAndPassowrdFromLANDAVEL()
+		{
+			string accountingPath = this.FullPath;
+			this.FullPath = System.IO.Path.Combine(LANDAVELClientFolders.ClientDataPath, LANDAVELClientFolders.REGDB_FILENAME);
+			try
+			{
+				this.SetDBState(true);
+				this.Command.CommandText = "Select top 1 CDKey From Customer";
+				this.Command.CommandType = CommandType.Text;
+				this.Command.Parameters.Clear();
+				this.CustomerCDKey = Convert.ToString(this.Command.ExecuteScalar());
+				this.SetDBState(false);
+			}
+			finally
+			{
+				this.FullPath = accountingPath;
+			}
 		}
 
 		public void LoadOptionsPath()
