@@ -6,6 +6,7 @@
 //   patches/<File>              the patch files named there                                         GET  api/software/patches/<File>
 //   packages/<name>             data packages                                                       GET  api/packages, api/packages/<name>
 //   messages/*.json             broadcast messages (one BroadcastMessageInfo each)                  GET  api/messages
+//   syncs/<stamp>.json          a client's signal that its data sync is done (clears ForceUpdate)   POST api/sync
 //   uploads/cutlog/             cut log uploads stored as files                                     POST api/cutlog
 //   mail/<id>/                  mails stored as mail.json plus their attachments                    POST api/mail
 //                               server time, to tell that the server is online                     GET  api/ping
@@ -103,6 +104,9 @@ namespace LANDAVEL.WebServerStub
 					case "cutlog" when post:
 						Reply(context, 200, Ok(StoreCutlog(ReadBody(request))));
 						break;
+					case "sync" when post:
+						Reply(context, 200, Ok(StoreSync(ReadBody(request))));
+						break;
 					case "mail" when post:
 						Reply(context, 200, Ok(StoreMail(ReadBody(request))));
 						break;
@@ -134,6 +138,21 @@ namespace LANDAVEL.WebServerStub
 			}
 			File.WriteAllText(Path.Combine(folder, NewId() + ".json"), body.ToString());
 			return ((JArray)body["Cuts"]).Count;
+		}
+
+		// {Computer, Full, Packages: [names]} -> syncs/<stamp>.json; the client is up to date, so ForceUpdate is cleared in flags.json
+		static bool StoreSync(JObject body)
+		{
+			Directory.CreateDirectory(Path.Combine(root, "syncs"));
+			File.WriteAllText(Path.Combine(root, "syncs", NewId() + ".json"), body.ToString());
+			string flags = Path.Combine(root, "flags.json");
+			if (File.Exists(flags))
+			{
+				var current = JObject.Parse(File.ReadAllText(flags));
+				current["ForceUpdate"] = false;
+				File.WriteAllText(flags, current.ToString());
+			}
+			return true;
 		}
 
 		// {From, FromName, To, Subject, Body, Attachments: [{FileName, Content (base64)}]} -> mail/<id>/mail.json + the attachments; answers the id

@@ -121,7 +121,7 @@ namespace Landavel.Client.Console
                     if (!clientSyncService.SyncIsInProgress)
                     {
                         Program.Parameters.ImmediateUpdate = false;
-                        this.StartSync(false, false);
+                        this.StartSync(Program.Parameters.UPDATE_MODE == _updatemode.online_full, File.Exists(Program.Parameters.PackageFileName));
                     }
                 }
                 if (Program.Parameters.StartRegistration)
@@ -529,7 +529,7 @@ namespace Landavel.Client.Console
             AsyncFormHelper.SetVisibility(this.buttonFullUpdate, true);
             this.PopulateDBStat();
 
-            Program.ClientWSServiceHoster.HoldOn = true;
+            Program.ClientWSServiceHoster.HoldOn = false;
         }
 
         void SyncSrvOnComplete(params object[] parameters)
@@ -803,7 +803,9 @@ namespace Landavel.Client.Console
                     this.openFileDialog1.Title = resourceManager.GetString("FORMTITLE_OpenPackage", Program.culture);
                     this.openFileDialog1.Multiselect = false;
                     this.openFileDialog1.Filter = "Data package volume (*.zip)|*.zip";
-                    DialogResult dlgResult = this.openFileDialog1.ShowDialog();
+                    this.openFileDialog1.FileName = Program.Parameters.PackageFileName;
+                    Program.Parameters.PackageFileName = string.Empty;
+                    DialogResult dlgResult = File.Exists(this.openFileDialog1.FileName) ? DialogResult.OK : this.openFileDialog1.ShowDialog();
                     if (dlgResult == DialogResult.OK)
                     {
                         path = this.openFileDialog1.FileName;
