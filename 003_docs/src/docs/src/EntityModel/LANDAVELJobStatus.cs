@@ -15,6 +15,8 @@ namespace LANDAVEL.Client.EntityModel
         /// <summary>
         /// Value indicating that the job is closed, meaning that request had been sent to the server
         /// </summary>
-        Close=1
+        Close=1,
+        /// <summary>Names Accounting's price factors use: an open job is a new one, one in progress is closed</summary>
+        Open = New, WorkInProgress = Close
     }
 }
