@@ -415,6 +415,7 @@ namespace LANDAVEL.Client.Reports.Providers
                     break;
                 case Reports.Job:
                 case Reports.JobToCustomer:
+                case Reports.Invoice:
                     if (asynchronous)
                         ThreadPool.QueueUserWorkItem(new WaitCallback(InnerBuildJobReport), state);
                     else

@@ -298,6 +298,116 @@ namespace LANDAVEL.Client.Framework.Services
             Delete("MaterialInventory", ids);
         }
 
+        /// <summary>The jobs of a project (username: only that user's; null: all), with their labor, fixed prices, cuts and costs</summary>
+        public List<JobInfo> LoadJobs(int projectId, string username)
+        {
+            var jobs = new List<JobInfo>();
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            {
+                using (var command = new OleDbCommand("SELECT Id, ProjectId, Title, Description, Username, Status, LaborType, LaborRate, LaborMultiplier, MaterialMultiplier FROM Job WHERE ProjectId = ?" + (username == null ? "" : " AND Username = ?") + " ORDER BY Id", connection))
+                {
+                    command.Parameters.AddWithValue("?", projectId);
+                    if (username != null) command.Parameters.AddWithValue("?", username);
+                    using (var reader = command.ExecuteReader())
+                        while (reader.Read())
+                            jobs.Add(new JobInfo(reader.GetInt32(0), Convert.ToInt32(Number(reader, 1)), Text(reader, 2), Text(reader, 3), Text(reader, 4), (LANDAVELJobStatus)Convert.ToInt32(Number(reader, 5)))
+                            {
+                                LaborType = Convert.ToInt32(Number(reader, 6)), LaborRate = Number(reader, 7),
+                                LaborMultiplier = Number(reader, 8) == 0 ? 1 : Number(reader, 8), MaterialMultiplier = Number(reader, 9) == 0 ? 1 : Number(reader, 9), IsSaved = true
+                            });
+                }
+                foreach (var job in jobs)
+                {
+                    using (var command = new OleDbCommand("SELECT Name, Hours, Price, Description FROM JobLabor WHERE JobId = ? ORDER BY Id", connection))
+                    {
+                        command.Parameters.AddWithValue("?", job.Id);
+                        using (var reader = command.ExecuteReader())
+                            while (reader.Read())
+                                job.Labor.Add(new LaborInfo { Name = Text(reader, 0), Hours = Number(reader, 1), Price = Number(reader, 2), Description = Text(reader, 3) });
+                    }
+                    using (var command = new OleDbCommand("SELECT LaborName, FilmType, Price FROM JobFixPrice WHERE JobId = ? ORDER BY Id", connection))
+                    {
+                        command.Parameters.AddWithValue("?", job.Id);
+                        using (var reader = command.ExecuteReader())
+                            while (reader.Read())
+                                job.Labor.Add(new LaborInfo { Name = Text(reader, 0), VehicleFilter = Text(reader, 0), FilmType = Text(reader, 1), Price = Number(reader, 2), IsRevenue = true });
+                    }
+                    using (var command = new OleDbCommand("SELECT jc.Id, jc.CutID, jc.FDCode, jc.Title, jc.Width, jc.Length, jc.VIN, jc.ThumbnailFile, m.InventoryId, m.Name, m.FactoryPart, m.PriceFoot FROM JobCuts jc LEFT JOIN MaterialCuts m ON m.JobCutsId = jc.Id WHERE jc.JobId = ? ORDER BY jc.Id", connection))
+                    {
+                        command.Parameters.AddWithValue("?", job.Id);
+                        using (var reader = command.ExecuteReader())
+                            while (reader.Read())
+                            {
+                                var cut = new CutInfo(Convert.ToInt32(Number(reader, 1)), Text(reader, 2), Text(reader, 3), Number(reader, 4), Number(reader, 5), false, Text(reader, 7)) { JobCutID = reader.GetInt32(0), VIN = Text(reader, 6) };
+                                if (!reader.IsDBNull(8))
+                                    cut.Material = new MaterialInfo { Id = Convert.ToInt32(Number(reader, 8)), Name = Text(reader, 9), FactoryPart = Text(reader, 10), PriceFoot = Number(reader, 11) };
+                                job.Cuts.Add(cut);
+                            }
+                    }
+                    Helpers.AccountingHelper.RecalculateCostsWithinJob(job);
+                }
+            }
+            return jobs;
+        }
+
+        /// <summary>Stores a job (a new one gets its Id) with its amounts, labor and fixed-price items; cuts new to the job
+        /// are added with the material of their roll, whose stock is reduced by the length cut</summary>
+        public void UpdateJob(JobInfo job)
+        {
+            Helpers.AccountingHelper.RecalculateCostsWithinJob(job);
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var transaction = connection.BeginTransaction())
+            {
+                var values = new object[] { job.ProjectId, job.Title ?? "", job.Description ?? "", job.LaborMultiplier, job.MaterialMultiplier, job.LaborType, job.LaborRate, (int)job.Status,
+                    job.TotalCost, job.MaterialTotal, job.LaborTotal, job.TotalRevenue, job.Username ?? "" };
+                if (job.Id == 0)
+                {
+                    Scalar(connection, transaction, "INSERT INTO Job (ProjectId, Title, Description, LaborMultiplier, MaterialMultiplier, LaborType, LaborRate, Status, Amount, AmountMaterial, AmountLabor, AmountFixPrice, Username) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", values);
+                    job.Id = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                }
+                else
+                    Scalar(connection, transaction, "UPDATE Job SET ProjectId = ?, Title = ?, Description = ?, LaborMultiplier = ?, MaterialMultiplier = ?, LaborType = ?, LaborRate = ?, Status = ?, Amount = ?, AmountMaterial = ?, AmountLabor = ?, AmountFixPrice = ?, Username = ? WHERE Id = ?", values.Concat(new object[] { job.Id }).ToArray());
+                Scalar(connection, transaction, "DELETE FROM JobLabor WHERE JobId = ?", job.Id);
+                Scalar(connection, transaction, "DELETE FROM JobFixPrice WHERE JobId = ?", job.Id);
+                foreach (var cut in job.Cuts.Where(c => c.JobCutID == 0))
+                {
+                    Scalar(connection, transaction, "INSERT INTO JobCuts (JobId, CutID, OrderID, VIN, Title, FDCode, [Timestamp], Width, Length, IsWaste, ThumbnailFile, Comments) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                        job.Id, cut.CutID, cut.OrderId, cut.VIN ?? "", cut.Title ?? "", cut.FDCode ?? "", cut.TimeStamp, cut.Width, cut.Length, cut.IsWaste, cut.ThumbnailFileName ?? "", cut.Comments ?? "");
+                    cut.JobCutID = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                    if (cut.Material == null || cut.Material.Id == 0)
+                        continue;
+                    // the roll length is kept in feet, the cut length in inches
+                    double feet = (cut.Length + job.LengthAddition) / 12.0;
+                    Scalar(connection, transaction, "INSERT INTO MaterialCuts (JobCutsId, InventoryId, Name, FactoryPart, Description, LotPart, Width, Length, PriceFoot, Price) " +
+                        "SELECT ?, Id, Name, FactoryPart, Description, LotPart, Width, ?, PriceFoot, PriceFoot * ? FROM MaterialInventory WHERE Id = ?", cut.JobCutID, feet, feet, cut.Material.Id);
+                    Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength - ? WHERE Id = ?", feet, cut.Material.Id);
+                }
+                foreach (var labor in job.Labor)
+                    if (labor.IsRevenue)
+                        Scalar(connection, transaction, "INSERT INTO JobFixPrice (JobId, LaborName, FilmType, Price) VALUES (?, ?, ?, ?)", job.Id, labor.VehicleFilter ?? labor.Name ?? "", labor.FilmType ?? "", labor.Price);
+                    else
+                        Scalar(connection, transaction, "INSERT INTO JobLabor (JobId, Name, Hours, Price, Description) VALUES (?, ?, ?, ?, ?)", job.Id, labor.Name ?? "", labor.Hours, labor.Price, labor.Description ?? "");
+                transaction.Commit();
+            }
+            job.IsSaved = true;
+        }
+
+        /// <summary>Deletes a job with its cuts, labor, fixed prices and vehicle; the material of its cuts goes back to the rolls</summary>
+        public void DeleteJob(int jobId)
+        {
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var transaction = connection.BeginTransaction())
+            {
+                Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength + (SELECT sum(m.Length) FROM MaterialCuts m INNER JOIN JobCuts jc ON m.JobCutsId = jc.Id WHERE jc.JobId = ? AND m.InventoryId = MaterialInventory.Id) " +
+                    "WHERE Id IN (SELECT m.InventoryId FROM MaterialCuts m INNER JOIN JobCuts jc ON m.JobCutsId = jc.Id WHERE jc.JobId = ?)", jobId, jobId);
+                Scalar(connection, transaction, "DELETE FROM MaterialCuts WHERE JobCutsId IN (SELECT Id FROM JobCuts WHERE JobId = ?)", jobId);
+                foreach (string table in new[] { "JobCuts", "JobLabor", "JobFixPrice", "JobVehicle" })
+                    Scalar(connection, transaction, "DELETE FROM " + table + " WHERE JobId = ?", jobId);
+                Scalar(connection, transaction, "DELETE FROM Job WHERE Id = ?", jobId);
+                transaction.Commit();
+            }
+        }
+
         private static void Delete(string table, int[] ids)
         {
             using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))

@@ -135,6 +135,10 @@ namespace LANDAVEL.Client.Reports.Model.Enum
         LaborSummary,
         LaborVsRevenue,
         CutLogLabor,
+        /// <summary>
+        /// Accounting's names: invoice of a job or project (the job report's builder), the extended one to the customer, the job form; ViewReport = shown in Accounting's viewer
+        /// </summary>
+        Invoice, ViewReport, ExtInvoice = JobToCustomer, JobFormMelsabex = Job, InvoiceMelsabex = Invoice,
 
         //Server side
 
