@@ -351,7 +351,7 @@ namespace LANDAVEL.Client.Framework.Services
         }
 
         /// <summary>Stores a job (a new one gets its Id) with its amounts, labor and fixed-price items; cuts new to the job
-        /// are added with the material of their roll, whose stock is reduced by the length cut</summary>
+        /// are added with the material of their roll, whose stock is reduced by the length cut, and marked taken in the cut log</summary>
         public void UpdateJob(JobInfo job)
         {
             Helpers.AccountingHelper.RecalculateCostsWithinJob(job);
@@ -389,10 +389,11 @@ namespace LANDAVEL.Client.Framework.Services
                         Scalar(connection, transaction, "INSERT INTO JobLabor (JobId, Name, Hours, Price, Description) VALUES (?, ?, ?, ?, ?)", job.Id, labor.Name ?? "", labor.Hours, labor.Price, labor.Description ?? "");
                 transaction.Commit();
             }
+            new TalneVan.AccountingOLEController(null, null).CommitJobCutsInCutlog(job.Id, job.Cuts.Where(c => !string.IsNullOrEmpty(c.ThumbnailFileName)).Select(c => c.ThumbnailFileName).ToArray());
             job.IsSaved = true;
         }
 
-        /// <summary>Deletes a job with its cuts, labor, fixed prices and vehicle; the material of its cuts goes back to the rolls</summary>
+        /// <summary>Deletes a job with its cuts, labor, fixed prices and vehicle; the material of its cuts goes back to the rolls, its cuts are free again in the cut log</summary>
         public void DeleteJob(int jobId)
         {
             using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
@@ -406,6 +407,7 @@ namespace LANDAVEL.Client.Framework.Services
                 Scalar(connection, transaction, "DELETE FROM Job WHERE Id = ?", jobId);
                 transaction.Commit();
             }
+            new TalneVan.CUTLogOLEController().ReleaseCutsFromJob(jobId);
         }
 
         private static void Delete(string table, int[] ids)
