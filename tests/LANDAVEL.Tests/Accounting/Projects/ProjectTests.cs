@@ -31,6 +31,7 @@ namespace LANDAVEL.Tests.Accounting.Projects
 			string shellLog = Path.Combine(Path.GetTempPath(), "landavel-shell-" + Guid.NewGuid().ToString("N") + ".log");
 			string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "shell"));
 			string path = Environment.GetEnvironmentVariable("PATH");
+			string previousLog = Environment.GetEnvironmentVariable("SHELL_STUBS_LOG");
 			Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);
 			Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", shellLog);
 			try
@@ -102,7 +103,7 @@ namespace LANDAVEL.Tests.Accounting.Projects
 			finally
 			{
 				Environment.SetEnvironmentVariable("PATH", path);
-				Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", null);
+				Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", previousLog);
 				File.Delete(shellLog);
 			}
 		}
