@@ -350,6 +350,66 @@ namespace LANDAVEL.Client.Framework.Services
             return jobs;
         }
 
+        /// <summary>A new job of the user (null: of nobody in particular), not yet stored: open, with the user's price factors to come</summary>
+        public JobInfo InitJob(string username)
+        {
+            return new JobInfo(0, 0, string.Empty, string.Empty, username, LANDAVELJobStatus.Open) { Vehicle = new VehicleEntity(), LaborMultiplier = 1, MaterialMultiplier = 1 };
+        }
+
+        /// <summary>The open job (of the user; null: anyone's) holding a cut of that VIN, the latest; null when there is none</summary>
+        public JobInfo GetJobByVIN(string vin, string username)
+        {
+            if (string.IsNullOrEmpty(vin))
+                return null;
+            int projectId;
+            int jobId;
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var command = new OleDbCommand("SELECT j.Id, j.ProjectId FROM Job j INNER JOIN JobCuts jc ON jc.JobId = j.Id WHERE jc.VIN = ? AND j.Status = 0" + (username == null ? "" : " AND j.Username = ?") + " ORDER BY j.Id DESC", connection))
+            {
+                command.Parameters.AddWithValue("?", vin);
+                if (username != null) command.Parameters.AddWithValue("?", username);
+                using (var reader = command.ExecuteReader())
+                {
+                    if (!reader.Read())
+                        return null;
+                    jobId = reader.GetInt32(0);
+                    projectId = Convert.ToInt32(Number(reader, 1));
+                }
+            }
+            JobInfo job = LoadJobs(projectId, null).First(j => j.Id == jobId);
+            job.Vehicle = new VehicleEntity { Vin = vin, JobId = jobId };
+            return job;
+        }
+
+        /// <summary>The cuts of the client cut log not taken into a job yet (of the user, null: anyone's; of these VINs, null: any), newest first;
+        /// materialId: the roll they are cut from, null: the roll FD recorded (Materials) if any</summary>
+        public List<CutInfo> LoadAvailableCuts(string username, string[] vins, int? materialId)
+        {
+            var cuts = new List<CutInfo>();
+            if (!File.Exists(LANDAVELClientFolders.CutlogDBFullFileName))
+                return cuts;
+            string sql = "SELECT Id, FDCode, Title, Width, Length, ThumbnailFile, VIN, OrderID, [Timestamp], Username, Comments, Materials FROM Cuts WHERE JobID IS NULL" +
+                (username == null ? "" : " AND Username = ?") + (vins == null ? "" : " AND VIN IN (" + string.Join(",", vins.Select(v => "?")) + ")") + " ORDER BY Id DESC";
+            using (var connection = Open(LANDAVELClientFolders.CutlogDBFullFileName))
+            using (var command = new OleDbCommand(sql, connection))
+            {
+                if (username != null) command.Parameters.AddWithValue("?", username);
+                foreach (string vin in vins ?? new string[0]) command.Parameters.AddWithValue("?", vin);
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        int roll;
+                        cuts.Add(new CutInfo(reader.GetInt32(0), Text(reader, 1), Text(reader, 2), Number(reader, 3), Number(reader, 4), !reader.IsDBNull(5), Text(reader, 5))
+                        {
+                            VIN = Text(reader, 6), OrderId = Convert.ToInt32(Number(reader, 7)), TimeStamp = reader.IsDBNull(8) ? DateTime.MinValue : Convert.ToDateTime(reader.GetValue(8)),
+                            Username = Text(reader, 9), Comments = Text(reader, 10),
+                            Material = new MaterialInfo { Id = materialId ?? (int.TryParse(Text(reader, 11), out roll) ? roll : 0) }
+                        });
+                    }
+            }
+            return cuts;
+        }
+
         /// <summary>Stores a job (a new one gets its Id) with its amounts, labor and fixed-price items; cuts new to the job
         /// are added with the material of their roll, whose stock is reduced by the length cut, and marked taken in the cut log</summary>
         public void UpdateJob(JobInfo job)
@@ -360,6 +420,13 @@ namespace LANDAVEL.Client.Framework.Services
             {
                 var values = new object[] { job.ProjectId, job.Title ?? "", job.Description ?? "", job.LaborMultiplier, job.MaterialMultiplier, job.LaborType, job.LaborRate, (int)job.Status,
                     job.TotalCost, job.MaterialTotal, job.LaborTotal, job.TotalRevenue, job.Username ?? "" };
+                if (job.ProjectId == 0)
+                {
+                    ProjectInfo project = job.Project ?? new ProjectInfo { CreatedAt = DateTime.Now, Description = job.Title };
+                    Scalar(connection, transaction, "INSERT INTO Project (Created, Status, CustomerId, Total, Description) VALUES (?, ?, ?, 0, ?)", project.CreatedAt, (int)project.Status, project.CustomerId, project.Description ?? "");
+                    job.ProjectId = project.Id = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                    values[0] = job.ProjectId;
+                }
                 if (job.Id == 0)
                 {
                     Scalar(connection, transaction, "INSERT INTO Job (ProjectId, Title, Description, LaborMultiplier, MaterialMultiplier, LaborType, LaborRate, Status, Amount, AmountMaterial, AmountLabor, AmountFixPrice, Username) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", values);
@@ -367,6 +434,12 @@ namespace LANDAVEL.Client.Framework.Services
                 }
                 else
                     Scalar(connection, transaction, "UPDATE Job SET ProjectId = ?, Title = ?, Description = ?, LaborMultiplier = ?, MaterialMultiplier = ?, LaborType = ?, LaborRate = ?, Status = ?, Amount = ?, AmountMaterial = ?, AmountLabor = ?, AmountFixPrice = ?, Username = ? WHERE Id = ?", values.Concat(new object[] { job.Id }).ToArray());
+                if (job.Vehicle != null)
+                {
+                    Scalar(connection, transaction, "DELETE FROM JobVehicle WHERE JobId = ?", job.Id);
+                    Scalar(connection, transaction, "INSERT INTO JobVehicle (JobId, Make, Model, [Year], Vin, Stock, Color) VALUES (?, ?, ?, ?, ?, ?, ?)", job.Id,
+                        job.Vehicle.Make == null ? "" : job.Vehicle.Make.Name ?? "", job.Vehicle.Model == null ? "" : job.Vehicle.Model.Name ?? "", job.Vehicle.Year, job.Vehicle.Vin ?? "", job.Vehicle.Stock ?? "", job.Vehicle.Color ?? "");
+                }
                 Scalar(connection, transaction, "DELETE FROM JobLabor WHERE JobId = ?", job.Id);
                 Scalar(connection, transaction, "DELETE FROM JobFixPrice WHERE JobId = ?", job.Id);
                 foreach (var cut in job.Cuts.Where(c => c.JobCutID == 0))

@@ -21,5 +21,8 @@ namespace Accounting
 
 		/// <summary>The report tool's builders making Accounting's job reports and invoices (PDF); frmMain and Quick Accounting renew it.</summary>
 		public static ReportingOLEController reportingController = new ReportingOLEController(PriceTableService);
+
+		/// <summary>Accounting's calls to the vendor's web server (e-mail of a job report).</summary>
+		public static Accounting.Controllers.WebAPIController WebAPIController = new Accounting.Controllers.WebAPIController();
 	}
 }

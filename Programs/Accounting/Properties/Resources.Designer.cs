@@ -151,5 +151,12 @@ namespace Accounting.Properties {
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
+
+        /// <summary>The e-mail sent with a job report (#customername#, #details#, #timespan#).</summary>
+        internal static string InvoiceEmailTemplate {
+            get {
+                return ResourceManager.GetString("InvoiceEmailTemplate", resourceCulture);
+            }
+        }
     }
 }

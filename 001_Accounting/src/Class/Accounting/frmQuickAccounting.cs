@@ -192,7 +192,7 @@ namespace Accounting
             {
                 if ((Reports)e.State.Operation == Reports.ViewReport)
                 {
-                    if (values.Length >= 2 && values[0] is string && values[1] is List<Microsoft.Reporting.WinForms.ReportDataSourceInfo>)
+                    if (values.Length >= 2 && values[0] is string && values[1] is List<ReportDataSourceInfo>)
                     {
                         Microsoft.Reporting.WinForms.ReportParameter[] parameters = null;
                         if (values.Length == 3)
