@@ -388,8 +388,8 @@ namespace LANDAVEL.Client.Framework.Services
             var cuts = new List<CutInfo>();
             if (!File.Exists(LANDAVELClientFolders.CutlogDBFullFileName))
                 return cuts;
-            string sql = "SELECT Id, FDCode, Title, Width, Length, ThumbnailFile, VIN, OrderID, [Timestamp], Username, Comments, Materials FROM Cuts WHERE JobID IS NULL" +
-                (username == null ? "" : " AND Username = ?") + (vins == null ? "" : " AND VIN IN (" + string.Join(",", vins.Select(v => "?")) + ")") + " ORDER BY Id DESC";
+            string sql = "SELECT CutID, FDCode, Title, Width, Length, ThumbnailFile, VIN, OrderID, [Timestamp], Username, Comments, Materials FROM Cuts WHERE JobID IS NULL" +
+                (username == null ? "" : " AND Username = ?") + (vins == null ? "" : " AND VIN IN (" + string.Join(",", vins.Select(v => "?")) + ")") + " ORDER BY CutID DESC";
             using (var connection = Open(LANDAVELClientFolders.CutlogDBFullFileName))
             using (var command = new OleDbCommand(sql, connection))
             {
