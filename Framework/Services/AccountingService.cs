@@ -298,6 +298,191 @@ namespace LANDAVEL.Client.Framework.Services
             Delete("MaterialInventory", ids);
         }
 
+        /// <summary>The jobs of a project (username: only that user's; null: all), with their labor, fixed prices, cuts and costs</summary>
+        public List<JobInfo> LoadJobs(int projectId, string username)
+        {
+            var jobs = new List<JobInfo>();
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            {
+                using (var command = new OleDbCommand("SELECT Id, ProjectId, Title, Description, Username, Status, LaborType, LaborRate, LaborMultiplier, MaterialMultiplier FROM Job WHERE ProjectId = ?" + (username == null ? "" : " AND Username = ?") + " ORDER BY Id", connection))
+                {
+                    command.Parameters.AddWithValue("?", projectId);
+                    if (username != null) command.Parameters.AddWithValue("?", username);
+                    using (var reader = command.ExecuteReader())
+                        while (reader.Read())
+                            jobs.Add(new JobInfo(reader.GetInt32(0), Convert.ToInt32(Number(reader, 1)), Text(reader, 2), Text(reader, 3), Text(reader, 4), (LANDAVELJobStatus)Convert.ToInt32(Number(reader, 5)))
+                            {
+                                LaborType = Convert.ToInt32(Number(reader, 6)), LaborRate = Number(reader, 7),
+                                LaborMultiplier = Number(reader, 8) == 0 ? 1 : Number(reader, 8), MaterialMultiplier = Number(reader, 9) == 0 ? 1 : Number(reader, 9), IsSaved = true
+                            });
+                }
+                foreach (var job in jobs)
+                {
+                    using (var command = new OleDbCommand("SELECT Name, Hours, Price, Description FROM JobLabor WHERE JobId = ? ORDER BY Id", connection))
+                    {
+                        command.Parameters.AddWithValue("?", job.Id);
+                        using (var reader = command.ExecuteReader())
+                            while (reader.Read())
+                                job.Labor.Add(new LaborInfo { Name = Text(reader, 0), Hours = Number(reader, 1), Price = Number(reader, 2), Description = Text(reader, 3) });
+                    }
+                    using (var command = new OleDbCommand("SELECT LaborName, FilmType, Price FROM JobFixPrice WHERE JobId = ? ORDER BY Id", connection))
+                    {
+                        command.Parameters.AddWithValue("?", job.Id);
+                        using (var reader = command.ExecuteReader())
+                            while (reader.Read())
+                                job.Labor.Add(new LaborInfo { Name = Text(reader, 0), VehicleFilter = Text(reader, 0), FilmType = Text(reader, 1), Price = Number(reader, 2), IsRevenue = true });
+                    }
+                    using (var command = new OleDbCommand("SELECT jc.Id, jc.CutID, jc.FDCode, jc.Title, jc.Width, jc.Length, jc.VIN, jc.ThumbnailFile, m.InventoryId, m.Name, m.FactoryPart, m.PriceFoot FROM JobCuts jc LEFT JOIN MaterialCuts m ON m.JobCutsId = jc.Id WHERE jc.JobId = ? ORDER BY jc.Id", connection))
+                    {
+                        command.Parameters.AddWithValue("?", job.Id);
+                        using (var reader = command.ExecuteReader())
+                            while (reader.Read())
+                            {
+                                var cut = new CutInfo(Convert.ToInt32(Number(reader, 1)), Text(reader, 2), Text(reader, 3), Number(reader, 4), Number(reader, 5), false, Text(reader, 7)) { JobCutID = reader.GetInt32(0), VIN = Text(reader, 6) };
+                                if (!reader.IsDBNull(8))
+                                    cut.Material = new MaterialInfo { Id = Convert.ToInt32(Number(reader, 8)), Name = Text(reader, 9), FactoryPart = Text(reader, 10), PriceFoot = Number(reader, 11) };
+                                job.Cuts.Add(cut);
+                            }
+                    }
+                    Helpers.AccountingHelper.RecalculateCostsWithinJob(job);
+                }
+            }
+            return jobs;
+        }
+
+        /// <summary>A new job of the user (null: of nobody in particular), not yet stored: open, with the user's price factors to come</summary>
+        public JobInfo InitJob(string username)
+        {
+            return new JobInfo(0, 0, string.Empty, string.Empty, username, LANDAVELJobStatus.Open) { Vehicle = new VehicleEntity(), LaborMultiplier = 1, MaterialMultiplier = 1 };
+        }
+
+        /// <summary>The open job (of the user; null: anyone's) holding a cut of that VIN, the latest; null when there is none</summary>
+        public JobInfo GetJobByVIN(string vin, string username)
+        {
+            if (string.IsNullOrEmpty(vin))
+                return null;
+            int projectId;
+            int jobId;
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var command = new OleDbCommand("SELECT j.Id, j.ProjectId FROM Job j INNER JOIN JobCuts jc ON jc.JobId = j.Id WHERE jc.VIN = ? AND j.Status = 0" + (username == null ? "" : " AND j.Username = ?") + " ORDER BY j.Id DESC", connection))
+            {
+                command.Parameters.AddWithValue("?", vin);
+                if (username != null) command.Parameters.AddWithValue("?", username);
+                using (var reader = command.ExecuteReader())
+                {
+                    if (!reader.Read())
+                        return null;
+                    jobId = reader.GetInt32(0);
+                    projectId = Convert.ToInt32(Number(reader, 1));
+                }
+            }
+            JobInfo job = LoadJobs(projectId, null).First(j => j.Id == jobId);
+            job.Vehicle = new VehicleEntity { Vin = vin, JobId = jobId };
+            return job;
+        }
+
+        /// <summary>The cuts of the client cut log not taken into a job yet (of the user, null: anyone's; of these VINs, null: any), newest first;
+        /// materialId: the roll they are cut from, null: the roll FD recorded (Materials) if any</summary>
+        public List<CutInfo> LoadAvailableCuts(string username, string[] vins, int? materialId)
+        {
+            var cuts = new List<CutInfo>();
+            if (!File.Exists(LANDAVELClientFolders.CutlogDBFullFileName))
+                return cuts;
+            string sql = "SELECT CutID, FDCode, Title, Width, Length, ThumbnailFile, VIN, OrderID, [Timestamp], Username, Comments, Materials FROM Cuts WHERE JobID IS NULL" +
+                (username == null ? "" : " AND Username = ?") + (vins == null ? "" : " AND VIN IN (" + string.Join(",", vins.Select(v => "?")) + ")") + " ORDER BY CutID DESC";
+            using (var connection = Open(LANDAVELClientFolders.CutlogDBFullFileName))
+            using (var command = new OleDbCommand(sql, connection))
+            {
+                if (username != null) command.Parameters.AddWithValue("?", username);
+                foreach (string vin in vins ?? new string[0]) command.Parameters.AddWithValue("?", vin);
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                    {
+                        int roll;
+                        cuts.Add(new CutInfo(reader.GetInt32(0), Text(reader, 1), Text(reader, 2), Number(reader, 3), Number(reader, 4), !reader.IsDBNull(5), Text(reader, 5))
+                        {
+                            VIN = Text(reader, 6), OrderId = Convert.ToInt32(Number(reader, 7)), TimeStamp = reader.IsDBNull(8) ? DateTime.MinValue : Convert.ToDateTime(reader.GetValue(8)),
+                            Username = Text(reader, 9), Comments = Text(reader, 10),
+                            Material = new MaterialInfo { Id = materialId ?? (int.TryParse(Text(reader, 11), out roll) ? roll : 0) }
+                        });
+                    }
+            }
+            return cuts;
+        }
+
+        /// <summary>Stores a job (a new one gets its Id) with its amounts, labor and fixed-price items; cuts new to the job
+        /// are added with the material of their roll, whose stock is reduced by the length cut, and marked taken in the cut log</summary>
+        public void UpdateJob(JobInfo job)
+        {
+            Helpers.AccountingHelper.RecalculateCostsWithinJob(job);
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var transaction = connection.BeginTransaction())
+            {
+                var values = new object[] { job.ProjectId, job.Title ?? "", job.Description ?? "", job.LaborMultiplier, job.MaterialMultiplier, job.LaborType, job.LaborRate, (int)job.Status,
+                    job.TotalCost, job.MaterialTotal, job.LaborTotal, job.TotalRevenue, job.Username ?? "" };
+                if (job.ProjectId == 0)
+                {
+                    ProjectInfo project = job.Project ?? new ProjectInfo { CreatedAt = DateTime.Now, Description = job.Title };
+                    Scalar(connection, transaction, "INSERT INTO Project (Created, Status, CustomerId, Total, Description) VALUES (?, ?, ?, 0, ?)", project.CreatedAt, (int)project.Status, project.CustomerId, project.Description ?? "");
+                    job.ProjectId = project.Id = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                    values[0] = job.ProjectId;
+                }
+                if (job.Id == 0)
+                {
+                    Scalar(connection, transaction, "INSERT INTO Job (ProjectId, Title, Description, LaborMultiplier, MaterialMultiplier, LaborType, LaborRate, Status, Amount, AmountMaterial, AmountLabor, AmountFixPrice, Username) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", values);
+                    job.Id = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                }
+                else
+                    Scalar(connection, transaction, "UPDATE Job SET ProjectId = ?, Title = ?, Description = ?, LaborMultiplier = ?, MaterialMultiplier = ?, LaborType = ?, LaborRate = ?, Status = ?, Amount = ?, AmountMaterial = ?, AmountLabor = ?, AmountFixPrice = ?, Username = ? WHERE Id = ?", values.Concat(new object[] { job.Id }).ToArray());
+                if (job.Vehicle != null)
+                {
+                    Scalar(connection, transaction, "DELETE FROM JobVehicle WHERE JobId = ?", job.Id);
+                    Scalar(connection, transaction, "INSERT INTO JobVehicle (JobId, Make, Model, [Year], Vin, Stock, Color) VALUES (?, ?, ?, ?, ?, ?, ?)", job.Id,
+                        job.Vehicle.Make == null ? "" : job.Vehicle.Make.Name ?? "", job.Vehicle.Model == null ? "" : job.Vehicle.Model.Name ?? "", job.Vehicle.Year, job.Vehicle.Vin ?? "", job.Vehicle.Stock ?? "", job.Vehicle.Color ?? "");
+                }
+                Scalar(connection, transaction, "DELETE FROM JobLabor WHERE JobId = ?", job.Id);
+                Scalar(connection, transaction, "DELETE FROM JobFixPrice WHERE JobId = ?", job.Id);
+                foreach (var cut in job.Cuts.Where(c => c.JobCutID == 0))
+                {
+                    Scalar(connection, transaction, "INSERT INTO JobCuts (JobId, CutID, OrderID, VIN, Title, FDCode, [Timestamp], Width, Length, IsWaste, ThumbnailFile, Comments) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
+                        job.Id, cut.CutID, cut.OrderId, cut.VIN ?? "", cut.Title ?? "", cut.FDCode ?? "", cut.TimeStamp, cut.Width, cut.Length, cut.IsWaste, cut.ThumbnailFileName ?? "", cut.Comments ?? "");
+                    cut.JobCutID = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                    if (cut.Material == null || cut.Material.Id == 0)
+                        continue;
+                    // the roll length is kept in feet, the cut length in inches
+                    double feet = (cut.Length + job.LengthAddition) / 12.0;
+                    Scalar(connection, transaction, "INSERT INTO MaterialCuts (JobCutsId, InventoryId, Name, FactoryPart, Description, LotPart, Width, Length, PriceFoot, Price) " +
+                        "SELECT ?, Id, Name, FactoryPart, Description, LotPart, Width, ?, PriceFoot, PriceFoot * ? FROM MaterialInventory WHERE Id = ?", cut.JobCutID, feet, feet, cut.Material.Id);
+                    Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength - ? WHERE Id = ?", feet, cut.Material.Id);
+                }
+                foreach (var labor in job.Labor)
+                    if (labor.IsRevenue)
+                        Scalar(connection, transaction, "INSERT INTO JobFixPrice (JobId, LaborName, FilmType, Price) VALUES (?, ?, ?, ?)", job.Id, labor.VehicleFilter ?? labor.Name ?? "", labor.FilmType ?? "", labor.Price);
+                    else
+                        Scalar(connection, transaction, "INSERT INTO JobLabor (JobId, Name, Hours, Price, Description) VALUES (?, ?, ?, ?, ?)", job.Id, labor.Name ?? "", labor.Hours, labor.Price, labor.Description ?? "");
+                transaction.Commit();
+            }
+            new TalneVan.AccountingOLEController(null, null).CommitJobCutsInCutlog(job.Id, job.Cuts.Where(c => !string.IsNullOrEmpty(c.ThumbnailFileName)).Select(c => c.ThumbnailFileName).ToArray());
+            job.IsSaved = true;
+        }
+
+        /// <summary>Deletes a job with its cuts, labor, fixed prices and vehicle; the material of its cuts goes back to the rolls, its cuts are free again in the cut log</summary>
+        public void DeleteJob(int jobId)
+        {
+            using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
+            using (var transaction = connection.BeginTransaction())
+            {
+                Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength + (SELECT sum(m.Length) FROM MaterialCuts m INNER JOIN JobCuts jc ON m.JobCutsId = jc.Id WHERE jc.JobId = ? AND m.InventoryId = MaterialInventory.Id) " +
+                    "WHERE Id IN (SELECT m.InventoryId FROM MaterialCuts m INNER JOIN JobCuts jc ON m.JobCutsId = jc.Id WHERE jc.JobId = ?)", jobId, jobId);
+                Scalar(connection, transaction, "DELETE FROM MaterialCuts WHERE JobCutsId IN (SELECT Id FROM JobCuts WHERE JobId = ?)", jobId);
+                foreach (string table in new[] { "JobCuts", "JobLabor", "JobFixPrice", "JobVehicle" })
+                    Scalar(connection, transaction, "DELETE FROM " + table + " WHERE JobId = ?", jobId);
+                Scalar(connection, transaction, "DELETE FROM Job WHERE Id = ?", jobId);
+                transaction.Commit();
+            }
+            new TalneVan.CUTLogOLEController().ReleaseCutsFromJob(jobId);
+        }
+
         private static void Delete(string table, int[] ids)
         {
             using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
