@@ -104,14 +104,22 @@ namespace Accounting
 			while (true)
 			{
 				instanceListener.AcceptTcpClient().Close();
-				Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
-				if (main != null)
+				try
 				{
-					main.BeginInvoke((MethodInvoker)delegate
+					// the window may close while it is looked up
+					Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+					if (main != null)
 					{
-						Message message = Message.Create(main.Handle, WM_SHOWFIRSTINSTANCE, IntPtr.Zero, IntPtr.Zero);
-						main.WindowTarget.OnMessage(ref message);
-					});
+						main.BeginInvoke((MethodInvoker)delegate
+						{
+							Message message = Message.Create(main.Handle, WM_SHOWFIRSTINSTANCE, IntPtr.Zero, IntPtr.Zero);
+							main.WindowTarget.OnMessage(ref message);
+						});
+					}
+				}
+				catch (Exception ex)
+				{
+					TalneVan.ExcHandler.ProcessException(ex, LANDAVEL.Client.EntityModel.Enum.LANDAVELApplications.Accounting.ToString());
 				}
 			}
 		}

@@ -90,7 +90,7 @@ namespace LANDAVEL.Tests.Accounting.References
 		public void LaborList_IsLoadedByReflection_AsTheReportToolDoes()
 		{
 			AccountingDb.Fresh();
-			string dll = Path.Combine(Path.GetDirectoryName(typeof(frmRefLaborList).Assembly.Location), "Accounting.dll");
+			string dll = LANDAVEL.Client.Config.LANDAVELAccountingFolders.ExeFullPath;
 			Form frm = (Form)Assembly.LoadFile(dll).CreateInstance("Accounting.frmRefLaborList");
 			Assert.NotNull(frm);
 			frm.Dispose();
