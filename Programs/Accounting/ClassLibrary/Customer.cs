@@ -10,7 +10,7 @@ namespace Accounting.ClassLibrary
 	/// <summary>A customer of the reference list (table Customer); a project keeps its own copy (ProjectCustomer).</summary>
 	public class Customer : DB_Object
 	{
-		private static readonly string[] Fields = { "Name", "Contact", "Address", "City", "State", "Zip", "Phone", "Fax", "Email" };
+		protected static readonly string[] Fields = { "Name", "Contact", "Address", "City", "State", "Zip", "Phone", "Fax", "Email" };
 
 		public int Id { get; set; }
 		public string Name { get; set; }
@@ -30,7 +30,7 @@ namespace Accounting.ClassLibrary
 			this.Name = this.Contact = this.Address = this.City = this.State = this.Zip = this.Phone = this.Fax = this.Email = "";
 		}
 
-		private string[] Values
+		protected string[] Values
 		{
 			get { return new string[] { Name, Contact, Address, City, State, Zip, Phone, Fax, Email }; }
 			set
@@ -40,7 +40,7 @@ namespace Accounting.ClassLibrary
 			}
 		}
 
-		private void Prepare(string sql)
+		protected void Prepare(string sql)
 		{
 			this.SetDBState(true);
 			this.Command.CommandText = sql;
