@@ -13,7 +13,7 @@ namespace LANDAVEL.Client.Framework.LocalDataControllers
         public List<AuthorInfo> Select()
         {
             var authors = new List<AuthorInfo>();
-            using (var connection = new OleDbConnection(new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = LANDAVELClientFolders.ClientDBFullFileName }.ConnectionString))
+            using (var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(LANDAVELClientFolders.ClientDBFullFileName)))
             using (var command = new OleDbCommand("SELECT AuthorID, Code4, CompanyName FROM Authors WHERE Deleted = False ORDER BY Code4", connection))
             {
                 connection.Open();

@@ -26,7 +26,7 @@ namespace LANDAVEL.Client.Framework.LocalDataControllers
 
         private static OleDbConnection Open(string file)
         {
-            var connection = new OleDbConnection(new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = file }.ConnectionString);
+            var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(file));
             connection.Open();
             return connection;
         }

@@ -17,7 +17,7 @@ namespace LANDAVEL.Client.Framework.Services
     {
         private static OleDbConnection Open(string dbFile)
         {
-            var connection = new OleDbConnection(new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = dbFile }.ConnectionString);
+            var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(dbFile));
             connection.Open();
             return connection;
         }

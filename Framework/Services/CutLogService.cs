@@ -48,7 +48,7 @@ namespace LANDAVEL.Client.Framework.Services
 
             var cuts = new List<Dictionary<string, object>>();
             var thumbnails = new Dictionary<string, string>();
-            using (var connection = new OleDbConnection(new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = cutlogFile }.ConnectionString))
+            using (var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(cutlogFile)))
             using (var command = new OleDbCommand("SELECT * FROM [Cuts] WHERE [CutID] > ? ORDER BY [CutID]", connection))
             {
                 command.Parameters.AddWithValue("@CutID", lastCutId);

@@ -12,7 +12,7 @@ namespace LANDAVEL.Client.Framework.Services
         public List<PatternTypeInfo> GetPatternTypes()
         {
             var types = new List<PatternTypeInfo>();
-            using (var connection = new OleDbConnection(new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = LANDAVELClientFolders.ClientDBFullFileName }.ConnectionString))
+            using (var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(LANDAVELClientFolders.ClientDBFullFileName)))
             using (var command = new OleDbCommand("SELECT TypeID, FullName, ShortName, SortOrder FROM PatternTypes WHERE Deleted = False ORDER BY SortOrder", connection))
             {
                 connection.Open();

@@ -51,8 +51,7 @@ namespace TalneVan
             {
                 return;
             }
-            var builder = new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = this.cutlogDbPath };
-            using (var connection = new OleDbConnection(builder.ConnectionString))
+            using (var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(this.cutlogDbPath)))
             using (var command = new OleDbCommand(sql, connection))
             {
                 connection.Open();

@@ -24,7 +24,7 @@ namespace TalneVan
             {
                 if (file != null && File.Exists(file))
                 {
-                    using (var connection = new OleDbConnection(new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = file }.ConnectionString))
+                    using (var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(file)))
                     using (var command = new OleDbCommand("DELETE FROM Cuts", connection))
                     {
                         connection.Open();

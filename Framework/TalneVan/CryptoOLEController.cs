@@ -21,7 +21,7 @@ namespace TalneVan
             {
                 return true;
             }
-            using (var connection = new OleDbConnection(new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = file }.ConnectionString))
+            using (var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(file)))
             using (var command = new OleDbCommand("SELECT LockMD5 FROM ClientLock", connection))
             {
                 connection.Open();

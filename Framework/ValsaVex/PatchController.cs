@@ -122,8 +122,7 @@ namespace ValsaVex.Core
             File.Create(file).Dispose();
             try
             {
-                var builder = new OleDbConnectionStringBuilder { Provider = "Microsoft.Jet.OLEDB.4.0", DataSource = file };
-                using (var connection = new OleDbConnection(builder.ConnectionString))
+                using (var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(file)))
                 {
                     connection.Open();
                     string sql = string.Join("\n", script.Split('\n').Where(line => !line.TrimStart().StartsWith("--")));
