@@ -142,6 +142,7 @@ namespace LANDAVEL.Client.Framework.Services
             for (int i = 0; i < packages.Count && !this.CancelationRequested; i++)
             {
                 Step("ImportClientData", OperationStates.Starting);
+                Import(packages[i]);
                 this.worker.ReportProgress(50 + 50 * (i + 1) / packages.Count, 100);
                 Step("ImportClientData", OperationStates.Completed);
             }

@@ -85,6 +85,10 @@ namespace LANDAVEL.Tests.Client
 			{
 				var invoker = new Control();
 				invoker.CreateControl();
+				// Mono's WindowsFormsSynchronizationContext posts (BackgroundWorker's callbacks) through one control of the process's first UI thread; each run is a process of its own
+				FieldInfo postControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.Static | BindingFlags.NonPublic);
+				object firstPostControl = postControl.GetValue(null);
+				postControl.SetValue(null, invoker);
 				var timer = new Timer { Interval = 250 };
 				DateTime deadline = DateTime.Now.AddMinutes(1);
 				bool busy = false;
@@ -124,6 +128,7 @@ namespace LANDAVEL.Tests.Client
 				finally
 				{
 					timer.Dispose();
+					postControl.SetValue(null, firstPostControl);
 					invoker.Dispose();
 					// what ends with the client's process: the main window's watcher of WatchUp, its tray icon (disposed on its thread)
 					foreach (FormMain form in mainWindows)

@@ -97,6 +97,64 @@ namespace LANDAVEL.Tests.Client
 		}
 
 		[Fact]
+		public void DataSync_Incremental_FromTheStartedClient_ImportsTheServerPackages_ThenDeploys()
+		{
+			ServerPackage("001.zip", "[{\"MakeID\":\"1\",\"Name\":\"Ford\"},{\"MakeID\":\"2\",\"Name\":\"Kia\"}]");
+			File.WriteAllText(Path.Combine(LANDAVELClientFolders.ClientDataPath, LANDAVELClientFolders.CLIENTDATA_LICFILENAME), "synced licence");
+			using (ClientRun.UseServer(this.server.Url))
+			{
+				new ClientRun()
+					.WithMainWindow(form => ClientRun.Field<TextBox>(form, "textBoxStatus").Text.Contains("Client Synchronization Completed Successfully") && Convert.ToInt32(ClientRun.Field<Button>(form, "buttonIncUpdate").Tag) == 0, form =>
+					{
+						Assert.Equal("Ford Kia", string.Join(" ", Enumerable.Range(1, 2).Select(i => ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT Name FROM CarMake WHERE MakeID = '" + i + "'"))));
+						Assert.Equal(1L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM DownloadCart WHERE FDCode = 'A1'"));
+						Assert.Equal(2, Program.DBStatServices.GetBriefDBStat().MakesCount);
+						Assert.NotNull(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT LastSyncDateUTC FROM Customer WHERE LastSyncDateUTC IS NOT NULL"));
+						Assert.Single(this.Signals);
+						Assert.True(File.Exists(Path.Combine(ClientSynchronizationService.PackagesPath, "001.zip")));
+						// the deploy after the sync (ValsaVex UpdateClient) hands the licence to FD
+						Assert.Equal("synced licence", File.ReadAllText(Path.Combine(FDFolders.ObtainFDLicFolderPath(), LANDAVELClientFolders.CLIENTDATA_LICFILENAME)));
+					})
+					.Exit()
+					.Main("iu");
+			}
+		}
+
+		[Fact]
+		public void DataSync_Full_EmptiesTheTables_Offline_ImportsTheFile_Cancel_KeepsTheLastSyncDate()
+		{
+			this.server.UseServer();
+			ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "INSERT INTO CarMake (MakeID, Name) VALUES ('9', 'Old')");
+			ServerPackage("001.zip", "[{\"MakeID\":\"1\",\"Name\":\"Ford\"}]");
+			Sync(true, null);
+			Assert.Equal("Ford", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM CarMake"));
+			// offline: the file is imported, the server is not signalled; a row of the same key is replaced
+			string file = Path.Combine(Path.GetTempPath(), "landavel-offline-package.zip");
+			File.Delete(file);
+			Package(file, new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"1\",\"Name\":\"Ford Motor\"}]" } });
+			Sync(false, file);
+			Assert.Equal("Ford Motor", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM CarMake"));
+			Assert.Single(this.Signals);
+			// a package holding a file that is no client DB table fails the sync, and nothing of it is imported
+			File.Delete(file);
+			Package(file, new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"3\",\"Name\":\"Seat\"}]" }, { "Users", "[]" } });
+			Assert.IsType<InvalidDataException>(Sync(false, file).Last()[1]);
+			Assert.Equal(1L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM CarMake"));
+			// cancel: the sync ends as canceled, before any import, and the last sync date stays
+			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "UPDATE Customer SET LastSyncDateUTC = NULL");
+			ServerPackage("002.zip", "[{\"MakeID\":\"2\",\"Name\":\"Kia\"}]");
+			var heard = new List<object[]>();
+			var done = new System.Threading.ManualResetEventSlim();
+			var service = new ClientSynchronizationService(p => { heard.Add(p); done.Set(); }, p => { heard.Add(p); done.Set(); }, p => { }, p => { });
+			service.SynchronizeDataAsync(false, null);
+			service.Stop();
+			Assert.True(done.Wait(30000));
+			Assert.Equal("<ClientSync>Canceled", heard.Single()[0]);
+			Assert.Equal(0L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM CarMake WHERE MakeID = '2'"));
+			Assert.Null(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT LastSyncDateUTC FROM Customer WHERE LastSyncDateUTC IS NOT NULL"));
+		}
+
+		[Fact]
 		public void ServerFlags_KillSwitchEndsTheLicence_CheckSystemShowsTheServer()
 		{
 			this.server.UseServer();
