@@ -74,9 +74,9 @@ namespace LANDAVEL.Tests.Client
 		{
 			foreach (FieldInfo field in Client.GetType("Landavel.Client.Console.Program+Parameters").GetFields(BindingFlags.Static | BindingFlags.Public))
 			{
-				if (field.FieldType == typeof(bool) || field.FieldType == typeof(string))
+				if (field.FieldType == typeof(bool) || field.FieldType == typeof(string) || field.FieldType.IsEnum)
 				{
-					field.SetValue(null, field.FieldType == typeof(bool) ? (object)false : string.Empty);
+					field.SetValue(null, field.FieldType == typeof(string) ? string.Empty : Activator.CreateInstance(field.FieldType));
 				}
 			}
 			File.Delete(ShellLog);

@@ -103,39 +103,50 @@ namespace LANDAVEL.Tests.Client
 			File.WriteAllText(Path.Combine(LANDAVELClientFolders.ClientDataPath, LANDAVELClientFolders.CLIENTDATA_LICFILENAME), "synced licence");
 			using (ClientRun.UseServer(this.server.Url))
 			{
-				new ClientRun()
-					.WithMainWindow(form => ClientRun.Field<TextBox>(form, "textBoxStatus").Text.Contains("Client Synchronization Completed Successfully") && Convert.ToInt32(ClientRun.Field<Button>(form, "buttonIncUpdate").Tag) == 0, form =>
-					{
-						Assert.Equal("Ford Kia", string.Join(" ", Enumerable.Range(1, 2).Select(i => ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT Name FROM CarMake WHERE MakeID = '" + i + "'"))));
-						Assert.Equal(1L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM DownloadCart WHERE FDCode = 'A1'"));
-						Assert.Equal(2, Program.DBStatServices.GetBriefDBStat().MakesCount);
-						Assert.NotNull(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT LastSyncDateUTC FROM Customer WHERE LastSyncDateUTC IS NOT NULL"));
-						Assert.Single(this.Signals);
-						Assert.True(File.Exists(Path.Combine(ClientSynchronizationService.PackagesPath, "001.zip")));
-						// the deploy after the sync (ValsaVex UpdateClient) hands the licence to FD
-						Assert.Equal("synced licence", File.ReadAllText(Path.Combine(FDFolders.ObtainFDLicFolderPath(), LANDAVELClientFolders.CLIENTDATA_LICFILENAME)));
-					})
-					.Exit()
-					.Main("iu");
+				SyncFromTheStartedClient("iu", false);
 			}
+			Assert.Equal("Ford,Kia", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM (SELECT Name FROM CarMake ORDER BY MakeID)"));
+			Assert.Equal(1L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM DownloadCart WHERE FDCode = 'A1'"));
+			Assert.Equal(2, Program.DBStatServices.GetBriefDBStat().MakesCount);
+			Assert.NotNull(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT LastSyncDateUTC FROM Customer WHERE LastSyncDateUTC IS NOT NULL"));
+			Assert.Single(this.Signals);
+			Assert.True(File.Exists(Path.Combine(ClientSynchronizationService.PackagesPath, "001.zip")));
+			// the deploy after the sync (ValsaVex UpdateClient) hands the licence to FD
+			Assert.Equal("synced licence", File.ReadAllText(Path.Combine(FDFolders.ObtainFDLicFolderPath(), LANDAVELClientFolders.CLIENTDATA_LICFILENAME)));
+			File.Delete(Path.Combine(LANDAVELClientFolders.ClientDataPath, LANDAVELClientFolders.CLIENTDATA_LICFILENAME));
+		}
+
+		/// <summary>Starts the client with the switch until its sync has completed (after the start-up check, answered with Ignore, when it shows).</summary>
+		private static void SyncFromTheStartedClient(string switchArgument, bool startupCheck)
+		{
+			ClientRun run = startupCheck ? new ClientRun().Ignore() : new ClientRun();
+			run.WithMainWindow(form => ClientRun.Field<TextBox>(form, "textBoxStatus").Text.Contains("Client Synchronization Completed Successfully") && Convert.ToInt32(ClientRun.Field<Button>(form, "buttonIncUpdate").Tag) == 0, form => { })
+				.Exit()
+				.Main(switchArgument);
 		}
 
 		[Fact]
-		public void DataSync_Full_EmptiesTheTables_Offline_ImportsTheFile_Cancel_KeepsTheLastSyncDate()
+		public void DataSync_PackageSwitchImportsTheFile_FullSwitchEmptiesTheTables_BadPackageFails_CancelKeepsTheLastSyncDate()
 		{
-			this.server.UseServer();
 			ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "INSERT INTO CarMake (MakeID, Name) VALUES ('9', 'Old')");
+			ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "INSERT INTO CarMake (MakeID, Name) VALUES ('1', 'Ford')");
 			ServerPackage("001.zip", "[{\"MakeID\":\"1\",\"Name\":\"Ford\"}]");
-			Sync(true, null);
-			Assert.Equal("Ford", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM CarMake"));
-			// offline: the file is imported, the server is not signalled; a row of the same key is replaced
+			// package=: the file is imported (a row of the same key is replaced), the server is not signalled
 			string file = Path.Combine(Path.GetTempPath(), "landavel-offline-package.zip");
 			File.Delete(file);
 			Package(file, new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"1\",\"Name\":\"Ford Motor\"}]" } });
-			Sync(false, file);
-			Assert.Equal("Ford Motor", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM CarMake"));
+			using (ClientRun.UseServer(this.server.Url))
+			{
+				SyncFromTheStartedClient("package=" + file, true);
+				Assert.Equal("Ford Motor,Old", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM (SELECT Name FROM CarMake ORDER BY MakeID)"));
+				Assert.Empty(this.Signals);
+				// fu: the tables are emptied, then all the server's packages are imported
+				SyncFromTheStartedClient("fu", false);
+			}
+			Assert.Equal("Ford", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM CarMake"));
 			Assert.Single(this.Signals);
 			// a package holding a file that is no client DB table fails the sync, and nothing of it is imported
+			this.server.UseServer();
 			File.Delete(file);
 			Package(file, new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"3\",\"Name\":\"Seat\"}]" }, { "Users", "[]" } });
 			Assert.IsType<InvalidDataException>(Sync(false, file).Last()[1]);
