@@ -15,7 +15,7 @@ namespace LANDAVEL.Client.Framework.Services
     /// The data sync of the client DB with the server. A data package is a .zip holding one "&lt;Table&gt;.json" per client
     /// DB table it updates (SyncTables), each a JSON array of rows {column: value}; the first column of a row is its key,
     /// a row replaces the one of the same key. Online, the packages the server lists (api/packages) are downloaded into
-    /// ClientDataPath\Packages: incremental takes those not downloaded before, full empties the tables and takes them all.
+    /// ClientDataPath\Packages: incremental takes those not imported before, full empties the tables and takes them all.
     /// Offline, the package file named is imported. The sync runs on a BackgroundWorker; the callbacks come on the thread
     /// that started it (the UI thread of the client):
     /// complete [0] "&lt;ClientSync&gt;..."; fail [0] source, [1] Exception; info [0] source, [1] step, [2] OperationStates;
@@ -24,6 +24,7 @@ namespace LANDAVEL.Client.Framework.Services
     public class ClientSynchronizationService
     {
         private const string source = "ClientSync";
+        private const string NotImported = ".new";
         public static readonly string[] SyncTables = { "CarMake", "CarModel", "CarYear", "VehicleModel", "VehicleTrimLevel", "CarPattern", "DownloadCart", "Authors", "PatternTypes" };
 
         private readonly LANDAVELDelegates.ActionFired onComplete;
@@ -129,7 +130,7 @@ namespace LANDAVEL.Client.Framework.Services
                 for (int i = 0; i < names.Count && !this.CancelationRequested; i++)
                 {
                     Step("DownloadPackageVolume", OperationStates.Starting);
-                    packages.Add(Path.Combine(PackagesPath, names[i]));
+                    packages.Add(Path.Combine(PackagesPath, names[i] + NotImported));
                     provider.Download("api/packages/" + Uri.EscapeDataString(names[i]), packages[i]);
                     this.worker.ReportProgress(50 * (i + 1) / names.Count, 100);
                     Step("DownloadPackageVolume", OperationStates.Completed);
@@ -143,6 +144,13 @@ namespace LANDAVEL.Client.Framework.Services
             {
                 Step("ImportClientData", OperationStates.Starting);
                 Import(packages[i]);
+                if (packagePath == null)
+                {
+                    // taken: the next incremental sync skips it; one canceled or failed before is taken again
+                    string taken = packages[i].Substring(0, packages[i].Length - NotImported.Length);
+                    File.Delete(taken);
+                    File.Move(packages[i], taken);
+                }
                 this.worker.ReportProgress(50 + 50 * (i + 1) / packages.Count, 100);
                 Step("ImportClientData", OperationStates.Completed);
             }

@@ -126,7 +126,7 @@ namespace LANDAVEL.Tests.Client
 		}
 
 		[Fact]
-		public void DataSync_PackageSwitchImportsTheFile_FullSwitchEmptiesTheTables_BadPackageFails_CancelKeepsTheLastSyncDate()
+		public void DataSync_PackageSwitchImportsTheFile_FullSwitchEmptiesTheTables_BadPackageFailsAndIsTakenAgain_CancelKeepsTheLastSyncDate()
 		{
 			ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "INSERT INTO CarMake (MakeID, Name) VALUES ('9', 'Old')");
 			ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "INSERT INTO CarMake (MakeID, Name) VALUES ('1', 'Ford')");
@@ -145,15 +145,18 @@ namespace LANDAVEL.Tests.Client
 			}
 			Assert.Equal("Ford", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM CarMake"));
 			Assert.Single(this.Signals);
-			// a package holding a file that is no client DB table fails the sync, and nothing of it is imported
+			// a package holding a file that is no client DB table fails the sync, nothing of it is imported, and the next sync takes it again
 			this.server.UseServer();
-			File.Delete(file);
-			Package(file, new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"3\",\"Name\":\"Seat\"}]" }, { "Users", "[]" } });
-			Assert.IsType<InvalidDataException>(Sync(false, file).Last()[1]);
+			Package(Path.Combine(this.server.Folder, "packages", "002.zip"), new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"3\",\"Name\":\"Seat\"}]" }, { "Users", "[]" } });
+			Assert.IsType<InvalidDataException>(Sync(false, null).Last()[1]);
 			Assert.Equal(1L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM CarMake"));
+			File.Delete(Path.Combine(this.server.Folder, "packages", "002.zip"));
+			Package(Path.Combine(this.server.Folder, "packages", "002.zip"), new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"3\",\"Name\":\"Seat\"}]" } });
+			Sync(false, null);
+			Assert.Equal("Ford,Seat", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM (SELECT Name FROM CarMake ORDER BY MakeID)"));
 			// cancel: the sync ends as canceled, before any import, and the last sync date stays
 			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "UPDATE Customer SET LastSyncDateUTC = NULL");
-			ServerPackage("002.zip", "[{\"MakeID\":\"2\",\"Name\":\"Kia\"}]");
+			ServerPackage("003.zip", "[{\"MakeID\":\"2\",\"Name\":\"Kia\"}]");
 			var heard = new List<object[]>();
 			var done = new System.Threading.ManualResetEventSlim();
 			var service = new ClientSynchronizationService(p => { heard.Add(p); done.Set(); }, p => { heard.Add(p); done.Set(); }, p => { }, p => { });
