@@ -73,8 +73,8 @@ namespace Accounting
 			labelField.AutoSize = true;
 			labelField.Location = new System.Drawing.Point(12, 27 + this._rows * 28);
 			labelField.Text = label;
-			control.Location = new System.Drawing.Point(110, 24 + this._rows * 28);
-			control.Size = new System.Drawing.Size(220, height);
+			control.Location = new System.Drawing.Point(118, 24 + this._rows * 28);
+			control.Size = new System.Drawing.Size(212, height);
 			control.TabIndex = this._rows;
 			this.groupBoxFields.Controls.Add(labelField);
 			this.groupBoxFields.Controls.Add(control);
