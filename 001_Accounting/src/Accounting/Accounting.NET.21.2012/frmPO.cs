@@ -413,6 +413,20 @@ namespace Accounting
         #region Button click event handler
         private void buttonOK_Click(object sender, System.EventArgs e)
         {
+            try
+            {
+                if (purchaseOrder.PurchaseOrderID > 0)
+                {
+                    purchaseOrder.DateCreated = dateTimePickerCreated.Value;
+                    Program.AccountingService.UpdatePurchaseOrder(purchaseOrder);
+                }
+            }
+            catch (Exception ex)
+            {
+                ExcHandler.ProcessException(ex, LANDAVEL.Client.EntityModel.Enum.LANDAVELApplications.Accounting.ToString());
+                MessageBox.Show(ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Stop);
+                return;
+            }
             this.DialogResult = System.Windows.Forms.DialogResult.OK;
         }
         #endregion

@@ -188,11 +188,17 @@ namespace LANDAVEL.Tests.Accounting.Inventory
 						Assert.Equal(pdf, Open<frmReportPO2>().ReportFile);
 						Open<frmReportPO2>().Close();
 					})
-					.When(() => Open<frmReportPO2>() == null, () => Field<Button>(Open<frmPO>(), "buttonOK").PerformClick())
+					.When(() => Open<frmReportPO2>() == null, () =>
+					{
+						Field<DateTimePicker>(Open<frmPO>(), "dateTimePickerCreated").Value = new DateTime(2020, 5, 4);
+						Field<Button>(Open<frmPO>(), "buttonOK").PerformClick();
+					})
 					.When(() => Open<frmPO>() == null, () => list.Close())
 					.ShowDialog(list);
 			}
 			Assert.StartsWith("%PDF", System.IO.File.ReadAllText(pdf).Substring(0, 4));
+			// OK keeps the date edited
+			Assert.Equal(new DateTime(2020, 5, 4), Convert.ToDateTime(AccountingDb.Scalar("select DateCreated from PO")).Date);
 		}
 	}
 }
