@@ -353,7 +353,8 @@ namespace LANDAVEL.Client.Framework.Services
         /// <summary>A new job of the user (null: of nobody in particular), not yet stored: open, with the user's price factors to come</summary>
         public JobInfo InitJob(string username)
         {
-            return new JobInfo(0, 0, string.Empty, string.Empty, username, LANDAVELJobStatus.Open) { Vehicle = new VehicleEntity(), LaborMultiplier = 1, MaterialMultiplier = 1 };
+            return new JobInfo(0, 0, string.Empty, string.Empty, username, LANDAVELJobStatus.Open) { Vehicle = new VehicleEntity(), LaborMultiplier = 1, MaterialMultiplier = 1,
+                Project = new ProjectInfo { Status = LANDAVELProjectStatus.NEW, CreatedAt = DateTime.Now } };
         }
 
         /// <summary>The open job (of the user; null: anyone's) holding a cut of that VIN, the latest; null when there is none</summary>
@@ -378,6 +379,7 @@ namespace LANDAVEL.Client.Framework.Services
             }
             JobInfo job = LoadJobs(projectId, null).First(j => j.Id == jobId);
             job.Vehicle = new VehicleEntity { Vin = vin, JobId = jobId };
+            job.Project = new ProjectInfo { Id = projectId };
             return job;
         }
 
@@ -423,10 +425,12 @@ namespace LANDAVEL.Client.Framework.Services
                 if (job.ProjectId == 0)
                 {
                     ProjectInfo project = job.Project ?? new ProjectInfo { CreatedAt = DateTime.Now, Description = job.Title };
-                    Scalar(connection, transaction, "INSERT INTO Project (Created, Status, CustomerId, Total, Description) VALUES (?, ?, ?, 0, ?)", project.CreatedAt, (int)project.Status, project.CustomerId, project.Description ?? "");
+                    Scalar(connection, transaction, "INSERT INTO Project (Created, Status, CustomerId, Total, Description) VALUES (?, ?, ?, 0, ?)", project.CreatedAt, (int)project.Status, project.CustomerId, string.IsNullOrEmpty(project.Description) ? job.Title ?? "" : project.Description);
                     job.ProjectId = project.Id = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
                     values[0] = job.ProjectId;
                 }
+                else if (job.Project != null && job.Project.CustomerId != 0) // the customer chosen for the project of an open job
+                    Scalar(connection, transaction, "UPDATE Project SET CustomerId = ? WHERE Id = ?", job.Project.CustomerId, job.ProjectId);
                 if (job.Id == 0)
                 {
                     Scalar(connection, transaction, "INSERT INTO Job (ProjectId, Title, Description, LaborMultiplier, MaterialMultiplier, LaborType, LaborRate, Status, Amount, AmountMaterial, AmountLabor, AmountFixPrice, Username) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", values);

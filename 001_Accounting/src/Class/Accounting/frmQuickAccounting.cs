@@ -366,7 +366,7 @@ namespace Accounting
             this.dataGridView1.Rows.Clear();
             if (this.currentCutIndex >= 0)
             {
-                string full_thumb_path = string.Format("{0}\\Thumbnails\\{1}", Program.FDCutlogPath, this.availableCuts[this.currentCutIndex].ThumbnailFileName);
+                string full_thumb_path = System.IO.Path.Combine(Program.FDCutlogPath, "Thumbnails", this.availableCuts[this.currentCutIndex].ThumbnailFileName);
                 if (System.IO.File.Exists(full_thumb_path))
                 {
                     Image source = Image.FromFile(full_thumb_path);
