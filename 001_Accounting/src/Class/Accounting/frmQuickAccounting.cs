@@ -136,6 +136,7 @@ namespace Accounting
             this.customer = new ProjectCustomer();
 
             this.eventWatcher = new FileSystemWatcher(LANDAVELAccountingFolders.WtatchUpFullPath, "*.ev");
+            this.eventWatcher.SynchronizingObject = this;
             this.eventWatcher.EnableRaisingEvents = true;
             this.eventWatcher.Changed += new FileSystemEventHandler(this.eventWatcher_Changed);
             this.eventWatcher.Created += new FileSystemEventHandler(this.eventWatcher_Changed);
@@ -216,6 +217,7 @@ namespace Accounting
             Program.reportingController.OperationCompleted -= new EventHandler<OperationsEventArgs>(this.reportController_OperationCompleted);
             Program.reportingController.OperationFailed -= new EventHandler<OperationsEventArgs>(this.reportController_OperationFailed);
             Program.reportingController.OperationStarted -= new EventHandler<OperationsEventArgs>(this.reportController_OperationStarted);
+            this.eventWatcher.Dispose();
 
             base.Dispose(disposing);
         }

@@ -73,6 +73,7 @@ namespace Accounting {
 		private MenuItem menuItem7;
 		private MenuItem menuItem10;
 		private MenuItem menuItem11;
+		private MenuItem menuItemAutoLaunchSettings;
 		private ToolStripButton toolStripButtonLogout;
 		private MenuItem menuItem12;
 		private DataGridView dataGridView1;
@@ -238,6 +239,7 @@ namespace Accounting {
 			this.menuItem6 = new System.Windows.Forms.MenuItem();
 			this.menuItem10 = new System.Windows.Forms.MenuItem();
 			this.menuItem11 = new System.Windows.Forms.MenuItem();
+			this.menuItemAutoLaunchSettings = new System.Windows.Forms.MenuItem();
 			this.menuItem7 = new System.Windows.Forms.MenuItem();
 			this.menuItem12 = new System.Windows.Forms.MenuItem();
 			this.buttonNew = new System.Windows.Forms.Button();
@@ -349,7 +351,8 @@ namespace Accounting {
             this.menuItem5,
             this.menuItem6,
             this.menuItem10,
-            this.menuItem11});
+            this.menuItem11,
+            this.menuItemAutoLaunchSettings});
 			this.menuItem8.Text = "Tools";
 			// 
 			// menuItemToolsOptions
@@ -448,6 +451,12 @@ namespace Accounting {
 			this.menuItem11.Index = 5;
 			this.menuItem11.Text = "Global settings";
 			this.menuItem11.Click += new System.EventHandler(this.menuItem11_Click);
+			// 
+			// menuItemAutoLaunchSettings
+			// 
+			this.menuItemAutoLaunchSettings.Index = 6;
+			this.menuItemAutoLaunchSettings.Text = "Quick Accounting Auto Launch...";
+			this.menuItemAutoLaunchSettings.Click += new System.EventHandler(this.menuItemAutoLaunchSettings_Click);
 			// 
 			// menuItem7
 			// 
