@@ -136,6 +136,7 @@ namespace Accounting
             this.customer = new ProjectCustomer();
 
             this.eventWatcher = new FileSystemWatcher(LANDAVELAccountingFolders.WtatchUpFullPath, "*.ev");
+            this.eventWatcher.SynchronizingObject = this;
             this.eventWatcher.EnableRaisingEvents = true;
             this.eventWatcher.Changed += new FileSystemEventHandler(this.eventWatcher_Changed);
             this.eventWatcher.Created += new FileSystemEventHandler(this.eventWatcher_Changed);
@@ -216,6 +217,7 @@ namespace Accounting
             Program.reportingController.OperationCompleted -= new EventHandler<OperationsEventArgs>(this.reportController_OperationCompleted);
             Program.reportingController.OperationFailed -= new EventHandler<OperationsEventArgs>(this.reportController_OperationFailed);
             Program.reportingController.OperationStarted -= new EventHandler<OperationsEventArgs>(this.reportController_OperationStarted);
+            this.eventWatcher.Dispose();
 
             base.Dispose(disposing);
         }
@@ -366,7 +368,7 @@ namespace Accounting
             this.dataGridView1.Rows.Clear();
             if (this.currentCutIndex >= 0)
             {
-                string full_thumb_path = string.Format("{0}\\Thumbnails\\{1}", Program.FDCutlogPath, this.availableCuts[this.currentCutIndex].ThumbnailFileName);
+                string full_thumb_path = System.IO.Path.Combine(Program.FDCutlogPath, "Thumbnails", this.availableCuts[this.currentCutIndex].ThumbnailFileName);
                 if (System.IO.File.Exists(full_thumb_path))
                 {
                     Image source = Image.FromFile(full_thumb_path);
