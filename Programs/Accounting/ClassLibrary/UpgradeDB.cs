@@ -13,7 +13,7 @@ namespace Accounting.ClassLibrary
 	/// Creates the Accounting DB (LANDAVELAccountingFolders.DBFullPath) from the schema shipped beside the
 	/// programs (Schema\Accounting.sql) when it is missing, and upgrades an existing one to it: missing
 	/// tables are created (with their seed rows), missing columns added. Config.AppVersion records the
-	/// version of the program that did it.
+	/// version of the program that did it; Upgrade tells whether that version was another one before.
 	/// </summary>
 	public class UpgradeDB : DB_Object
 	{
@@ -26,7 +26,7 @@ namespace Accounting.ClassLibrary
 			this.Password = "<db-password>";
 		}
 
-		public void Upgrade()
+		public bool Upgrade()
 		{
 			Log.Write(this, "Upgrade " + this.FullPath);
 			string script = File.ReadAllText(Path.Combine(LANDAVELClientFolders.INSTALL_FOLDER, "Schema", "Accounting.sql"));
@@ -77,8 +77,11 @@ namespace Accounting.ClassLibrary
 			}
 
 			Config config = new Config();
+			config.LoadConfig();
+			string version = config.AppVersion;
 			config.AppVersion = this.GetType().Assembly.GetName().Version.ToString();
 			config.UpdateConfig();
+			return version != config.AppVersion;
 		}
 
 		private void Execute(string sql)

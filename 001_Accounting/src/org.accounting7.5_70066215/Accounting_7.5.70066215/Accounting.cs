@@ -271,6 +271,7 @@ namespace Accounting {
             this.menuItem7,
             this.menuItem12,
             this.menuItem4});
+			this.mainMenu1.MenuItems.Add(new System.Windows.Forms.MenuItem("Portal", new System.EventHandler(this.menuItem_url_Click)) { Name = "menuItem_url" });
 			// 
 			// menuItem1
 			// 
@@ -533,6 +534,7 @@ namespace Accounting {
             this.toolStripButtonRefresh,
             this.toolStripButtonWizard,
             this.toolStripButtonLogout});
+			this.toolStrip1.Items.Insert(1, new System.Windows.Forms.ToolStripButton("Quick Reports", global::Accounting.Properties.Resources.pdf, this.toolStripButtonOldReports_Click, "toolStripButtonOldReports"));
 			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
 			this.toolStrip1.Name = "toolStrip1";
 			this.toolStrip1.Size = new System.Drawing.Size(1000, 25);
@@ -845,7 +847,7 @@ namespace Accounting {
 				bool bContinue = true;
 
 				UpgradeDB upgradeDB = new UpgradeDB();
-				upgradeDB.Upgrade();
+				bool versionChanged = upgradeDB.Upgrade();
 				Application.DoEvents();
 
 				using (frmLogin frm = new frmLogin()) {
@@ -909,6 +911,8 @@ namespace Accounting {
 
 					timerForm.Tick += new EventHandler(timerForm_Tick);
 					HandleWizardTimer();
+					if (versionChanged)
+						ExecuteVersionChangesWindow();
 				}
 				else {
 					Close();
@@ -1217,7 +1221,7 @@ namespace Accounting {
 		public static void OpenURL(string sUrl)
 		{
 			Process p = new Process();
-			p.StartInfo.FileName = GetDefaultBrowserPath();
+			p.StartInfo.FileName = RunTimeController.GetSystemDefaultBrowser();
 			p.StartInfo.Arguments = sUrl;
 			p.Start();
 		}
