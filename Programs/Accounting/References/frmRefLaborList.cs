@@ -12,7 +12,8 @@ namespace Accounting
 	/// The labor price list (frmMain › Tools › References › Labor, the report tool's Labor button by reflection,
 	/// quick accounting). IsViewFixPrice also shows the fixed prices per film type (those of the job's material:
 	/// MaterialName / MaterialFactoryPart). In SelectMode the ticked labors (TheLabor) or, with SelectFixPrice,
-	/// the ticked fixed prices (TheFixPrice) are returned to the job's price factors.
+	/// the ticked fixed prices (TheFixPrice) are returned to the job's price factors. Print shows the list as the quick
+	/// report "Price setup" (frmReportQuick2, QuickReportType.LaborPrice, which nothing else opens).
 	/// </summary>
 	public class frmRefLaborList : frmRefList
 	{
@@ -40,6 +41,9 @@ namespace Accounting
 			this.listViewFixPrice.Visible = false;
 			this.Controls.Add(this.listViewFixPrice);
 			this.Controls.SetChildIndex(this.listViewFixPrice, 1);
+			Button buttonPrint = new Button { Name = "buttonPrint", Text = "Print", Location = new System.Drawing.Point(4 + 5 * 80, 6), Size = this.buttonClose.Size };
+			buttonPrint.Click += delegate { using (frmReportQuick2 report = new frmReportQuick2 { ReportType = QuickReportType.LaborPrice }) report.ShowDialog(this); };
+			this.buttonClose.Parent.Controls.Add(buttonPrint);
 			this.Load += new EventHandler(this.frmRefLaborList_Load);
 		}
 

@@ -57,11 +57,13 @@ namespace LANDAVEL.Tests.Accounting
 			AccountingDb.Execute("insert into Users2 (Username, Password) values ('bob', 'pw')");
 			AccountingDb.Execute("drop table Users");
 			AccountingDb.Execute("alter table Users2 rename to Users");
-			new UpgradeDB().Upgrade();
+			AccountingDb.Execute("update Config set AppVersion = '1.0.0'");
+			Assert.True(new UpgradeDB().Upgrade()); // another version before: frmMain shows the version window
 
 			Assert.Equal(0, Convert.ToInt32(AccountingDb.Scalar("select count(*) from Labor")));
 			Assert.Equal(1, Convert.ToInt32(AccountingDb.Scalar("select Role from Users where Username = 'bob'")));
 			Assert.Equal(1, Convert.ToInt32(AccountingDb.Scalar("select count(*) from OptionsPath")));
+			Assert.False(new UpgradeDB().Upgrade());
 		}
 
 		[Fact]

@@ -39,7 +39,7 @@ namespace LANDAVEL.Tests.Accounting.QuickReports
 			AccountingDb.Execute(new Cuts(), "insert into Cuts (OrderID, OrderType, VIN, [Timestamp], Title, Width, Length, Username) values (2, 1, 'vin000old', ?, 'Old cut', 20, 30, 'ann')", DateTime.Now.AddDays(-40));
 		}
 
-		/// <summary>Runs click (which opens the report window modally), closes the report window once shown; returns the text of its PDF.</summary>
+		/// <summary>Runs click (which opens the report window modally), closes the report window once it shows the report; returns the text of its PDF.</summary>
 		private static string Report(Form owner, string view, Action click)
 		{
 			string file = Path.Combine(Path.GetTempPath(), "Accounting.Reports." + view + ".pdf");
@@ -47,7 +47,7 @@ namespace LANDAVEL.Tests.Accounting.QuickReports
 			string shown = null;
 			new FormSteps()
 				.When(() => owner.Visible, click)
-				.When(() => FormSteps.Open<frmReportQuick2>() != null && FormSteps.OpenMessageBox == null, () =>
+				.When(() => FormSteps.OpenMessageBox == null && FormSteps.All(FormSteps.Open<frmReportQuick2>()).OfType<TextBox>().First().Text.Length > 0, () =>
 				{
 					shown = FormSteps.All(FormSteps.Open<frmReportQuick2>()).OfType<TextBox>().First().Text;
 					FormSteps.Open<frmReportQuick2>().Close();
@@ -141,18 +141,12 @@ namespace LANDAVEL.Tests.Accounting.QuickReports
 		public void LaborPriceReport_ListsThePriceList()
 		{
 			Data();
-			using (frmReportQuick2 frm = new frmReportQuick2 { ReportType = QuickReportType.LaborPrice })
+			using (frmRefLaborList frm = new frmRefLaborList())
 			{
-				string file = Path.Combine(Path.GetTempPath(), "Accounting.Reports.ReportViewerLaborPrice.pdf");
-				File.Delete(file);
-				new FormSteps().When(() => frm.Visible && FormSteps.OpenMessageBox == null, () => frm.Close()).ShowDialog(frm);
-				using (PdfDocument pdf = PdfDocument.Open(file))
-				{
-					string text = string.Join(" ", pdf.GetPages().Select(p => p.Text));
-					Assert.Contains("Tint removal", text);
-					Assert.Contains("old film off", text);
-					Assert.Contains("45.00", text);
-				}
+				string text = Report(frm, "ReportViewerLaborPrice", () => FormSteps.All(frm).OfType<Button>().Single(b => b.Name == "buttonPrint").PerformClick());
+				Assert.Contains("Tint removal", text);
+				Assert.Contains("old film off", text);
+				Assert.Contains("45.00", text);
 			}
 		}
 	}
