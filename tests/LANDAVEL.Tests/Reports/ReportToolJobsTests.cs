@@ -146,7 +146,7 @@ namespace LANDAVEL.Tests.Reports
         }
 
         [Fact]
-        public void Roll_width_rules_set_in_their_dialog_round_the_cuts_of_the_job_summary_imitation()
+        public void Roll_width_rules_set_in_their_dialog_round_the_cuts_of_the_job_summary_imitation_also_when_scheduled()
         {
             new AccountingReportsTests();
             File.Delete(MeasurementsServices.RulesFile);
@@ -176,6 +176,10 @@ namespace LANDAVEL.Tests.Reports
                 // the [S] cuts 24 in wide are counted on a 36 in roll
                 string text = RunToText(ReportKind.JobSummaryAuto, filter.CollectData());
                 Assert.Contains("Sq ft cut: 37 Sq ft full: 43", text);
+
+                // so are they in a scheduled run, which takes the rules of the report itself
+                filter.RememberChoice();
+                Assert.Contains("Sq ft cut: 37 Sq ft full: 43", RunToText(ReportKind.JobSummaryAuto, null));
             }
             finally
             {

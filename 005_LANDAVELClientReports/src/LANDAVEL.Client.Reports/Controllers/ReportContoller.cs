@@ -91,6 +91,7 @@ namespace LANDAVEL.Client.Reports.Controllers
                         }
 
                         reportFilter.Report = report;
+                        reportFilter.RollWidthsByTypes = Framework.Helpers.MeasurementsHelper.GetRollWithdsByTypes(new MeasurementsServices().GetRollWidthRoundingRules().FindAll(r => r.ReportID == (int)report));
 
                         string regFilterFolder = @"Software\LANDAVELSoftware\TalneVan\ReportFilters";
                         object dateTimePickerLastRun = RegistryHelper.ReadKey(Registry.CurrentUser, Path.Combine(regFilterFolder, "LastRun"), ((int)report).ToString());
