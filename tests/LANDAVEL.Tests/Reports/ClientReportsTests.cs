@@ -1,6 +1,8 @@
 using System;
 using System.Windows.Forms;
+using LANDAVEL.Client.Config;
 using LANDAVEL.Client.Reports.Controls;
+using Mono.Data.Sqlite;
 using Xunit;
 using ReportKind = LANDAVEL.Client.Reports.Model.Enum.Reports;
 using static LANDAVEL.Tests.Reports.ReportRun;
@@ -101,14 +103,21 @@ namespace LANDAVEL.Tests.Reports
             var filter = Period(new ReportEmpMaterialFilter(null, null));
             Control<DateTimePicker>(filter, "dateTimePickerTimeStart").Value = DateTime.Today.AddHours(9.5);
             Control<TextBox>(filter, "textBoxEmployee").Text = "bob";
+            // A2 cut again at 11:00: alike cuts make one row
+            using (var connection = new SqliteConnection("Data Source=" + LANDAVELClientFolders.CutlogDBFullFileName))
+            {
+                connection.Open();
+                new SqliteCommand("INSERT INTO Cuts (OrderID, OrderType, VIN, FDCode, [Timestamp], Title, Width, Length, Username, ThumbnailFile) VALUES " +
+                    "(1, 0, 'VIN1', 'A2', '2026-01-06 11:00:00', 'Ford_Focus_SE_2014_[F]_(A2)', 30, 48, 'bob', 'a3.jpg')", connection).ExecuteNonQuery();
+            }
             string text = RunToText(ReportKind.EployeeVSCuts, filter.CollectData());
 
             Assert.Contains("Employee: Bob Smith", text);
-            // only bob's cut of 10:00 (A2) is within 09:30-17:00
-            Assert.Contains("Bob Smith Ford_Focus_SE_2014", text);
-            Assert.Contains("A2 REG 4 10", text);
+            // only bob's two A2 cuts of 10:00 and 11:00 are within 09:30-17:00: 2 cuts, 8 ft, 20 sq ft
+            Assert.Contains("2 Bob Smith Ford_Focus_SE_2014", text);
+            Assert.Contains("A2 REG 8 20", text);
             Assert.DoesNotContain("B1", text);
-            Assert.Contains("Area, sq ft: 10.00", text);
+            Assert.Contains("Area, sq ft: 20.00", text);
         }
     }
 }
