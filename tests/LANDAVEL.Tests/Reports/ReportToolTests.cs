@@ -216,7 +216,10 @@ namespace LANDAVEL.Tests.Reports
                 form.Show();
                 Application.DoEvents();
                 var tree = (TreeView)typeof(FormReporting).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                tree.SelectedNode = tree.Nodes.Find(((int)ReportKind.ClientFDCutLogExt).ToString(), true).Single();
                 tree.SelectedNode = tree.Nodes.Find(((int)ReportKind.ClientFDCutLog).ToString(), true).Single();
+                // the CSV / PDF drop-downs of the cut log extended are put away again
+                Assert.False(((ToolStripItem)typeof(FormReporting).GetField("toolStripDropDownButtonEmail", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Available);
                 var filter = Control<ReportFDCutLogClient>(form, "ReportFDCutLogClient");
                 Assert.Equal(ReportKind.ClientFDCutLog, filter.Report);
                 Assert.Single(form.Controls.Find("panel2", true).Single().Controls.OfType<ReportSchedule>());

@@ -263,6 +263,7 @@ namespace LANDAVEL.Client.Reports
             try
             {
                 toolStripDropDownReport.Visible = false;
+                toolStripDropDownButtonEmail.Visible = false;
                 panel1.Controls.Clear();
                 report = (Reports)Convert.ToInt32(e.Node.Name);
                 filter = null;
