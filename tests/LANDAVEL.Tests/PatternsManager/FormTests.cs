@@ -63,6 +63,7 @@ namespace LANDAVEL.Tests.PatternsManager
 			string fdExe = Path.Combine(FDFolders.FDProPath, FDFolders.FDProExeFilename);
 			bool ownFD = !File.Exists(fdExe);
 			string path = Environment.GetEnvironmentVariable("PATH");
+			string previousLog = Environment.GetEnvironmentVariable("SHELL_STUBS_LOG");
 			try
 			{
 				// explorer.exe: the shell stand-in of stubs/shell; FD: a script recording its arguments
@@ -99,7 +100,7 @@ namespace LANDAVEL.Tests.PatternsManager
 			finally
 			{
 				Environment.SetEnvironmentVariable("PATH", path);
-				Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", null);
+				Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", previousLog);
 				if (ownFD)
 				{
 					Directory.Delete(FDFolders.FDProPath, true);
