@@ -8,8 +8,9 @@ using LANDAVEL.Client.Config;
 namespace Accounting.ClassLibrary
 {
 	/// <summary>
-	/// The options of Accounting: the paths of the client databases (table OptionsPath, one row for all users)
-	/// and the price settings of one user (table OptionsSettings).
+	/// The options of Accounting: the paths of the client databases and the company logo (table OptionsPath, one
+	/// row for all users), the company printed on reports (table OptionsCompany, one row) and the price settings of
+	/// one user (table OptionsSettings).
 	/// </summary>
 	public class Options : DB_Object
 	{
@@ -62,6 +63,17 @@ namespace Accounting.ClassLibrary
 			set { this._cutDays = value; }
 		}
 
+		/// <summary>The company logo printed on reports.</summary>
+		public string LogoPath { get; set; }
+		public string CompanyName { get; set; }
+		public string Address { get; set; }
+		public string City { get; set; }
+		public string State { get; set; }
+		public string Zip { get; set; }
+		public string Phone { get; set; }
+		public string Fax { get; set; }
+		public string Contact { get; set; }
+
 		/// <summary>The CD key of the client's licence holder (LoadUserNameAndPassowrdFromLANDAVEL).</summary>
 		public string CustomerCDKey { get; set; }
 
@@ -75,6 +87,7 @@ namespace Accounting.ClassLibrary
 		public void LoadOptions()
 		{
 			this.LoadOptionsPath();
+			this.LoadOptionsCompany();
 			this.LoadOptionsSettings();
 		}
 
@@ -101,7 +114,7 @@ namespace Accounting.ClassLibrary
 		public void LoadOptionsPath()
 		{
 			this.SetDBState(true);
-			this.Command.CommandText = "Select top 1 LandavelPath, CutlogPath From OptionsPath";
+			this.Command.CommandText = "Select top 1 LandavelPath, CutlogPath, LogoPath From OptionsPath";
 			this.Command.CommandType = CommandType.Text;
 			this.Command.Parameters.Clear();
 
@@ -110,8 +123,49 @@ namespace Accounting.ClassLibrary
 			{
 				if (!reader.IsDBNull(0)) this._landavelPath = reader.GetString(0);
 				if (!reader.IsDBNull(1)) this._cutlogPath = reader.GetString(1);
+				if (!reader.IsDBNull(2)) this.LogoPath = reader.GetString(2);
 			}
 			reader.Close();
+			this.SetDBState(false);
+		}
+
+		public void LoadOptionsCompany()
+		{
+			this.SetDBState(true);
+			this.Command.CommandText = "Select top 1 Name, Address, City, State, Zip, Phone, Fax, Contact From OptionsCompany";
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+
+			OleDbDataReader reader = this.Command.ExecuteReader();
+			if (reader.Read())
+			{
+				this.CompanyName = Convert.ToString(reader[0]);
+				this.Address = Convert.ToString(reader[1]);
+				this.City = Convert.ToString(reader[2]);
+				this.State = Convert.ToString(reader[3]);
+				this.Zip = Convert.ToString(reader[4]);
+				this.Phone = Convert.ToString(reader[5]);
+				this.Fax = Convert.ToString(reader[6]);
+				this.Contact = Convert.ToString(reader[7]);
+			}
+			reader.Close();
+			this.SetDBState(false);
+		}
+
+		/// <summary>Stores the company (the table holds one row).</summary>
+		public void UpdateOptionsCompany()
+		{
+			this.SetDBState(true);
+			this.Command.CommandType = CommandType.Text;
+			this.Command.Parameters.Clear();
+			this.Command.CommandText = "delete from OptionsCompany";
+			this.Command.ExecuteNonQuery();
+			this.Command.CommandText = "insert into OptionsCompany (Name, Address, City, State, Zip, Phone, Fax, Contact) values (?,?,?,?,?,?,?,?)";
+			foreach (string value in new string[] { this.CompanyName, this.Address, this.City, this.State, this.Zip, this.Phone, this.Fax, this.Contact })
+			{
+				this.Command.Parameters.Add("@Value", OleDbType.VarChar, 255).Value = value ?? "";
+			}
+			this.Command.ExecuteNonQuery();
 			this.SetDBState(false);
 		}
 
@@ -166,11 +220,12 @@ namespace Accounting.ClassLibrary
 		public void UpdateOptionsPath()
 		{
 			this.SetDBState(true);
-			this.Command.CommandText = "update OptionsPath set LandavelPath=?, CutlogPath=?";
+			this.Command.CommandText = "update OptionsPath set LandavelPath=?, CutlogPath=?, LogoPath=?";
 			this.Command.CommandType = CommandType.Text;
 			this.Command.Parameters.Clear();
 			this.Command.Parameters.Add("@LandavelPath", OleDbType.VarChar, 255).Value = this._landavelPath;
 			this.Command.Parameters.Add("@CutlogPath", OleDbType.VarChar, 255).Value = this._cutlogPath;
+			this.Command.Parameters.Add("@LogoPath", OleDbType.VarChar, 255).Value = (object)this.LogoPath ?? DBNull.Value;
 			this.Command.ExecuteNonQuery();
 			this.SetDBState(false);
 		}

@@ -7,9 +7,9 @@ using Accounting.ClassLibrary;
 namespace Accounting
 {
 	/// <summary>
-	/// The options of the user logged in (frmMain › Tools › Options, quick accounting's Settings): his price
-	/// settings (labor rate and multipliers, length added to each cut, days of cuts listed) and the paths of the
-	/// client DB and cut log that all users share.
+	/// The options of the user logged in (frmMain › Tools › Options, quick accounting's Settings, the wizard's
+	/// company step): his price settings (labor rate and multipliers, length added to each cut, days of cuts listed)
+	/// and what all users share: the paths of the client DB and cut log, the company and its logo printed on reports.
 	/// </summary>
 	public class frmOptions : frmRefFields
 	{
@@ -20,6 +20,8 @@ namespace Accounting
 		private System.Windows.Forms.NumericUpDown numericUpDownCutDays;
 		private System.Windows.Forms.TextBox textBoxLandavelPath;
 		private System.Windows.Forms.TextBox textBoxCutlogPath;
+		private System.Windows.Forms.TextBox[] textBoxCompany;
+		private System.Windows.Forms.TextBox textBoxLogoPath;
 		private readonly Options _options;
 
 		public frmOptions(string username) : base("Options")
@@ -31,6 +33,9 @@ namespace Accounting
 			this.numericUpDownCutDays = AddNumber("Cut Days:", 0, 36500);
 			this.textBoxLandavelPath = AddField("LANDAVEL DB:", new TextBox());
 			this.textBoxCutlogPath = AddField("Cut Log DB:", new TextBox());
+			this.textBoxCompany = new TextBox[] { AddField("Company:", new TextBox()), AddField("Address:", new TextBox()), AddField("City:", new TextBox()),
+				AddField("State:", new TextBox()), AddField("Zip:", new TextBox()), AddField("Phone:", new TextBox()), AddField("Fax:", new TextBox()), AddField("Contact:", new TextBox()) };
+			this.textBoxLogoPath = AddField("Logo:", new TextBox());
 			this.Load += new EventHandler(this.frmOptions_Load);
 			this._options = new Options(username);
 		}
@@ -54,6 +59,9 @@ namespace Accounting
 				this.numericUpDownCutDays.Value = this._options.CutDays;
 				this.textBoxLandavelPath.Text = this._options.LandavelPath;
 				this.textBoxCutlogPath.Text = this._options.CutlogPath;
+				string[] company = { this._options.CompanyName, this._options.Address, this._options.City, this._options.State, this._options.Zip, this._options.Phone, this._options.Fax, this._options.Contact };
+				for (int i = 0; i < company.Length; i++) this.textBoxCompany[i].Text = company[i];
+				this.textBoxLogoPath.Text = this._options.LogoPath;
 			}
 			catch (Exception ex)
 			{
@@ -71,6 +79,16 @@ namespace Accounting
 			this._options.CutDays = (int)this.numericUpDownCutDays.Value;
 			this._options.LandavelPath = this.textBoxLandavelPath.Text.Trim();
 			this._options.CutlogPath = this.textBoxCutlogPath.Text.Trim();
+			this._options.CompanyName = this.textBoxCompany[0].Text.Trim();
+			this._options.Address = this.textBoxCompany[1].Text.Trim();
+			this._options.City = this.textBoxCompany[2].Text.Trim();
+			this._options.State = this.textBoxCompany[3].Text.Trim();
+			this._options.Zip = this.textBoxCompany[4].Text.Trim();
+			this._options.Phone = this.textBoxCompany[5].Text.Trim();
+			this._options.Fax = this.textBoxCompany[6].Text.Trim();
+			this._options.Contact = this.textBoxCompany[7].Text.Trim();
+			this._options.LogoPath = this.textBoxLogoPath.Text.Trim();
+			this._options.UpdateOptionsCompany();
 			this._options.UpdateOptionsSettings();
 			this._options.UpdateOptionsPath();
 			if (Program.ProgramOptions != null) Program.ProgramOptions.LoadOptions();

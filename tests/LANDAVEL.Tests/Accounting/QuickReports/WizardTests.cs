@@ -46,6 +46,37 @@ namespace LANDAVEL.Tests.Accounting.QuickReports
 		}
 
 		[Fact]
+		public void Wizard_CompanyStep_IsCompletedByTheOptionsCompanyAndLogo()
+		{
+			CutLogDb.Fresh("boss");
+			string logo = System.IO.Path.GetTempFileName();
+			using (FormWizard frm = new FormWizard())
+			{
+				ListView steps = FormSteps.Field<ListView>(frm, "listViewSteps");
+				new FormSteps()
+					.When(() => steps.Items.Count == 3, () =>
+					{
+						Assert.Equal(new[] { "CompanySettings", "Pending", "CompanyInfoIsMissing, ShippingInfoIsMissing, LogoIsMissing" }, Row(steps, 0));
+						steps.Items[0].Selected = true;
+						FormSteps.Field<Button>(frm, "buttonOpen").PerformClick();
+					})
+					.When(() => FormSteps.Open<frmOptions>() != null && FormSteps.Open<frmOptions>().Visible, () =>
+					{
+						frmOptions options = FormSteps.Open<frmOptions>();
+						string[] company = { "Film Shop", "1 Main St", "Springfield", "IL", "62701", "555-1000", "", "Ann" };
+						TextBox[] boxes = FormSteps.Field<TextBox[]>(options, "textBoxCompany");
+						for (int i = 0; i < company.Length; i++) boxes[i].Text = company[i];
+						FormSteps.Field<TextBox>(options, "textBoxLogoPath").Text = logo;
+						FormSteps.Control<Button>(options, "OK").PerformClick();
+					})
+					.When(() => FormSteps.Open<frmOptions>() == null && steps.Items.Count == 3 && Row(steps, 0)[1] == "Completed", () => frm.Close())
+					.ShowDialog(frm);
+			}
+			Assert.Equal("Film Shop", AccountingDb.Scalar("select Name from OptionsCompany where City = 'Springfield' and Zip = '62701'"));
+			System.IO.File.Delete(logo);
+		}
+
+		[Fact]
 		public void VersionWindow_ShowsProgramAndDatabaseVersions()
 		{
 			AccountingDb.Fresh();
