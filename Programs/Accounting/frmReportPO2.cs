@@ -13,7 +13,7 @@ namespace Accounting
 {
 	/// <summary>
 	/// The printout of a purchase order (ThePO): the view ReportViewerPO.rdlc filled with the order's items, the
-	/// order and its vendor as parameters, rendered as PDF into the reports folder; Open shows it.
+	/// order and its vendor as parameters, rendered as PDF into the reports folder and shown in the viewer; Open shows the PDF.
 	/// </summary>
 	public class frmReportPO2 : Form
 	{
@@ -43,7 +43,7 @@ namespace Accounting
 			this.Controls.Add(this.reportViewer);
 			this.Controls.Add(bar);
 			this.StartPosition = FormStartPosition.CenterParent;
-			this.Size = new System.Drawing.Size(520, 160);
+			this.Size = new System.Drawing.Size(720, 300);
 			this.Load += new EventHandler(this.frmReportPO2_Load);
 		}
 
@@ -71,6 +71,7 @@ namespace Accounting
 				this.ReportFile = Path.Combine(LANDAVELClientFolders.ReportsPath, string.Format("PO_{0}.pdf", this.ThePO.Id));
 				File.WriteAllBytes(this.ReportFile, pdf);
 				this.labelFile.Text = this.ReportFile;
+				this.reportViewer.RefreshReport();
 				this.Text = "Purchase Order # " + this.ThePO.Id;
 			}
 			catch (Exception ex)
