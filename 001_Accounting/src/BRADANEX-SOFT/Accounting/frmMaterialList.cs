@@ -1209,6 +1209,7 @@ namespace Accounting
             {
                 _theMaterial = (ClassLibrary.MaterialInventory)listViewMaterial.SelectedItems[0].Tag;
                 Program.accountingController.SetDefaultMaterial(_theMaterial.Id, !_theMaterial.IsDefault);
+                PopulateList();
                 textBoxScan.Focus();
             }
         }

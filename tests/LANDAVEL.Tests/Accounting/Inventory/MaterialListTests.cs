@@ -84,6 +84,8 @@ namespace LANDAVEL.Tests.Accounting.Inventory
 						Select(list, "L2");
 						Handler(form, "makeDefaultToolStripMenuItem_Click");
 						Assert.Equal(1, Convert.ToInt32(AccountingDb.Scalar("select IsDefault from MaterialInventory where Id = ?", narrow)));
+						Assert.Equal("yes", list.Items.Cast<ListViewItem>().Single(i => i.SubItems[2].Text == "L2").SubItems[8].Text);
+						Select(list, "L2");
 						Handler(form, "writeOffToolStripMenuItem_Click");
 					})
 					.When(() => OpenMessageBox != null, () => Answer("Yes"))
