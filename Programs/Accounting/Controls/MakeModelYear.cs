@@ -136,17 +136,17 @@ namespace Accounting.Controls
 
 			this.buttonMake.Location = new System.Drawing.Point(198, 4);
 			this.buttonMake.Name = "buttonMake";
-			this.buttonMake.Size = new System.Drawing.Size(28, 21);
+			this.buttonMake.Size = new System.Drawing.Size(28, 23);
 			this.buttonMake.Text = "...";
 			this.buttonMake.Click += new EventHandler(this.buttonMake_Click);
 			this.buttonModel.Location = new System.Drawing.Point(198, 36);
 			this.buttonModel.Name = "buttonModel";
-			this.buttonModel.Size = new System.Drawing.Size(28, 21);
+			this.buttonModel.Size = new System.Drawing.Size(28, 23);
 			this.buttonModel.Text = "...";
 			this.buttonModel.Click += new EventHandler(this.buttonModel_Click);
 			this.buttonYear.Location = new System.Drawing.Point(198, 68);
 			this.buttonYear.Name = "buttonYear";
-			this.buttonYear.Size = new System.Drawing.Size(28, 21);
+			this.buttonYear.Size = new System.Drawing.Size(28, 23);
 			this.buttonYear.Text = "...";
 			this.buttonYear.Click += new EventHandler(this.buttonYear_Click);
 

@@ -138,7 +138,7 @@ namespace Accounting.Controls
 				buttons[i].Anchor = AnchorStyles.Top | AnchorStyles.Right;
 				buttons[i].Location = new System.Drawing.Point(366, 4 + i * 30);
 				buttons[i].Name = "button" + names[i];
-				buttons[i].Size = new System.Drawing.Size(32, 21);
+				buttons[i].Size = new System.Drawing.Size(32, 23);
 				buttons[i].Text = "...";
 				buttons[i].Click += clicks[i];
 			}
