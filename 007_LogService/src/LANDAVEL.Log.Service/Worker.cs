@@ -317,6 +317,12 @@ namespace LANDAVEL.LogService
 
                                 sysDb.InsertCut(cutDbRecord);
 
+                                string thumbnailFile = Path.Combine(Path.GetDirectoryName(dbFilePath), _thumbsSubdir, cutDbRecord["ThumbnailFile"].ToString());
+                                if (File.Exists(thumbnailFile))
+                                {
+                                    File.Copy(thumbnailFile, Path.Combine(Directory.CreateDirectory(Config.ImportFolder).FullName, Path.GetFileName(thumbnailFile)), true);
+                                }
+
                                 cutDbRecords.Add(cutDbRecord);
 
                                 if (cutDbRecord.ContainsKey("Materials") &&
