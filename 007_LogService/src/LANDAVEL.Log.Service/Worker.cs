@@ -321,6 +321,7 @@ namespace LANDAVEL.LogService
                                 if (File.Exists(thumbnailFile))
                                 {
                                     File.Copy(thumbnailFile, Path.Combine(Directory.CreateDirectory(Config.ImportFolder).FullName, Path.GetFileName(thumbnailFile)), true);
+                                    File.Copy(thumbnailFile, Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Config.SysDbPath), _thumbsSubdir)).FullName, Path.GetFileName(thumbnailFile)), true);
                                 }
 
                                 cutDbRecords.Add(cutDbRecord);

@@ -95,8 +95,10 @@ namespace LANDAVEL.Tests.Services
 				CutInFD("Ford_Focus_SE_2014_[S]_(A1)", "bob", "");
 				WaitFor(() => Convert.ToInt32(Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT count(*) FROM Cuts")) == 1);
 				Assert.Equal("bob", Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT Username FROM Cuts WHERE Title = 'Ford_Focus_SE_2014_[S]_(A1)'"));
-				// its thumbnail, where the report builders look for it
-				Assert.True(File.Exists(Path.Combine(LANDAVELClientFolders.ImportThumbnailsPath, Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT ThumbnailFile FROM Cuts").ToString())));
+				// its thumbnail, where the report builders and Accounting's cut lists look for it
+				string thumbnail = Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT ThumbnailFile FROM Cuts").ToString();
+				Assert.True(File.Exists(Path.Combine(LANDAVELClientFolders.ImportThumbnailsPath, thumbnail)));
+				Assert.True(File.Exists(Path.Combine(LANDAVELClientFolders.ClientDataPath, "Thumbnails", thumbnail)));
 
 				CutInFD("Audi_A4_Base_2018_[S]_(B2)", "bob", "");
 				WaitFor(() => Convert.ToInt32(Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT count(*) FROM Cuts")) == 2);
