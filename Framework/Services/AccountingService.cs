@@ -412,7 +412,7 @@ namespace LANDAVEL.Client.Framework.Services
             return cuts;
         }
 
-        /// <summary>Stores a job (a new one gets its Id) with its amounts, labor and fixed-price items; cuts new to the job
+        /// <summary>Stores a job (a new one gets its Id) with its amounts, labor and fixed-price items (a job with any is a fixed-price job); cuts new to the job
         /// are added with the material of their roll, whose stock is reduced by the length cut, and marked taken in the cut log</summary>
         public void UpdateJob(JobInfo job)
         {
@@ -421,7 +421,7 @@ namespace LANDAVEL.Client.Framework.Services
             using (var transaction = connection.BeginTransaction())
             {
                 var values = new object[] { job.ProjectId, job.Title ?? "", job.Description ?? "", job.LaborMultiplier, job.MaterialMultiplier, job.LaborType, job.LaborRate, (int)job.Status,
-                    job.TotalCost, job.MaterialTotal, job.LaborTotal, job.TotalRevenue, job.Username ?? "" };
+                    job.TotalCost, job.MaterialTotal, job.LaborTotal, job.TotalRevenue, job.TotalRevenue > 0, job.Username ?? "" };
                 if (job.ProjectId == 0)
                 {
                     ProjectInfo project = job.Project ?? new ProjectInfo { CreatedAt = DateTime.Now, Description = job.Title };
@@ -433,11 +433,11 @@ namespace LANDAVEL.Client.Framework.Services
                     Scalar(connection, transaction, "UPDATE Project SET CustomerId = ? WHERE Id = ?", job.Project.CustomerId, job.ProjectId);
                 if (job.Id == 0)
                 {
-                    Scalar(connection, transaction, "INSERT INTO Job (ProjectId, Title, Description, LaborMultiplier, MaterialMultiplier, LaborType, LaborRate, Status, Amount, AmountMaterial, AmountLabor, AmountFixPrice, Username) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", values);
+                    Scalar(connection, transaction, "INSERT INTO Job (ProjectId, Title, Description, LaborMultiplier, MaterialMultiplier, LaborType, LaborRate, Status, Amount, AmountMaterial, AmountLabor, AmountFixPrice, IsFixPrice, Username) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)", values);
                     job.Id = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
                 }
                 else
-                    Scalar(connection, transaction, "UPDATE Job SET ProjectId = ?, Title = ?, Description = ?, LaborMultiplier = ?, MaterialMultiplier = ?, LaborType = ?, LaborRate = ?, Status = ?, Amount = ?, AmountMaterial = ?, AmountLabor = ?, AmountFixPrice = ?, Username = ? WHERE Id = ?", values.Concat(new object[] { job.Id }).ToArray());
+                    Scalar(connection, transaction, "UPDATE Job SET ProjectId = ?, Title = ?, Description = ?, LaborMultiplier = ?, MaterialMultiplier = ?, LaborType = ?, LaborRate = ?, Status = ?, Amount = ?, AmountMaterial = ?, AmountLabor = ?, AmountFixPrice = ?, IsFixPrice = ?, Username = ? WHERE Id = ?", values.Concat(new object[] { job.Id }).ToArray());
                 if (job.Vehicle != null)
                 {
                     Scalar(connection, transaction, "DELETE FROM JobVehicle WHERE JobId = ?", job.Id);

@@ -77,6 +77,8 @@ namespace LANDAVEL.Tests.Accounting.Projects
 				Assert.Equal(1, Convert.ToInt32(AccountingDb.Scalar("select Status from Job where ProjectId = ?", project.Id)));
 				Assert.Equal("Ford_Focus_SE_2014_[S]_(A1)", AccountingDb.Scalar("select jc.Title from JobCuts jc inner join Job j on jc.JobId = j.Id where j.ProjectId = ?", project.Id));
 				Assert.Equal(350.0, Convert.ToDouble(AccountingDb.Scalar("select Amount from Job where ProjectId = ?", project.Id)));
+				// with a fixed-price item it is a fixed-price job (the report tool's Job summary takes those)
+				Assert.True(Convert.ToBoolean(AccountingDb.Scalar("select IsFixPrice from Job where ProjectId = ?", project.Id)));
 				Project stored = new Project { Id = project.Id };
 				stored.LoadProject();
 				Assert.Equal(350.0, stored.Total);
