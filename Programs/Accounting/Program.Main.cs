@@ -22,6 +22,8 @@ namespace Accounting
 			Environment.SetEnvironmentVariable("MONO_MWF_SCALING", "disable");
 			Application.EnableVisualStyles();
 			Application.SetCompatibleTextRenderingDefault(false);
+			// the vendor's server (e-mail of the reports) is the one of clientconfig.json, as for the client and the services
+			LANDAVEL.Client.Config.ClientConfigurationHelper.ApplyConfiguration(null);
 
 			if (args.Length > 0 && args[0].Equals("quick", StringComparison.OrdinalIgnoreCase))
 			{

@@ -368,7 +368,7 @@ namespace Accounting
             this.dataGridView1.Rows.Clear();
             if (this.currentCutIndex >= 0)
             {
-                string full_thumb_path = System.IO.Path.Combine(Program.FDCutlogPath, "Thumbnails", this.availableCuts[this.currentCutIndex].ThumbnailFileName);
+                string full_thumb_path = string.Format("{0}{2}Thumbnails{2}{1}", Program.FDCutlogPath, this.availableCuts[this.currentCutIndex].ThumbnailFileName, System.IO.Path.DirectorySeparatorChar);
                 if (System.IO.File.Exists(full_thumb_path))
                 {
                     Image source = Image.FromFile(full_thumb_path);
@@ -750,6 +750,7 @@ namespace Accounting
         {
             try
             {
+                this.sendToEmail = false;
                 Program.reportingController.StartBuildReport(Reports.InventoryStock,
                         new object[] { "Inventory", "Stock", LANDAVELClientFolders.ReportsPath, "QA_InventoryStock.pdf", null }, false);
                 var procStrInfo = new ProcessStartInfo("explorer.exe", Path.Combine(LANDAVELClientFolders.ReportsPath, "QA_InventoryStock.pdf"));

@@ -58,7 +58,6 @@ namespace LANDAVEL.Tests.Accounting.Projects
 					.When(() => File.Exists(shellLog), () => form.Close())
 					.ShowDialog(form);
 				JobInfo job = FormSteps.Field<JobInfo>(form, "jobInfo");
-				FormSteps.Field<FileSystemWatcher>(form, "eventWatcher").Dispose(); // the window leaves its *.ev watcher running
 				form.Dispose();
 
 				Assert.Equal("Ford_Focus_SE_2014_[S]_(A1)", AccountingDb.Scalar("select Title from JobCuts where JobId = ?", job.Id));
