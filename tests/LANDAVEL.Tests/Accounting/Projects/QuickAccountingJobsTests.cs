@@ -17,7 +17,8 @@ namespace LANDAVEL.Tests.Accounting.Projects
 	/// The other jobs of quick accounting, each through the window's own handlers on cuts recorded by the FD stand-in:
 	/// a *.ev file dropped into Accounting's WatchUp reloads the cuts; Undo saving deletes the saved job and gives its
 	/// cut and material back; a saved job's warranty, its job report mailed through the server stand-in and the
-	/// inventory PDF; cuts appended to a job chosen in FormJobList. And the auto-launch settings.
+	/// inventory PDF; cuts appended to a job chosen in FormJobList, with the customer chosen before saving (it went to a
+	/// job without project). And the auto-launch settings.
 	/// </summary>
 	[Collection("WinForms")]
 	public class QuickAccountingJobsTests : IClassFixture<WebServerFixture>
@@ -139,7 +140,7 @@ namespace LANDAVEL.Tests.Accounting.Projects
 		}
 
 		[Fact]
-		public void CutsAppendedToAJobChosenInTheJobList_GoIntoThatJob()
+		public void CutsAppendedToAJobChosenInTheJobList_GoIntoThatJob_AndItsProjectTakesTheCustomer()
 		{
 			OneCut();
 			int first;
@@ -152,9 +153,17 @@ namespace LANDAVEL.Tests.Accounting.Projects
 			form.Dispose();
 
 			CutLogDb.Record("title=Ford_Focus_SE_2014_[S]_(A2)", "vin=1FAFOCUS2", "user=boss", "fdcode=A2", "width=20", "length=36");
+			AccountingDb.Insert("insert into Customer (Name, Address, City, State, Zip) values ('Joe''s Garage', '1 Main St', 'Boston', 'MA', '02101')");
 			form = new frmQuickAccounting();
 			new FormSteps()
-				.When(() => Cuts(form) == 1, () => FormSteps.Handler(form, "buttonBrowseJobs_Click"))
+				.When(() => Cuts(form) == 1, () => FormSteps.Handler(form, "toolStripButtonCustomer_Click"))
+				.When(() => FormSteps.Field<ListView>(FormSteps.Open<frmRefCustomerList>(), "listViewItems").Items.Count == 1, () =>
+				{
+					frmRefCustomerList picker = FormSteps.Open<frmRefCustomerList>();
+					FormSteps.Field<ListView>(picker, "listViewItems").Items[0].Selected = true;
+					FormSteps.Field<Button>(picker, "buttonSelect").PerformClick();
+				})
+				.When(() => FormSteps.Open<frmRefCustomerList>() == null, () => FormSteps.Handler(form, "buttonBrowseJobs_Click"))
 				.When(() => FormSteps.Open<FormJobList>() != null, () =>
 				{
 					FormJobList jobs = FormSteps.Open<FormJobList>();
@@ -167,6 +176,7 @@ namespace LANDAVEL.Tests.Accounting.Projects
 			form.Dispose();
 
 			Assert.Equal(1, Convert.ToInt32(AccountingDb.Scalar("select count(*) from Job")));
+			Assert.Equal("Joe's Garage", AccountingDb.Scalar("select c.Name from (Job j inner join Project p on j.ProjectId = p.Id) inner join ProjectCustomer c on p.CustomerId = c.Id where j.Id = ?", first));
 			Assert.Equal(new[] { "Ford_Focus_SE_2014_[S]_(A1)", "Ford_Focus_SE_2014_[S]_(A2)" },
 				new[] { 1, 2 }.Select(n => (string)AccountingDb.Scalar("select Title from JobCuts where JobId = ? order by Id limit 1 offset " + (n - 1), first)));
 		}
