@@ -37,6 +37,7 @@ namespace LANDAVEL.Client.Reports
                 return 0;
             }
             CONFIG.Load();
+            ClientConfigurationHelper.ApplyConfiguration(null);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.ThreadException += (s, e) => TalneVan.ExcHandler.ProcessException(e.Exception, LANDAVELApplications.Reports.ToString());
