@@ -259,6 +259,7 @@ namespace LANDAVEL.Tests.Reports
             File.Delete((string)result[1]);
             // the fixed price 250 spread over material (30) and labor (50): x 3.125
             Assert.Contains("Invoice", invoice);
+            Assert.Contains("Film Shop 1 Main St; Springfield; IL; 12345 555-0100", invoice);
             Assert.Contains("93.75 156.25 250", invoice);
             Assert.Contains("Clear 8 C8 3 31.25 1 93.75", invoice);
             Assert.Contains("Hood 156.25 1 1 156.25", invoice);
