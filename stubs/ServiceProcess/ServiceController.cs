@@ -11,15 +11,6 @@ namespace System.ServiceProcess
     {
         public string ServiceName { get; set; }
 
-        public ServiceController()
-        {
-        }
-
-        public ServiceController(string name)
-        {
-            this.ServiceName = name;
-        }
-
         private string StateFile
         {
             get { return Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "landavel-services")).FullName, this.ServiceName); }
