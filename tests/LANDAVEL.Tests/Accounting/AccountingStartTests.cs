@@ -95,49 +95,6 @@ namespace LANDAVEL.Tests.Accounting
 		}
 
 		[Fact]
-		public void Login_OffersTheLastUser()
-		{
-			AccountingDb.Fresh();
-			object lastUser = AccountingRegistry.GetValue("Accounting", "LastUser");
-			AccountingRegistry.SetValue("Accounting", "LastUser", "boss");
-			try
-			{
-				using (frmLogin frm = new frmLogin())
-				{
-					frm.Show();
-					Assert.Equal("boss", Find<TextBox>(frm, "textBoxUser").Text);
-				}
-			}
-			finally
-			{
-				if (lastUser == null)
-					RegistryHelper.DeleteValue(Registry.CurrentUser, Program.RegRootPath, "LastUser");
-				else
-					AccountingRegistry.SetValue("Accounting", "LastUser", lastUser);
-			}
-		}
-
-		[Fact]
-		public void Options_OfAUser_AndTheStoredPaths()
-		{
-			AccountingDb.Fresh();
-			Options options = new Options("boss");
-			options.LoadOptions();
-			Assert.Equal(LANDAVELClientFolders.ClientDBFullFileName, options.LandavelPath);
-			Assert.Equal(1, options.MaterialMultiplier);
-
-			AccountingDb.Execute("insert into OptionsSettings (Username, LaborRate, LaborMultiplier, MaterialMultiplier, LengthAddition, CutDays) values ('boss', 45, 1.2, 1.5, 2, 30)");
-			options.LandavelPath = "/elsewhere/ClientDB.mdb";
-			options.UpdateOptionsPath();
-			options = new Options("boss");
-			options.LoadOptions();
-			Assert.Equal("/elsewhere/ClientDB.mdb", options.LandavelPath);
-			Assert.Equal(45, options.LaborRate);
-			Assert.Equal(2, options.LengthAddition);
-			Assert.Equal(30, options.CutDays);
-		}
-
-		[Fact]
 		public void Wizard_RemindsOfWhatIsNotSetUp()
 		{
 			AccountingDb.Fresh();

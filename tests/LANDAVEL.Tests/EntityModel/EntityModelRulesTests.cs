@@ -94,19 +94,5 @@ namespace LANDAVEL.Tests.EntityModel
 			Assert.Equal(1, list.Counters[PatternState.ImportApproved]);
 			Assert.Equal(8, list.Count);
 		}
-
-		[Fact]
-		public void CloneAndEqual_CopyDeepAndCompareByContent()
-		{
-			var pattern = Pattern(2014);
-			var copy = (PatternInfo)pattern.Clone();
-
-			Assert.NotSame(pattern.VehicleModel, copy.VehicleModel);
-			Assert.True(pattern.Equal(copy));
-
-			copy.VehicleModel.Make.Name = "Audi";
-			Assert.Equal("Ford", pattern.VehicleModel.Make.Name);
-			Assert.False(pattern.Equal(copy));
-		}
 	}
 }

@@ -324,11 +324,14 @@ namespace LANDAVEL.Tests.Reports
                 Application.DoEvents();
                 var tree = (TreeView)typeof(FormReporting).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 MethodInfo run = typeof(FormReporting).GetMethod("RunReport", BindingFlags.NonPublic | BindingFlags.Instance);
+                var email = (ToolStripItem)typeof(FormReporting).GetField("toolStripDropDownButtonEmail", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 var reports = tree.Nodes.Cast<TreeNode>().SelectMany(n => n.Nodes.Cast<TreeNode>()).Select(n => (ReportKind)int.Parse(n.Name)).ToList();
                 Assert.Equal(15, reports.Count);
                 foreach (ReportKind report in reports)
                 {
                     tree.SelectedNode = tree.Nodes.Find(((int)report).ToString(), true).Single();
+                    // the CSV / PDF drop-downs are shown for the cut log extended only, and put away again after it
+                    Assert.Equal(report == ReportKind.ClientFDCutLogExt, email.Available);
                     Control filter = form.Controls.Find("panel1", true).Single().Controls[0];
                     foreach (DateTimePicker start in filter.Controls.Find("dateTimePickerDateStart", true).Cast<DateTimePicker>())
                     {

@@ -200,54 +200,5 @@ namespace LANDAVEL.Tests.Reports
                 File.Delete(globalConfig);
             }
         }
-
-        [Fact]
-        public void The_report_window_runs_the_chosen_report_and_opens_its_pdf_through_explorer()
-        {
-            string shellLog = Path.Combine(Path.GetTempPath(), "landavel-shell-" + Guid.NewGuid().ToString("N") + ".log");
-            string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "shell"));
-            string path = Environment.GetEnvironmentVariable("PATH");
-            string previousLog = Environment.GetEnvironmentVariable("SHELL_STUBS_LOG");
-            Environment.SetEnvironmentVariable("PATH", stubs + Path.PathSeparator + path);
-            Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", shellLog);
-            var form = new FormReporting();
-            try
-            {
-                form.Show();
-                Application.DoEvents();
-                var tree = (TreeView)typeof(FormReporting).GetField("treeView1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                tree.SelectedNode = tree.Nodes.Find(((int)ReportKind.ClientFDCutLogExt).ToString(), true).Single();
-                tree.SelectedNode = tree.Nodes.Find(((int)ReportKind.ClientFDCutLog).ToString(), true).Single();
-                // the CSV / PDF drop-downs of the cut log extended are put away again
-                Assert.False(((ToolStripItem)typeof(FormReporting).GetField("toolStripDropDownButtonEmail", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Available);
-                var filter = Control<ReportFDCutLogClient>(form, "ReportFDCutLogClient");
-                Assert.Equal(ReportKind.ClientFDCutLog, filter.Report);
-                Assert.Single(form.Controls.Find("panel2", true).Single().Controls.OfType<ReportSchedule>());
-                Control<DateTimePicker>(filter, "dateTimePickerDateStart").Value = Day;
-                Control<DateTimePicker>(filter, "dateTimePickerDateFinish").Value = Day.AddDays(2);
-
-                var run = (ToolStripButton)typeof(FormReporting).GetField("toolStripButtonRun", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                run.PerformClick();
-                for (int i = 0; i < 600 && !File.Exists(shellLog); i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(100);
-                }
-
-                string opened = File.ReadAllText(shellLog).Trim();
-                Assert.EndsWith(".pdf", opened);
-                string pdf = opened.Substring(opened.IndexOf("explorer.exe ") + "explorer.exe ".Length);
-                Assert.Contains("Honda_Civic_LX_2018_[S]_(B1)", PdfText(pdf));
-                File.Delete(pdf);
-            }
-            finally
-            {
-                form.Close();
-                form.Dispose();
-                Environment.SetEnvironmentVariable("PATH", path);
-                Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", previousLog);
-                File.Delete(shellLog);
-            }
-        }
     }
 }

@@ -100,9 +100,6 @@ namespace LANDAVEL.Client.EntityModel
 
         #region Resource keys
 
-        MESSAGE_1000 = 6000,
-        MESSAGE_5000 = 6001,
-        MESSAGE_5003 = 6002,
         GenericError = 6003,
 
         #endregion
