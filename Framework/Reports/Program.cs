@@ -1,11 +1,9 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel.Enum;
+using LANDAVEL.Client.Framework.Helpers;
 
 namespace LANDAVEL.Client.Reports
 {
@@ -13,8 +11,8 @@ namespace LANDAVEL.Client.Reports
     /// The report tool LANDAVEL.Client.Reports.exe (FormReporting, which names this class): the OEM branding, the global
     /// settings, the command line (report=N [days=D] [cfg=name]: run the report N unattended with the filter choices
     /// of its last run or a saved configuration; reportsw=N [reportdays=D]: show the report N, D days back) and the
-    /// single instance: a second start brings the running tool to the front (through a loopback port named in
-    /// Temp\ReportTool.instance) and ends.
+    /// single instance: a second start brings the running tool to the front (SingleInstanceHelper) and hands its
+    /// scheduled run on to it, then ends.
     /// </summary>
     public static class Program
     {
@@ -27,13 +25,16 @@ namespace LANDAVEL.Client.Reports
 
         public static ReportCmdParameters CmdParameters = new ReportCmdParameters();
 
-        private static TcpListener instanceListener;
-
         public static int Main(string[] args)
         {
             CmdParameters = ReportCmdParameters.Parse(args);
-            if (!IsFirstInstance())
+            if (!SingleInstanceHelper.IsFirstInstance("ReportTool", WM_SHOWFIRSTINSTANCE, LANDAVELApplications.Reports.ToString()))
             {
+                // a scheduled run goes to the running tool as report<N>.ev (FormReporting's watcher of WatchUp)
+                if (CmdParameters.ReportToRun != Model.Enum.Reports.None)
+                {
+                    File.WriteAllText(Path.Combine(LANDAVELClientFolders.WtatchUpFullPath, string.Format("report{0}.ev", (int)CmdParameters.ReportToRun)), CmdParameters.ReportCfgName ?? "");
+                }
                 return 0;
             }
             CONFIG.Load();
@@ -58,41 +59,6 @@ namespace LANDAVEL.Client.Reports
                 form.Show();
                 form.Activate();
             }
-        }
-
-        private static bool IsFirstInstance()
-        {
-            string portFile = Path.Combine(LANDAVELClientFolders.TempPath, "ReportTool.instance");
-            int port;
-            if (File.Exists(portFile) && int.TryParse(File.ReadAllText(portFile), out port))
-            {
-                try
-                {
-                    new TcpClient().Connect(IPAddress.Loopback, port);
-                    return false;
-                }
-                catch (SocketException)
-                {
-                    // the tool that wrote the file has ended
-                }
-            }
-            instanceListener = new TcpListener(IPAddress.Loopback, 0);
-            instanceListener.Start();
-            File.WriteAllText(portFile, ((IPEndPoint)instanceListener.LocalEndpoint).Port.ToString());
-            new Thread(() =>
-            {
-                while (true)
-                {
-                    instanceListener.AcceptTcpClient().Close();
-                    Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
-                    main?.BeginInvoke((MethodInvoker)delegate
-                    {
-                        Message message = Message.Create(main.Handle, WM_SHOWFIRSTINSTANCE, IntPtr.Zero, IntPtr.Zero);
-                        main.WindowTarget.OnMessage(ref message);
-                    });
-                }
-            }) { IsBackground = true }.Start();
-            return true;
         }
     }
 

@@ -1,13 +1,11 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using System.Windows.Forms;
 
 using Accounting.ClassLibrary;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel;
+using LANDAVEL.Client.Framework.Helpers;
 
 namespace Accounting
 {
@@ -34,7 +32,6 @@ namespace Accounting
 		public static string RegRootPath = @"Software\LANDAVELSoftware\Accounting";
 
 		private static frmWait progressForm = null;
-		private static TcpListener instanceListener = null;
 
 		/// <summary>The "please wait" window of long tasks.</summary>
 		public static frmWait ProgressForm
@@ -67,61 +64,12 @@ namespace Accounting
 		}
 
 		/// <summary>
-		/// true when no other Accounting runs on this computer; it then listens for later starts (on a loopback
-		/// port written to Temp\Accounting.instance). false when one runs: that one is told to come to the front.
+		/// true when no other Accounting runs on this computer; it then listens for later starts (Temp\Accounting.instance).
+		/// false when one runs: that one is told to come to the front.
 		/// </summary>
 		public static bool IsFirstInstance()
 		{
-			string portFile = Path.Combine(LANDAVELClientFolders.TempPath, "Accounting.instance");
-			int port;
-			if (File.Exists(portFile) && int.TryParse(File.ReadAllText(portFile), out port))
-			{
-				try
-				{
-					using (TcpClient client = new TcpClient())
-					{
-						client.Connect(IPAddress.Loopback, port);
-						return false;
-					}
-				}
-				catch (SocketException)
-				{
-					// the Accounting that wrote the file has ended
-				}
-			}
-
-			instanceListener = new TcpListener(IPAddress.Loopback, 0);
-			instanceListener.Start();
-			File.WriteAllText(portFile, ((IPEndPoint)instanceListener.LocalEndpoint).Port.ToString());
-			Thread thread = new Thread(ListenToNextInstances);
-			thread.IsBackground = true;
-			thread.Start();
-			return true;
-		}
-
-		private static void ListenToNextInstances()
-		{
-			while (true)
-			{
-				instanceListener.AcceptTcpClient().Close();
-				try
-				{
-					// the window may close while it is looked up
-					Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
-					if (main != null)
-					{
-						main.BeginInvoke((MethodInvoker)delegate
-						{
-							Message message = Message.Create(main.Handle, WM_SHOWFIRSTINSTANCE, IntPtr.Zero, IntPtr.Zero);
-							main.WindowTarget.OnMessage(ref message);
-						});
-					}
-				}
-				catch (Exception ex)
-				{
-					TalneVan.ExcHandler.ProcessException(ex, LANDAVEL.Client.EntityModel.Enum.LANDAVELApplications.Accounting.ToString());
-				}
-			}
+			return SingleInstanceHelper.IsFirstInstance("Accounting", WM_SHOWFIRSTINSTANCE, LANDAVEL.Client.EntityModel.Enum.LANDAVELApplications.Accounting.ToString());
 		}
 	}
 }

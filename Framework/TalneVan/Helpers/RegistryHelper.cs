@@ -56,6 +56,7 @@ namespace TalneVan.Helpers
                     Export(key, text);
                 }
             }
+            Directory.CreateDirectory(Path.GetDirectoryName(regFile));
             File.WriteAllText(regFile, text.ToString(), Encoding.Unicode);
         }
 

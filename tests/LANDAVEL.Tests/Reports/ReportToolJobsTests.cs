@@ -7,6 +7,7 @@ using LANDAVEL.Client.Config;
 using LANDAVEL.Client.Reports;
 using LANDAVEL.Client.Reports.Controllers;
 using LANDAVEL.Client.Reports.Controls;
+using LANDAVEL.Client.Framework.Helpers;
 using LANDAVEL.Client.Framework.Services;
 using LANDAVEL.Client.Framework.UI.Forms;
 using TalneVan.Helpers;
@@ -40,8 +41,12 @@ namespace LANDAVEL.Tests.Reports
             Control<DateTimePicker>(filter, "dateTimePickerDateStart").Value = Day;
             Control<DateTimePicker>(filter, "dateTimePickerDateFinish").Value = Day.AddDays(2);
             filter.RememberChoice();
+            // no folder yet: saving the configuration makes it
             string folder = Path.Combine(LANDAVELGlobal.ReportCfgPath, filter.Name);
-            Directory.CreateDirectory(folder);
+            if (Directory.Exists(folder))
+            {
+                Directory.Delete(folder, true);
+            }
             new ReportSettingsController(null).SaveSettings(filter.Name, Path.Combine(folder, "Weekly.reg"));
             filter.ClearChoice();
             return filter.Name;
@@ -115,6 +120,25 @@ namespace LANDAVEL.Tests.Reports
                 string text = RunWindowUntilReport(() => { });
 
                 Assert.Contains("Ford_Focus_SE_2014_[S]_(A1)", text);
+                Assert.DoesNotContain("Toyota", text);
+            }
+            finally
+            {
+                Program.CmdParameters = new ReportCmdParameters();
+            }
+        }
+
+        [Fact]
+        public void A_second_start_hands_its_scheduled_run_to_the_running_tool()
+        {
+            SaveWeeklyConfiguration();
+            // this process is the running tool
+            SingleInstanceHelper.IsFirstInstance("ReportTool", Program.WM_SHOWFIRSTINSTANCE, "Reports");
+            try
+            {
+                string text = RunWindowUntilReport(() => Assert.Equal(0, Program.Main(new[] { "report=15", "cfg=Weekly" })));
+
+                Assert.Contains("Honda_Civic_LX_2018_[S]_(B1)", text);
                 Assert.DoesNotContain("Toyota", text);
             }
             finally
