@@ -65,14 +65,14 @@ namespace LANDAVEL.Client.Reports.Providers
                 if (users != null)
                     qryJobLabor.Append(UsernameFilter(users));
 
-                StringBuilder qryJobFixPrice = new StringBuilder("select UCase(jv.Vin) as Vin,j.[Username], jfp.FilmType, sum(jfp.Price) as Revenue    from (((Job j ");
+                StringBuilder qryJobFixPrice = new StringBuilder("select Vin, [Username], FilmType, sum(Price) as Revenue from (select distinct jfp.Id, UCase(jv.Vin) as Vin,j.[Username], jfp.FilmType, jfp.Price from (((Job j ");
                 qryJobFixPrice.Append("inner join JobCuts jc on jc.JobId = j.Id) ");
                 qryJobFixPrice.Append("inner join JobVehicle jv on j.Id = jv.JobId) ");
                 qryJobFixPrice.Append("inner join JobFixPrice jfp on j.Id = jfp.JobId)");
                 qryJobFixPrice.Append("where  jc.[Timestamp] >=? and jc.[Timestamp] <= ? ");
                 if (users != null)
                     qryJobFixPrice.Append(UsernameFilter(users));
-                qryJobFixPrice.Append("group by jv.Vin,j.[Username], jfp.FilmType");
+                qryJobFixPrice.Append(") group by Vin, [Username], FilmType");
 
                 StringBuilder qryJobDetails = new StringBuilder("select distinct UCase(jv.Vin) as Vin,j.[Username], j.[Description] from ((Job j ");
                 qryJobDetails.Append("inner join JobCuts jc on jc.JobId = j.Id) ");

@@ -87,8 +87,8 @@ namespace LANDAVEL.Tests.Reports
 
             // Clear 8: 50 of 50 ft of a 500 roll, 60 in wide = 250 sq ft; Tint 20: 90 of 100 ft of a 200 roll = 0.9 roll, 225 sq ft, 180
             Assert.Contains("Stock value: 680 ", text);
-            Assert.Contains("Clear 8 L2 60 500 1 50 250 500", text);
-            Assert.Contains("Tint 20 L1 30 200 0.9 90 225 180", text);
+            Assert.Contains("Clear 8 L2 60 500 1 50.00 250 500", text);
+            Assert.Contains("Tint 20 L1 30 200 0.9 90.00 225 180", text);
             Assert.DoesNotContain("offcut", text);
         }
 
@@ -109,8 +109,9 @@ namespace LANDAVEL.Tests.Reports
         {
             string text = Report(ReportKind.FilmConsumptionSummary, Period(new ReportFilmConsumptionFilter(null)));
 
-            Assert.Contains("Clear 8 60 0.06 3 180 30 0.94 47 2820 470", text);
-            Assert.Contains("Tint 20 30 0.1 10 300 20 0.9 90 2700 180", text);
+            // square feet: length in feet x width in inches / 12
+            Assert.Contains("Clear 8 60 0.06 3.00 15 30 0.94 47.00 235 470", text);
+            Assert.Contains("Tint 20 30 0.1 10.00 25 20 0.9 90.00 225 180", text);
         }
 
         [Fact]
@@ -172,12 +173,25 @@ namespace LANDAVEL.Tests.Reports
         }
 
         [Fact]
+        public void Labor_vs_revenue_counts_a_fixed_price_once_for_all_cuts_of_its_job()
+        {
+            using (var connection = new SqliteConnection("Data Source=" + LANDAVELAccountingFolders.DBFullPath))
+            {
+                connection.Open();
+                new SqliteCommand("INSERT INTO JobFixPrice (JobId, LaborName, FilmType, Price) VALUES (1, 'Install', 'Tint', 399)", connection).ExecuteNonQuery();
+            }
+
+            // the Focus job has three cuts in the period
+            Assert.Contains("Total revenue: 399", Report(ReportKind.LaborVsRevenue, Period(new ReportLaborVsRevenueFilter())));
+        }
+
+        [Fact]
         public void Cut_log_with_time_flag_totals_the_labor_per_vin_and_user()
         {
             string text = Report(ReportKind.CutLogLabor, Period(new ReportFDCutlogLabor(null, null)));
 
             Assert.Contains("VIN1 3 3 bob VIN2 1 0.5 bob", text);
-            Assert.Contains("bob 4 3.5 0 13 37 0", text);
+            Assert.Contains("bob 4 3.5 0 13.00 37 0", text);
         }
 
         [Fact]
@@ -187,7 +201,7 @@ namespace LANDAVEL.Tests.Reports
             // the job cuts and their film, without the waste cut: 5 + 4 + 3 ft, 12.5 + 10 + 15 sq ft, 10 + 8 + 30
             Assert.Contains("Cut log extended with material by VIN", text);
             Assert.Contains("Total length, ft: 12 Total area, sq ft: 37.5 Total price: 48", text);
-            Assert.Contains("Clear 8 (60\") 60 3 15 30", text);
+            Assert.Contains("Clear 8 (60\") 60 3.00 15 30", text);
 
             string invoice = Report(ReportKind.FDCutLogExtWithMaterial, Period(new ReportFDCutLogExtAccounting(null, null)), f =>
             {
@@ -234,8 +248,8 @@ namespace LANDAVEL.Tests.Reports
                 f => Control<ComboBox>(f, "comboBoxTemplate").SelectedItem = "Stock");
 
             Assert.Contains("Linked column 1: Stock number", text);
-            Assert.Contains("P-A1 S-100 1 5 10", text);
-            Assert.Contains("S-200 1 3 15", text);
+            Assert.Contains("P-A1 S-100 1 5.00 10", text);
+            Assert.Contains("S-200 1 3.00 15", text);
         }
 
         [Fact]
@@ -249,7 +263,7 @@ namespace LANDAVEL.Tests.Reports
             File.Delete((string)result[1]);
             // the Focus: 5 and 4 ft of Tint 20 at 2 a foot, twice for the material multiplier; 100 of labor
             Assert.Contains("Acme Cars VIN1 100 200 300", job);
-            Assert.Contains("Tint 20 T20 5 2 2 20", job);
+            Assert.Contains("Tint 20 T20 5.00 2 2 20", job);
             Assert.Contains("Install 100 1 1 100", job);
 
             controller = new ReportingOLEController(null);
@@ -261,7 +275,7 @@ namespace LANDAVEL.Tests.Reports
             Assert.Contains("Invoice", invoice);
             Assert.Contains("Film Shop 1 Main St; Springfield; IL; 12345 555-0100", invoice);
             Assert.Contains("93.75 156.25 250", invoice);
-            Assert.Contains("Clear 8 C8 3 31.25 1 93.75", invoice);
+            Assert.Contains("Clear 8 C8 3.00 31.25 1 93.75", invoice);
             Assert.Contains("Hood 156.25 1 1 156.25", invoice);
             Assert.Contains("Total: 250.00", invoice);
         }

@@ -91,9 +91,9 @@ namespace LANDAVEL.Tests.Reports
 
             Assert.Contains("Cuts summary From: 01/05/2026 To: 01/07/2026", text);
             // A1 was cut twice (10 ft, 20 sq ft), A2 and B1 once
-            Assert.Contains("A1 REG 2 10 20", text);
-            Assert.Contains("A2 REG 1 4 10", text);
-            Assert.Contains("B1 REG 1 3 5", text);
+            Assert.Contains("A1 REG 2 10.00 20", text);
+            Assert.Contains("A2 REG 1 4.00 10", text);
+            Assert.Contains("B1 REG 1 3.00 5", text);
             Assert.Contains("Cuts: 4 Area, sq ft: 35.00", text);
         }
 
@@ -115,7 +115,7 @@ namespace LANDAVEL.Tests.Reports
             Assert.Contains("Employee: Bob Smith", text);
             // only bob's two A2 cuts of 10:00 and 11:00 are within 09:30-17:00: 2 cuts, 8 ft, 20 sq ft
             Assert.Contains("2 Bob Smith Ford_Focus_SE_2014", text);
-            Assert.Contains("A2 REG 8 20", text);
+            Assert.Contains("A2 REG 8.00 20", text);
             Assert.DoesNotContain("B1", text);
             Assert.Contains("Area, sq ft: 20.00", text);
         }

@@ -288,7 +288,7 @@ namespace LANDAVEL.Client.Reports.Providers
                 query.Append("m.[Name] as MaterialName, m.[FactoryPart],");
                 query.Append("count(m.[FactoryPart]) as StockRolls,");
                 query.Append("sum(m.[Length]) as StockLength,");
-                query.Append("sum(m.[Length] * m.[Width]) as StockSqft,");
+                query.Append("sum(m.[Length] * m.[Width] / 12) as StockSqft,");
                 query.Append("sum(m.[Length] * m.[PriceFoot]) as StockCost,");
                 query.Append("0 as UsageRolls,");
                 query.Append("0 as UsageLength,");
@@ -329,7 +329,7 @@ namespace LANDAVEL.Client.Reports.Providers
                             object result = filmConsumptionSummaryCommand.ExecuteScalar();
                             row.UsageLength = result == System.DBNull.Value ? 0 : System.Convert.ToDouble(result);
                             row.UsageRolls = row.UsageLength / row.Length;
-                            row.UsageSqft = row.UsageLength * row.Width;
+                            row.UsageSqft = row.UsageLength * row.Width / 12;
                             row.UsageCost = row.UsageLength * row.PriceFoot;
                             row.StockRolls -= row.UsageRolls;
                             row.StockLength -= row.UsageLength;
