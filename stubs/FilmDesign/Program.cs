@@ -1,7 +1,7 @@
 // Stand-in for FilmDesign (FD), the vendor's cutting/CAD program that the client launches and whose cut log
 // the LogService reads. FD cannot be had here. When run, this program records one cut the way FD does: a row in
-// Cuts of CutLog/LANDAVELLog40.mdb beside the program (created from the shipped schema when missing) and then
-// a thumbnail .jpg in CutLog/Thumbnails. It plots nothing.
+// Cuts of CutLog/LANDAVELLog40.mdb beside the program (created from the shipped schema when missing), its user
+// in Users there, and then a thumbnail .jpg in CutLog/Thumbnails. It plots nothing.
 //
 //   mono FDPro.exe [pattern file] [title=..] [width=..] [length=..] [user=..] [material=..] [vin=..] [fdcode=..]
 using System;
@@ -63,6 +63,12 @@ namespace FilmDesign
                     command.Parameters.AddWithValue("@thumbnail", thumbnail);
                     command.Parameters.AddWithValue("@user", cut["user"]);
                     command.Parameters.AddWithValue("@material", cut["material"]);
+                    command.ExecuteNonQuery();
+                }
+                // FD keeps the user who cuts in its Users table (his name is the user name here)
+                using (var command = new SqliteCommand("INSERT OR IGNORE INTO Users (Username, FullName) VALUES (@user, @user)", connection))
+                {
+                    command.Parameters.AddWithValue("@user", cut["user"]);
                     command.ExecuteNonQuery();
                 }
             }

@@ -334,6 +334,12 @@ namespace LANDAVEL.LogService
                                 }
                             }
                         }
+
+                        // FD's users (the names the cut log reports print) come with its cuts
+                        foreach (var user in clientDb.ReadUsers())
+                        {
+                            sysDb.InsertUser(user);
+                        }
                     }
                 }
 

@@ -23,6 +23,11 @@ namespace DbAccess
             return "CLIENT_DB_PASSWORD";
         }
 
+        public IEnumerable<IDictionary<string, object>> ReadUsers()
+        {
+            return Read("SELECT * FROM [Users];", null);
+        }
+
         public IEnumerable<IDictionary<string, object>> ReadCuts(DateTime date)
         {
             var parameters = new List<OleDbParameter>();

@@ -22,6 +22,16 @@ namespace DbAccess
             Insert(_cutsTable, fields);
         }
 
+        public void InsertUser(IDictionary<string, object> fields)
+        {
+            var parameters = new List<OleDbParameter>();
+            parameters.Add(new OleDbParameter { OleDbType = OleDbType.VarChar, Value = fields["Username"], ParameterName = "@username" });
+            if (!DataExists("select [Username] from [Users] where [Username] like ?;", parameters))
+            {
+                Insert("Users", fields);
+            }
+        }
+
         public DateTime[] GetDBDateThresholds()
         {
             return GetDateThresholds();

@@ -68,11 +68,12 @@ namespace LANDAVEL.Tests.Services
 			config.Save();
 		}
 
-		/// <summary>FD records a cut: a row in its cut log, then the thumbnail.</summary>
+		/// <summary>FD records a cut: a row in its cut log and its user, then the thumbnail.</summary>
 		private void CutInFD(string title, string user, string materials)
 		{
 			string thumbnail = Guid.NewGuid().ToString("N") + ".jpg";
 			Sql(Path.Combine(fdCutlog, "LANDAVELLog40.mdb"), string.Format(
+				"INSERT OR IGNORE INTO Users (Username, FullName) VALUES ('{3}', 'Bob Smith');" +
 				"INSERT INTO Cuts (OrderID, OrderType, VIN, FDCode, [Timestamp], Title, Width, Length, ThumbnailFile, Username, Materials) " +
 				"VALUES (0, 0, 'fs', 'A1', '{0:yyyy-MM-dd HH:mm:ss}', '{1}', 24, 60, '{2}', '{3}', '{4}')", DateTime.Now, title, thumbnail, user, materials));
 			File.WriteAllBytes(Path.Combine(fdCutlog, "Thumbnails", thumbnail), new byte[] { 0xFF, 0xD8 });
@@ -95,6 +96,7 @@ namespace LANDAVEL.Tests.Services
 				CutInFD("Ford_Focus_SE_2014_[S]_(A1)", "bob", "");
 				WaitFor(() => Convert.ToInt32(Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT count(*) FROM Cuts")) == 1);
 				Assert.Equal("bob", Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT Username FROM Cuts WHERE Title = 'Ford_Focus_SE_2014_[S]_(A1)'"));
+				Assert.Equal("Bob Smith", Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT FullName FROM Users WHERE Username = 'bob'"));
 				// its thumbnail, where the report builders and Accounting's cut lists look for it
 				string thumbnail = Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT ThumbnailFile FROM Cuts").ToString();
 				Assert.True(File.Exists(Path.Combine(LANDAVELClientFolders.ImportThumbnailsPath, thumbnail)));
