@@ -69,6 +69,7 @@ namespace LANDAVEL.Client.Framework.Services
                     Scalar(connection, transaction, "INSERT INTO JobCuts (JobId, CutID, OrderID, VIN, Title, FDCode, [Timestamp], Width, Length, ThumbnailFile, Comments) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                         job.Id, cut["CutID"], cut["OrderID"], cut["VIN"], cut["Title"], cut["FDCode"], cut["Timestamp"], cut["Width"], cut["Length"], cut["ThumbnailFile"], cut["Comments"]);
                     int jobCutsId = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
+                    job.Cuts.Add(new CutInfo { CutID = Convert.ToInt32(cut["CutID"]), JobCutID = jobCutsId, ThumbnailFileName = Convert.ToString(cut["ThumbnailFile"]) });
 
                     // the roll length is kept in feet, the cut length in inches
                     double feet = Convert.ToDouble(cut["Length"], CultureInfo.InvariantCulture) / 12.0;
@@ -78,6 +79,8 @@ namespace LANDAVEL.Client.Framework.Services
                 }
                 transaction.Commit();
             }
+            foreach (var job in jobs)
+                new TalneVan.AccountingOLEController(null, null).CommitJobCutsInCutlog(job.Id, job.Cuts.Select(c => c.ThumbnailFileName).ToArray());
             return jobs;
         }
 

@@ -872,6 +872,8 @@ namespace Accounting {
                 MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             } finally {
                 _isLoading = false;
+                if (e.NewValue == CheckState.Unchecked && e.CurrentValue == CheckState.Unchecked) // refused: Mono's ListView ticks the item all the same
+                    this.BeginInvoke(new MethodInvoker(delegate { this.listViewCuts.Items[e.Index].Checked = false; }));
             }
         }
         #endregion

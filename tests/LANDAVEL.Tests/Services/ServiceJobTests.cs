@@ -173,6 +173,8 @@ namespace LANDAVEL.Tests.Services
 				Assert.Equal("Ford_Focus_SE_2014_[S]_(A1)", Sql(accountingDb, "SELECT Title FROM JobCuts"));
 				Assert.Equal(95.0, Convert.ToDouble(Sql(accountingDb, "SELECT StockLength FROM MaterialInventory WHERE Id = 7")));
 				Assert.Equal(12.5, Convert.ToDouble(Sql(accountingDb, "SELECT Price FROM MaterialCuts")));
+				// taken in the client cut log, so that quick accounting does not offer it again
+				WaitFor(() => Convert.ToString(Sql(LANDAVELClientFolders.CutlogDBFullFileName, "SELECT JobID FROM Cuts")) == Convert.ToString(Sql(accountingDb, "SELECT Id FROM Job")));
 			}
 			finally
 			{

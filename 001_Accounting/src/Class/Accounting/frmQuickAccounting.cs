@@ -818,6 +818,7 @@ namespace Accounting
                 try
                 {
                     Program.AccountingService.DeleteJob(this.jobInfo.Id);
+                    this.jobInfo = null; // saved again, it is a new job
                     this.comboBoxMaterial.SelectedIndex = -1;
 
                     this.customer = new ProjectCustomer();

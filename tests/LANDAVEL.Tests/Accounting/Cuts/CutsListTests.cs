@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Accounting;
 using LANDAVEL.Client.EntityModel;
+using LANDAVEL.Tests.Accounting.Inventory;
 using Xunit;
 
 namespace LANDAVEL.Tests.Accounting
@@ -56,6 +57,26 @@ namespace LANDAVEL.Tests.Accounting
 				CutLogDb.Pump();
 				Assert.False(CutLogDb.Field<Button>(frm, "buttonSelect").Visible);
 			}
+		}
+
+		/// <summary>A cut of another VIN is refused with a message, and stays out of the job (Mono's ListView ticked it all the same).</summary>
+		[Fact]
+		public void CutsList_RefusesACutOfAnotherVin()
+		{
+			CutLogDb.Fresh("boss");
+			CutLogDb.Record("title=Toyota_Camry_LE_2015_[S]_(A1)", "vin=4TCAMRY", "user=boss", "fdcode=A1");
+			CutLogDb.Record("title=Honda_Civic_LX_2016_[S]_(A1)", "vin=2HGCIVIC", "user=boss", "fdcode=A1");
+			JobInfo job = new JobInfo { Status = LANDAVELJobStatus.New };
+			frmCutsList frm = new frmCutsList { TheJob = job };
+			ListView list = CutLogDb.Field<ListView>(frm, "listViewCuts");
+			new FormSteps()
+				.When(() => list.Items.Count == 2, () => list.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "4TCAMRY").Checked = true)
+				.When(() => list.CheckedItems.Count == 1, () => list.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "2HGCIVIC").Checked = true)
+				.When(() => FormSteps.OpenMessageBox != null, () => FormSteps.Answer("OK"))
+				.When(() => FormSteps.OpenMessageBox == null && list.CheckedItems.Count == 1, () => CutLogDb.Call(frm, "buttonSelect_Click", null, null))
+				.ShowDialog(frm);
+			frm.Dispose();
+			Assert.Equal("4TCAMRY", job.Cuts.Single().VIN);
 		}
 	}
 }

@@ -92,6 +92,25 @@ namespace LANDAVEL.Tests.Accounting.Projects
 			Assert.Equal(DBNull.Value, AccountingDb.Scalar(new global::Accounting.ClassLibrary.Cuts(), "select max(JobID) from Cuts"));
 		}
 
+		/// <summary>Saved again after Undo saving, the job is a new one (it went under the deleted job's Id).</summary>
+		[Fact]
+		public void SavingAgainAfterUndoSaving_StoresANewJob()
+		{
+			OneCut();
+			frmQuickAccounting form = new frmQuickAccounting();
+			new FormSteps()
+				.When(() => Cuts(form) == 1, () => Save(form))
+				.When(() => SavedJob(form) > 0, () => FormSteps.Handler(form, "buttonRevert_Click"))
+				.When(() => FormSteps.OpenMessageBox != null, () => FormSteps.Answer("Yes"))
+				.When(() => FormSteps.OpenMessageBox == null && Cuts(form) == 1 && SavedJob(form) == 0, () => Save(form))
+				.When(() => SavedJob(form) > 0, () => form.Close())
+				.ShowDialog(form);
+			form.Dispose();
+
+			Assert.Equal(1, Convert.ToInt32(AccountingDb.Scalar("select count(*) from JobCuts jc inner join Job j on j.Id = jc.JobId")));
+			Assert.Equal(95.0, Convert.ToDouble(AccountingDb.Scalar("select StockLength from MaterialInventory where Id = ?", this.roll)), 1);
+		}
+
 		/// <summary>The inventory after a mailed job report: it was taken for another report to mail (sendToEmail stayed set).</summary>
 		[Fact]
 		public void SavedJob_GivesItsWarranty_MailsItsJobReport_AndWritesTheInventory()
