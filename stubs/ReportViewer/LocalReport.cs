@@ -288,7 +288,7 @@ namespace Microsoft.Reporting.WinForms
                 foreach (System.Data.DataRow dataRow in detail ? data.Rows(dataSet) : new List<System.Data.DataRow> { null })
                 {
                     string[] texts = cells.Select(c => c == null ? "" : data.Evaluate(Rdl.Value(c), dataSet, dataRow, Rdl.Format(c))).ToArray();
-                    writer.WriteRow(widths, texts, Rdl.FontSize(cells.FirstOrDefault(c => c != null)), first && !detail);
+                    writer.WriteRow(widths, texts, Rdl.FontSize(cells.FirstOrDefault(c => c != null)), first && !detail, cells.Select(c => c != null && Rdl.IsBarCode(c)).ToArray());
                 }
                 first = false;
             }

@@ -5,7 +5,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
+using PdfSharp;
 using PdfSharp.Drawing;
+using PdfSharp.Drawing.BarCodes;
 using PdfSharp.Fonts;
 using PdfSharp.Pdf;
 
@@ -66,7 +68,7 @@ namespace Microsoft.Reporting.WinForms
                 NewPage();
                 if (header != null)
                 {
-                    DrawRow(headerWidths, header, headerSize, true);
+                    DrawRow(headerWidths, header, headerSize, true, null);
                 }
             }
         }
@@ -79,8 +81,8 @@ namespace Microsoft.Reporting.WinForms
             y += size * 1.6;
         }
 
-        /// <summary>A table row; a header row is drawn bold and repeated at the top of each new page until EndTable.</summary>
-        public void WriteRow(double[] widths, string[] texts, double size, bool isHeader)
+        /// <summary>A table row; a header row is drawn bold and repeated at the top of each new page until EndTable; a bar code cell is drawn as Code 39 bars.</summary>
+        public void WriteRow(double[] widths, string[] texts, double size, bool isHeader, bool[] barCodes)
         {
             double scale = Math.Min(1, (pageWidth - left - right) / widths.Sum());
             widths = widths.Select(w => w * scale).ToArray();
@@ -91,17 +93,20 @@ namespace Microsoft.Reporting.WinForms
                 headerSize = size;
             }
             Room(size * 1.8);
-            DrawRow(widths, texts, size, isHeader);
+            DrawRow(widths, texts, size, isHeader, barCodes);
         }
 
-        private void DrawRow(double[] widths, string[] texts, double size, bool bold)
+        private void DrawRow(double[] widths, string[] texts, double size, bool bold, bool[] barCodes)
         {
             var font = new XFont("DejaVu Sans", size, bold ? XFontStyleEx.Bold : XFontStyleEx.Regular);
             double x = left, height = size * 1.8;
             for (int i = 0; i < widths.Length && i < texts.Length; i++)
             {
                 gfx.DrawRectangle(XPens.Gray, x, y, widths[i], height);
-                gfx.DrawString(Fit(texts[i], font, widths[i] - 4), font, XBrushes.Black, new XRect(x + 2, y, widths[i] - 4, height), XStringFormats.CenterLeft);
+                if (barCodes != null && barCodes[i] && texts[i].Trim('*').Length > 0)
+                    gfx.DrawBarCode(new Code3of9Standard(texts[i].Trim('*'), new XSize(widths[i] - 4, height - 4)), XBrushes.Black, new XPoint(x + 2, y + 2));
+                else
+                    gfx.DrawString(Fit(texts[i], font, widths[i] - 4), font, XBrushes.Black, new XRect(x + 2, y, widths[i] - 4, height), XStringFormats.CenterLeft);
                 x += widths[i];
             }
             y += height;

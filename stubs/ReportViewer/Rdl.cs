@@ -58,6 +58,12 @@ namespace Microsoft.Reporting.WinForms
             return size == null ? 9 : Length(size.Value, 9);
         }
 
+        /// <summary>A Code 39 bar code font (Free 3 of 9, IDAutomationHC39M ...): the text is drawn as bars.</summary>
+        public static bool IsBarCode(XElement textbox)
+        {
+            return Regex.IsMatch((string)Elements(textbox, "FontFamily").FirstOrDefault() ?? "", "3 of 9|39");
+        }
+
         public static bool IsBold(XElement textbox)
         {
             return Elements(textbox, "FontWeight").Any(w => w.Value.StartsWith("Bold", StringComparison.OrdinalIgnoreCase));
@@ -93,8 +99,15 @@ namespace Microsoft.Reporting.WinForms
             {
                 return expression;
             }
-            List<string> parts = Split(expression.Substring(1));
-            return string.Concat(parts.Select(p => Text(Term(p.Trim(), dataSet, row), parts.Count == 1 ? format : null)));
+            List<string> parts = Split(expression.Substring(1), '&');
+            return string.Concat(parts.Select(p => Text(Sum(p, dataSet, row), parts.Count == 1 ? format : null)));
+        }
+
+        /// <summary>A term, or the sum of the terms joined by + outside quotes and brackets.</summary>
+        private object Sum(string text, string dataSet, DataRow row)
+        {
+            List<string> terms = Split(text, '+');
+            return terms.Count == 1 ? Term(text.Trim(), dataSet, row) : terms.Select(t => Term(t.Trim(), dataSet, row)).Sum(v => v == null || v == DBNull.Value ? 0 : Convert.ToDouble(v));
         }
 
         private object Term(string text, string dataSet, DataRow row)
@@ -145,8 +158,8 @@ namespace Microsoft.Reporting.WinForms
             return formattable != null && !string.IsNullOrEmpty(format) ? formattable.ToString(format, CultureInfo.CurrentCulture) : Convert.ToString(value, CultureInfo.CurrentCulture);
         }
 
-        /// <summary>The terms of an expression joined by &amp; outside quotes and brackets.</summary>
-        private static List<string> Split(string expression)
+        /// <summary>The terms of an expression joined by the separator (&amp;, +) outside quotes and brackets.</summary>
+        private static List<string> Split(string expression, char separator)
         {
             var parts = new List<string>();
             int depth = 0, start = 0;
@@ -157,7 +170,7 @@ namespace Microsoft.Reporting.WinForms
                 if (c == '"') quoted = !quoted;
                 else if (!quoted && c == '(') depth++;
                 else if (!quoted && c == ')') depth--;
-                else if (!quoted && depth == 0 && c == '&')
+                else if (!quoted && depth == 0 && c == separator)
                 {
                     parts.Add(expression.Substring(start, i - start));
                     start = i + 1;
