@@ -347,6 +347,14 @@ namespace LANDAVEL.Client.Framework.Services
                                 job.Cuts.Add(cut);
                             }
                     }
+                    using (var command = new OleDbCommand("SELECT Make, Model, [Year], Vin, Stock, Color FROM JobVehicle WHERE JobId = ?", connection))
+                    {
+                        command.Parameters.AddWithValue("?", job.Id);
+                        using (var reader = command.ExecuteReader())
+                            if (reader.Read())
+                                job.Vehicle = new VehicleEntity { JobId = job.Id, Make = new MakeInfo { Name = Text(reader, 0) }, Model = new ModelInfo { Name = Text(reader, 1) },
+                                    Year = Convert.ToInt32(Number(reader, 2)), Vin = Text(reader, 3), Stock = Text(reader, 4), Color = Text(reader, 5) };
+                    }
                     Helpers.AccountingHelper.RecalculateCostsWithinJob(job);
                 }
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -10,7 +11,8 @@ namespace Accounting
 {
 	/// <summary>
 	/// A job of a project (frmProject New / Details): title, notes, the cuts taken from the cut log (frmCutsList),
-	/// the labor and fixed prices (PriceFactors) and the status (Open / Closed). OK saves the job.
+	/// the roll of each new cut (frmCutsMaterial), the vehicle (VehicleOptions, taken from the first cut's title), the labor and
+	/// fixed prices (PriceFactors) and the status (Open / Closed). OK saves the job.
 	/// </summary>
 	public class frmJob : System.Windows.Forms.Form
 	{
@@ -18,6 +20,8 @@ namespace Accounting
 		private TextBox textBoxDescription;
 		private ListBox listBoxCuts;
 		private Button buttonCuts;
+		private Button buttonRolls;
+		private VehicleOptions vehicleOptions1;
 		private CheckBox checkBoxClosed;
 		private PriceFactors priceFactors1;
 		private Button buttonOK;
@@ -39,22 +43,26 @@ namespace Accounting
 			this.textBoxDescription = new TextBox { Location = new Point(90, 38), Size = new Size(500, 40), Multiline = true };
 			this.listBoxCuts = new ListBox { Location = new Point(90, 86), Size = new Size(400, 80) };
 			this.buttonCuts = new Button { Location = new Point(500, 86), Size = new Size(90, 23), Text = "Cuts..." };
-			this.checkBoxClosed = new CheckBox { Location = new Point(500, 116), AutoSize = true, Text = "Closed" };
-			this.priceFactors1 = new PriceFactors { Location = new Point(10, 175), Size = new Size(590, 300) };
-			this.buttonOK = new Button { Location = new Point(420, 485), Size = new Size(80, 25), Text = "OK" };
-			this.buttonCancel = new Button { Location = new Point(510, 485), Size = new Size(80, 25), Text = "Cancel", DialogResult = DialogResult.Cancel };
+			this.buttonRolls = new Button { Location = new Point(500, 114), Size = new Size(90, 23), Text = "Rolls..." };
+			this.checkBoxClosed = new CheckBox { Location = new Point(500, 144), AutoSize = true, Text = "Closed" };
+			this.vehicleOptions1 = new VehicleOptions { Location = new Point(86, 172) };
+			this.priceFactors1 = new PriceFactors { Location = new Point(10, 310), Size = new Size(590, 300) };
+			this.buttonOK = new Button { Location = new Point(420, 620), Size = new Size(80, 25), Text = "OK" };
+			this.buttonCancel = new Button { Location = new Point(510, 620), Size = new Size(80, 25), Text = "Cancel", DialogResult = DialogResult.Cancel };
 			this.buttonCuts.Click += new EventHandler(this.buttonCuts_Click);
+			this.buttonRolls.Click += new EventHandler(this.buttonRolls_Click);
 			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
 			this.Load += new EventHandler(this.frmJob_Load);
 			this.Controls.AddRange(new Control[] {
 				new Label { Location = new Point(10, 13), AutoSize = true, Text = "Title" },
 				new Label { Location = new Point(10, 41), AutoSize = true, Text = "Notes" },
 				new Label { Location = new Point(10, 89), AutoSize = true, Text = "Cuts" },
-				this.textBoxTitle, this.textBoxDescription, this.listBoxCuts, this.buttonCuts, this.checkBoxClosed,
-				this.priceFactors1, this.buttonOK, this.buttonCancel });
+				new Label { Location = new Point(10, 180), AutoSize = true, Text = "Vehicle" },
+				this.textBoxTitle, this.textBoxDescription, this.listBoxCuts, this.buttonCuts, this.buttonRolls, this.checkBoxClosed,
+				this.vehicleOptions1, this.priceFactors1, this.buttonOK, this.buttonCancel });
 			this.AcceptButton = this.buttonOK;
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size(610, 520);
+			this.ClientSize = new Size(610, 655);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.StartPosition = FormStartPosition.CenterParent;
 			this.MaximizeBox = this.MinimizeBox = false;
@@ -78,11 +86,12 @@ namespace Accounting
 				this.textBoxTitle.Text = this.TheJob.Title;
 				this.textBoxDescription.Text = this.TheJob.Description;
 				this.checkBoxClosed.Checked = this.TheJob.Status == LANDAVELJobStatus.Close;
+				this.vehicleOptions1.VehicleInstance = this.TheJob.Vehicle;
 				this.DrawCuts();
 				this.priceFactors1.PopulateAll();
 				this.priceFactors1.DrawForm();
 				bool open = this.TheProject.Status == ProjectStatus.New;
-				this.buttonCuts.Enabled = this.checkBoxClosed.Enabled = this.buttonOK.Enabled = open;
+				this.buttonCuts.Enabled = this.buttonRolls.Enabled = this.vehicleOptions1.Enabled = this.checkBoxClosed.Enabled = this.buttonOK.Enabled = open;
 			}
 			catch (Exception err)
 			{
@@ -115,6 +124,38 @@ namespace Accounting
 				{
 					if (this.textBoxTitle.Text.Trim().Length == 0)
 						this.textBoxTitle.Text = this.TheJob.Title;
+					this.vehicleOptions1.VIN = this.TheJob.Vehicle.Vin;
+					if (this.vehicleOptions1.textBoxMake.Text.Trim().Length == 0 && this.TheJob.Cuts.Count > 0)
+					{
+						this.vehicleOptions1.SearchPattern = this.TheJob.Cuts[0].Title;
+						this.vehicleOptions1.RefreshVehicle();
+					}
+					this.DrawCuts();
+				}
+				frm.Dispose();
+			}
+			catch (Exception err)
+			{
+				MessageBox.Show(err.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+		}
+
+		/// <summary>The roll of each cut not stored yet, chosen in frmCutsMaterial; saving takes the cut's length from its roll's stock.</summary>
+		private void buttonRolls_Click(object sender, EventArgs e)
+		{
+			try
+			{
+				List<CutInfo> cuts = this.TheJob.Cuts.FindAll(c => c.JobCutID == 0);
+				JobCutsCollection jobCuts = new JobCutsCollection();
+				foreach (CutInfo cut in cuts)
+					jobCuts.Add(new JobCuts { CutId = cut.CutID, Title = cut.Title, Width = cut.Width, Length = cut.Length, Vin = cut.VIN });
+				frmCutsMaterial frm = new frmCutsMaterial();
+				frm.Cuts = jobCuts;
+				if (frm.ShowDialog(this) == DialogResult.OK)
+				{
+					for (int i = 0; i < cuts.Count; i++)
+						if (frm.Materials[i] != null)
+							cuts[i].Material = new MaterialInfo { Id = frm.Materials[i].Id, Name = frm.Materials[i].Name, FactoryPart = frm.Materials[i].FactoryPart, PriceFoot = frm.Materials[i].PriceFoot };
 					this.DrawCuts();
 				}
 				frm.Dispose();
@@ -132,6 +173,7 @@ namespace Accounting
 				this.TheJob.Title = this.textBoxTitle.Text.Trim();
 				this.TheJob.Description = this.textBoxDescription.Text.Trim();
 				this.TheJob.Status = this.checkBoxClosed.Checked ? LANDAVELJobStatus.Close : LANDAVELJobStatus.Open;
+				this.TheJob.Vehicle = this.vehicleOptions1.VehicleInstance;
 				Program.AccountingService.UpdateJob(this.TheJob);
 				this.DialogResult = DialogResult.OK;
 			}

@@ -169,6 +169,16 @@ namespace Accounting.ClassLibrary
 
 	public class JobCutsCollection : System.Collections.CollectionBase
 	{
+		/// <summary>An empty collection, for cuts not stored yet (frmJob hands them to frmCutsMaterial).</summary>
+		public JobCutsCollection() : base()
+		{
+		}
+
+		public int Add(JobCuts jobCuts)
+		{
+			return this.InnerList.Add(jobCuts);
+		}
+
 		public JobCutsCollection(OleDbDataReader reader) : base()
 		{
 			while (reader.Read())

@@ -248,8 +248,9 @@ namespace LANDAVEL.Tests.Reports
             string job = PdfText((string)result[1]);
             File.Delete((string)result[1]);
             // the Focus: 5 and 4 ft of Tint 20 at 2 a foot, twice for the material multiplier; 100 of labor
-            Assert.Contains("Acme Cars VIN1 100 200 300", job);
+            Assert.Contains("Acme Cars Ford Focus VIN1 100 200 300", job);
             Assert.Contains("Tint 20 T20 5 2 2 20", job);
+            Assert.Contains("Subtotal: 300.00 Fixed price: 0.00 Total: 300.00", job);
             Assert.Contains("Install 100 1 1 100", job);
 
             controller = new ReportingOLEController(null);
@@ -263,7 +264,7 @@ namespace LANDAVEL.Tests.Reports
             Assert.Contains("93.75 156.25 250", invoice);
             Assert.Contains("Clear 8 C8 3 31.25 1 93.75", invoice);
             Assert.Contains("Hood 156.25 1 1 156.25", invoice);
-            Assert.Contains("Total: 250.00", invoice);
+            Assert.Contains("Subtotal: 250.00", invoice);
         }
 
         [Fact]

@@ -13,8 +13,8 @@ namespace LANDAVEL.Tests.Accounting.Projects
 {
 	/// <summary>
 	/// Project maintenance (frmProject, opened directly: frmMain is not compiled): a new project asks for its customer,
-	/// then for its first job (frmJob), whose cut is taken from the cut log (a cut recorded by the FD stand-in) and whose
-	/// labor and fixed price are priced; the closed job lets the project go to Invoice; the job's invoice PDF is built by
+	/// then for its first job (frmJob), whose cut is taken from the cut log (a cut recorded by the FD stand-in) on a roll
+	/// (frmCutsMaterial), with the vehicle of its title, and whose labor and fixed price are priced; the closed job lets the project go to Invoice; the job's invoice PDF is built by
 	/// the report tool's builder and opened through the explorer stand-in; the project's invoice (frmReportInvoice2) is
 	/// written; deleting a job frees its cut.
 	/// </summary>
@@ -27,6 +27,7 @@ namespace LANDAVEL.Tests.Accounting.Projects
 			CutLogDb.Fresh("boss");
 			CutLogDb.Record("title=Ford_Focus_SE_2014_[S]_(A1)", "vin=1FAFOCUS", "user=boss", "fdcode=A1", "width=24", "length=60");
 			AccountingDb.Insert("insert into Customer (Name, Address, City, State, Zip) values ('Joe''s Garage', '1 Main St', 'Boston', 'MA', '02101')");
+			int roll = AccountingDb.Insert("insert into MaterialInventory (Name, FactoryPart, LotPart, Length, Width, PriceRoll, PriceFoot, StockLength, Cut) values ('Tint 20%', 'T20-60', 'LOT-1', 100, 60, 200, 2, 100, 0)");
 
 			string shellLog = Path.Combine(Path.GetTempPath(), "landavel-shell-" + Guid.NewGuid().ToString("N") + ".log");
 			string stubs = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "shell"));
@@ -54,6 +55,19 @@ namespace LANDAVEL.Tests.Accounting.Projects
 						FormSteps.Handler(cuts, "buttonSelect_Click");
 					})
 					.When(() => FormSteps.Open<frmCutsList>() == null && FormSteps.Field<ListBox>(FormSteps.Open<frmJob>(), "listBoxCuts").Items.Count == 1, () =>
+						FormSteps.Handler(FormSteps.Open<frmJob>(), "buttonRolls_Click"))
+					.When(() => FormSteps.Open<frmCutsMaterial>() != null, () =>
+					{
+						FormSteps.Field<ListView>(FormSteps.Open<frmCutsMaterial>(), "listViewCuts").Items[0].Selected = true;
+						FormSteps.Handler(FormSteps.Open<frmCutsMaterial>(), "buttonMaterial_Click");
+					})
+					.When(() => FormSteps.Field<ListView>(FormSteps.Open<frmMaterialList>(), "listViewMaterial").Items.Count == 1, () =>
+					{
+						FormSteps.Field<ListView>(FormSteps.Open<frmMaterialList>(), "listViewMaterial").Items[0].Selected = true;
+						FormSteps.Handler(FormSteps.Open<frmMaterialList>(), "buttonSelect_Click");
+					})
+					.When(() => FormSteps.Open<frmMaterialList>() == null, () => FormSteps.Field<Button>(FormSteps.Open<frmCutsMaterial>(), "buttonOK").PerformClick())
+					.When(() => FormSteps.Open<frmCutsMaterial>() == null, () =>
 					{
 						frmJob job = FormSteps.Open<frmJob>();
 						job.TheJob.LaborType = (int)LaborType.ByCar;
@@ -76,12 +90,18 @@ namespace LANDAVEL.Tests.Accounting.Projects
 				Assert.Equal("Joe's Garage", AccountingDb.Scalar("select c.Name from Project p inner join ProjectCustomer c on p.CustomerId = c.Id where p.Id = ?", project.Id));
 				Assert.Equal(1, Convert.ToInt32(AccountingDb.Scalar("select Status from Job where ProjectId = ?", project.Id)));
 				Assert.Equal("Ford_Focus_SE_2014_[S]_(A1)", AccountingDb.Scalar("select jc.Title from JobCuts jc inner join Job j on jc.JobId = j.Id where j.ProjectId = ?", project.Id));
-				Assert.Equal(350.0, Convert.ToDouble(AccountingDb.Scalar("select Amount from Job where ProjectId = ?", project.Id)));
+				double material = Convert.ToDouble(AccountingDb.Scalar("select AmountMaterial from Job where ProjectId = ?", project.Id));
+				Assert.True(material > 0);
+				Assert.Equal(350.0 + material, Convert.ToDouble(AccountingDb.Scalar("select Amount from Job where ProjectId = ?", project.Id)));
+				// the roll chosen for the cut (frmCutsMaterial) gives its material, the vehicle is taken from the cut's title
+				Assert.Equal(roll, Convert.ToInt32(AccountingDb.Scalar("select InventoryId from MaterialCuts")));
+				Assert.True(Convert.ToDouble(AccountingDb.Scalar("select StockLength from MaterialInventory where Id = ?", roll)) < 100);
+				Assert.Equal("Focus", AccountingDb.Scalar("select Model from JobVehicle"));
 				// with a fixed-price item it is a fixed-price job (the report tool's Job summary takes those)
 				Assert.True(Convert.ToBoolean(AccountingDb.Scalar("select IsFixPrice from Job where ProjectId = ?", project.Id)));
 				Project stored = new Project { Id = project.Id };
 				stored.LoadProject();
-				Assert.Equal(350.0, stored.Total);
+				Assert.Equal(350.0 + material, stored.Total);
 				int jobId = Convert.ToInt32(AccountingDb.Scalar("select Id from Job where ProjectId = ?", project.Id));
 				Assert.Equal(jobId, Convert.ToInt32(AccountingDb.Scalar(new Cuts(), "select JobID from Cuts")));
 
@@ -89,7 +109,12 @@ namespace LANDAVEL.Tests.Accounting.Projects
 				string pdf = line.Substring(line.IndexOf("explorer.exe ") + "explorer.exe ".Length).Trim('"');
 				Assert.StartsWith("Invoice", Path.GetFileName(pdf));
 				Assert.Contains("_" + jobId + "_", Path.GetFileName(pdf));
-				Assert.Contains("Joe's Garage", ReportRun.PdfText(pdf));
+				string text = ReportRun.PdfText(pdf);
+				Assert.Contains("Joe's Garage", text);
+				// its vehicle, its cut on the roll, the fixed price and the total
+				Assert.Contains("Ford Focus", text);
+				Assert.Contains("Tint 20%", text);
+				Assert.Contains("Fixed price: 250.00", text);
 				File.Delete(pdf);
 
 				frmReportInvoice2 invoice = new frmReportInvoice2 { ReportType = InvoiceReportType.Invoice, TheProject = project };
