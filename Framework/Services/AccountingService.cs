@@ -70,12 +70,7 @@ namespace LANDAVEL.Client.Framework.Services
                         job.Id, cut["CutID"], cut["OrderID"], cut["VIN"], cut["Title"], cut["FDCode"], cut["Timestamp"], cut["Width"], cut["Length"], cut["ThumbnailFile"], cut["Comments"]);
                     int jobCutsId = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
                     job.Cuts.Add(new CutInfo { CutID = Convert.ToInt32(cut["CutID"]), JobCutID = jobCutsId, ThumbnailFileName = Convert.ToString(cut["ThumbnailFile"]) });
-
-                    // the roll length is kept in feet, the cut length in inches
-                    double feet = Convert.ToDouble(cut["Length"], CultureInfo.InvariantCulture) / 12.0;
-                    Scalar(connection, transaction, "INSERT INTO MaterialCuts (JobCutsId, InventoryId, Name, FactoryPart, Description, LotPart, Width, Length, PriceFoot, Price) " +
-                        "SELECT ?, Id, Name, FactoryPart, Description, LotPart, Width, ?, PriceFoot, PriceFoot * ? FROM MaterialInventory WHERE Id = ?", jobCutsId, feet, feet, inventoryId);
-                    Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength - ? WHERE Id = ?", feet, inventoryId);
+                    InsertMaterialCut(connection, transaction, jobCutsId, inventoryId, Convert.ToDouble(cut["Length"], CultureInfo.InvariantCulture));
                 }
                 transaction.Commit();
             }
@@ -99,7 +94,7 @@ namespace LANDAVEL.Client.Framework.Services
                     if (id == null)
                     {
                         Scalar(connection, transaction, "INSERT INTO FilmType (Name) VALUES (?)", filmType.TypeName);
-                        id = Scalar(connection, transaction, "SELECT max(Id) FROM FilmType");
+                        id = Scalar(connection, transaction, "SELECT @@IDENTITY");
                     }
                     filmType.ID = Convert.ToInt32(id);
                 }
@@ -462,13 +457,8 @@ namespace LANDAVEL.Client.Framework.Services
                     Scalar(connection, transaction, "INSERT INTO JobCuts (JobId, CutID, OrderID, VIN, Title, FDCode, [Timestamp], Width, Length, IsWaste, ThumbnailFile, Comments) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                         job.Id, cut.CutID, cut.OrderId, cut.VIN ?? "", cut.Title ?? "", cut.FDCode ?? "", cut.TimeStamp, cut.Width, cut.Length, cut.IsWaste, cut.ThumbnailFileName ?? "", cut.Comments ?? "");
                     cut.JobCutID = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
-                    if (cut.Material == null || cut.Material.Id == 0)
-                        continue;
-                    // the roll length is kept in feet, the cut length in inches
-                    double feet = (cut.Length + job.LengthAddition) / 12.0;
-                    Scalar(connection, transaction, "INSERT INTO MaterialCuts (JobCutsId, InventoryId, Name, FactoryPart, Description, LotPart, Width, Length, PriceFoot, Price) " +
-                        "SELECT ?, Id, Name, FactoryPart, Description, LotPart, Width, ?, PriceFoot, PriceFoot * ? FROM MaterialInventory WHERE Id = ?", cut.JobCutID, feet, feet, cut.Material.Id);
-                    Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength - ? WHERE Id = ?", feet, cut.Material.Id);
+                    if (cut.Material != null && cut.Material.Id != 0)
+                        InsertMaterialCut(connection, transaction, cut.JobCutID, cut.Material.Id, cut.Length + job.LengthAddition);
                 }
                 foreach (var labor in job.Labor)
                     if (labor.IsRevenue)
@@ -496,6 +486,16 @@ namespace LANDAVEL.Client.Framework.Services
                 transaction.Commit();
             }
             new TalneVan.CUTLogOLEController().ReleaseCutsFromJob(jobId);
+        }
+
+        /// <summary>The material of a job cut (length in inches) from its roll, whose stock is reduced by the length cut</summary>
+        private static void InsertMaterialCut(OleDbConnection connection, OleDbTransaction transaction, int jobCutsId, int inventoryId, double length)
+        {
+            // the roll length is kept in feet, the cut length in inches
+            double feet = length / 12.0;
+            Scalar(connection, transaction, "INSERT INTO MaterialCuts (JobCutsId, InventoryId, Name, FactoryPart, Description, LotPart, Width, Length, PriceFoot, Price) " +
+                "SELECT ?, Id, Name, FactoryPart, Description, LotPart, Width, ?, PriceFoot, PriceFoot * ? FROM MaterialInventory WHERE Id = ?", jobCutsId, feet, feet, inventoryId);
+            Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength - ? WHERE Id = ?", feet, inventoryId);
         }
 
         private static void Delete(string table, int[] ids)
