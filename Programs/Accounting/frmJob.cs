@@ -45,10 +45,10 @@ namespace Accounting
 			this.buttonCuts = new Button { Location = new Point(500, 86), Size = new Size(90, 23), Text = "Cuts..." };
 			this.buttonRolls = new Button { Location = new Point(500, 114), Size = new Size(90, 23), Text = "Rolls..." };
 			this.checkBoxClosed = new CheckBox { Location = new Point(500, 144), AutoSize = true, Text = "Closed" };
-			this.vehicleOptions1 = new VehicleOptions { Location = new Point(86, 172) };
-			this.priceFactors1 = new PriceFactors { Location = new Point(10, 310), Size = new Size(590, 300) };
-			this.buttonOK = new Button { Location = new Point(420, 620), Size = new Size(80, 25), Text = "OK" };
-			this.buttonCancel = new Button { Location = new Point(510, 620), Size = new Size(80, 25), Text = "Cancel", DialogResult = DialogResult.Cancel };
+			this.vehicleOptions1 = new VehicleOptions { Location = new Point(600, 6) };
+			this.priceFactors1 = new PriceFactors { Location = new Point(10, 175), Size = new Size(590, 300) };
+			this.buttonOK = new Button { Location = new Point(420, 485), Size = new Size(80, 25), Text = "OK" };
+			this.buttonCancel = new Button { Location = new Point(510, 485), Size = new Size(80, 25), Text = "Cancel", DialogResult = DialogResult.Cancel };
 			this.buttonCuts.Click += new EventHandler(this.buttonCuts_Click);
 			this.buttonRolls.Click += new EventHandler(this.buttonRolls_Click);
 			this.buttonOK.Click += new EventHandler(this.buttonOK_Click);
@@ -57,14 +57,13 @@ namespace Accounting
 				new Label { Location = new Point(10, 13), AutoSize = true, Text = "Title" },
 				new Label { Location = new Point(10, 41), AutoSize = true, Text = "Notes" },
 				new Label { Location = new Point(10, 89), AutoSize = true, Text = "Cuts" },
-				new Label { Location = new Point(10, 180), AutoSize = true, Text = "Vehicle" },
 				this.textBoxTitle, this.textBoxDescription, this.listBoxCuts, this.buttonCuts, this.buttonRolls, this.checkBoxClosed,
 				this.vehicleOptions1, this.priceFactors1, this.buttonOK, this.buttonCancel });
 			this.AcceptButton = this.buttonOK;
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size(610, 655);
+			this.ClientSize = new Size(1010, 520);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
-			this.StartPosition = FormStartPosition.CenterParent;
+			this.StartPosition = FormStartPosition.CenterScreen; // wider than the project window
 			this.MaximizeBox = this.MinimizeBox = false;
 			this.Text = "Job";
 		}

@@ -1493,7 +1493,7 @@ namespace Accounting
             // 
             // toolStripTextBoxEmail
             // 
-            this.toolStripTextBoxEmail.AutoSize = false; // Mono sizes an empty auto-sized box to its text
+            this.toolStripTextBoxEmail.TextBox.MinimumSize = new Size(150, 0); // Mono lays the box out by the width of its text
             this.toolStripTextBoxEmail.BorderStyle = BorderStyle.FixedSingle;
             this.toolStripTextBoxEmail.Name = "toolStripTextBoxEmail";
             this.toolStripTextBoxEmail.Size = new Size(150, 25);
