@@ -69,15 +69,13 @@ namespace LANDAVEL.Client.Framework.Services
                     Scalar(connection, transaction, "INSERT INTO JobCuts (JobId, CutID, OrderID, VIN, Title, FDCode, [Timestamp], Width, Length, ThumbnailFile, Comments) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                         job.Id, cut["CutID"], cut["OrderID"], cut["VIN"], cut["Title"], cut["FDCode"], cut["Timestamp"], cut["Width"], cut["Length"], cut["ThumbnailFile"], cut["Comments"]);
                     int jobCutsId = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
-
-                    // the roll length is kept in feet, the cut length in inches
-                    double feet = Convert.ToDouble(cut["Length"], CultureInfo.InvariantCulture) / 12.0;
-                    Scalar(connection, transaction, "INSERT INTO MaterialCuts (JobCutsId, InventoryId, Name, FactoryPart, Description, LotPart, Width, Length, PriceFoot, Price) " +
-                        "SELECT ?, Id, Name, FactoryPart, Description, LotPart, Width, ?, PriceFoot, PriceFoot * ? FROM MaterialInventory WHERE Id = ?", jobCutsId, feet, feet, inventoryId);
-                    Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength - ? WHERE Id = ?", feet, inventoryId);
+                    job.Cuts.Add(new CutInfo { CutID = Convert.ToInt32(cut["CutID"]), JobCutID = jobCutsId, ThumbnailFileName = Convert.ToString(cut["ThumbnailFile"]) });
+                    InsertMaterialCut(connection, transaction, jobCutsId, inventoryId, Convert.ToDouble(cut["Length"], CultureInfo.InvariantCulture));
                 }
                 transaction.Commit();
             }
+            foreach (var job in jobs)
+                new TalneVan.AccountingOLEController(null, null).CommitJobCutsInCutlog(job.Id, job.Cuts.Select(c => c.ThumbnailFileName).ToArray());
             return jobs;
         }
 
@@ -96,7 +94,7 @@ namespace LANDAVEL.Client.Framework.Services
                     if (id == null)
                     {
                         Scalar(connection, transaction, "INSERT INTO FilmType (Name) VALUES (?)", filmType.TypeName);
-                        id = Scalar(connection, transaction, "SELECT max(Id) FROM FilmType");
+                        id = Scalar(connection, transaction, "SELECT @@IDENTITY");
                     }
                     filmType.ID = Convert.ToInt32(id);
                 }
@@ -344,6 +342,14 @@ namespace LANDAVEL.Client.Framework.Services
                                 job.Cuts.Add(cut);
                             }
                     }
+                    using (var command = new OleDbCommand("SELECT Make, Model, [Year], Vin, Stock, Color FROM JobVehicle WHERE JobId = ?", connection))
+                    {
+                        command.Parameters.AddWithValue("?", job.Id);
+                        using (var reader = command.ExecuteReader())
+                            if (reader.Read())
+                                job.Vehicle = new VehicleEntity { JobId = job.Id, Make = new MakeInfo { Name = Text(reader, 0) }, Model = new ModelInfo { Name = Text(reader, 1) },
+                                    Year = Convert.ToInt32(Number(reader, 2)), Vin = Text(reader, 3), Stock = Text(reader, 4), Color = Text(reader, 5) };
+                    }
                     Helpers.AccountingHelper.RecalculateCostsWithinJob(job);
                 }
             }
@@ -451,13 +457,8 @@ namespace LANDAVEL.Client.Framework.Services
                     Scalar(connection, transaction, "INSERT INTO JobCuts (JobId, CutID, OrderID, VIN, Title, FDCode, [Timestamp], Width, Length, IsWaste, ThumbnailFile, Comments) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                         job.Id, cut.CutID, cut.OrderId, cut.VIN ?? "", cut.Title ?? "", cut.FDCode ?? "", cut.TimeStamp, cut.Width, cut.Length, cut.IsWaste, cut.ThumbnailFileName ?? "", cut.Comments ?? "");
                     cut.JobCutID = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
-                    if (cut.Material == null || cut.Material.Id == 0)
-                        continue;
-                    // the roll length is kept in feet, the cut length in inches
-                    double feet = (cut.Length + job.LengthAddition) / 12.0;
-                    Scalar(connection, transaction, "INSERT INTO MaterialCuts (JobCutsId, InventoryId, Name, FactoryPart, Description, LotPart, Width, Length, PriceFoot, Price) " +
-                        "SELECT ?, Id, Name, FactoryPart, Description, LotPart, Width, ?, PriceFoot, PriceFoot * ? FROM MaterialInventory WHERE Id = ?", cut.JobCutID, feet, feet, cut.Material.Id);
-                    Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength - ? WHERE Id = ?", feet, cut.Material.Id);
+                    if (cut.Material != null && cut.Material.Id != 0)
+                        InsertMaterialCut(connection, transaction, cut.JobCutID, cut.Material.Id, cut.Length + job.LengthAddition);
                 }
                 foreach (var labor in job.Labor)
                     if (labor.IsRevenue)
@@ -485,6 +486,16 @@ namespace LANDAVEL.Client.Framework.Services
                 transaction.Commit();
             }
             new TalneVan.CUTLogOLEController().ReleaseCutsFromJob(jobId);
+        }
+
+        /// <summary>The material of a job cut (length in inches) from its roll, whose stock is reduced by the length cut</summary>
+        private static void InsertMaterialCut(OleDbConnection connection, OleDbTransaction transaction, int jobCutsId, int inventoryId, double length)
+        {
+            // the roll length is kept in feet, the cut length in inches
+            double feet = length / 12.0;
+            Scalar(connection, transaction, "INSERT INTO MaterialCuts (JobCutsId, InventoryId, Name, FactoryPart, Description, LotPart, Width, Length, PriceFoot, Price) " +
+                "SELECT ?, Id, Name, FactoryPart, Description, LotPart, Width, ?, PriceFoot, PriceFoot * ? FROM MaterialInventory WHERE Id = ?", jobCutsId, feet, feet, inventoryId);
+            Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength - ? WHERE Id = ?", feet, inventoryId);
         }
 
         private static void Delete(string table, int[] ids)

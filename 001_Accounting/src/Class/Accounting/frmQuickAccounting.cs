@@ -818,6 +818,7 @@ namespace Accounting
                 try
                 {
                     Program.AccountingService.DeleteJob(this.jobInfo.Id);
+                    this.jobInfo = null; // saved again, it is a new job
                     this.comboBoxMaterial.SelectedIndex = -1;
 
                     this.customer = new ProjectCustomer();
@@ -1492,6 +1493,7 @@ namespace Accounting
             // 
             // toolStripTextBoxEmail
             // 
+            this.toolStripTextBoxEmail.TextBox.MinimumSize = new Size(150, 0); // Mono lays the box out by the width of its text
             this.toolStripTextBoxEmail.BorderStyle = BorderStyle.FixedSingle;
             this.toolStripTextBoxEmail.Name = "toolStripTextBoxEmail";
             this.toolStripTextBoxEmail.Size = new Size(150, 25);
