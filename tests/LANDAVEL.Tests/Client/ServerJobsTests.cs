@@ -148,7 +148,7 @@ namespace LANDAVEL.Tests.Client
 			// a package holding a file that is no client DB table fails the sync, nothing of it is imported, and the next sync takes it again
 			this.server.UseServer();
 			Package(Path.Combine(this.server.Folder, "packages", "002.zip"), new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"3\",\"Name\":\"Seat\"}]" }, { "Users", "[]" } });
-			Assert.IsType<InvalidDataException>(Sync(false, null).Last()[1]);
+			Assert.IsType<InvalidDataException>(Sync(false, null).Last(p => p[1] is Exception)[1]); // a progress step may be heard after the failure
 			Assert.Equal(1L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM CarMake"));
 			File.Delete(Path.Combine(this.server.Folder, "packages", "002.zip"));
 			Package(Path.Combine(this.server.Folder, "packages", "002.zip"), new Dictionary<string, string> { { "CarMake", "[{\"MakeID\":\"3\",\"Name\":\"Seat\"}]" } });
