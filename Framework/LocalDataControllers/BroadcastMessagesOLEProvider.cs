@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LANDAVEL.Client.EntityModel;
+using TalneVan;
 
 namespace LANDAVEL.Client.Framework.LocalDataControllers
 {
@@ -10,16 +11,16 @@ namespace LANDAVEL.Client.Framework.LocalDataControllers
     {
         public List<BroadcastMessageInfo> Select()
         {
-            return LocalDB.Select(LocalDB.RegDBFile, "SELECT MessageId, Header, Body, NavigateUrl, DueDate, DatePosted, IsStartupBanner FROM BroadcastMessages ORDER BY DatePosted")
+            return OLEController.Read(OLEController.MakeConnectionString(LocalDB.RegDBFile), "SELECT MessageId, Header, Body, NavigateUrl, DueDate, DatePosted, IsStartupBanner FROM BroadcastMessages ORDER BY DatePosted")
                 .Select(row => new BroadcastMessageInfo
                 {
-                    MessageId = new Guid((string)row[0]),
-                    Header = row[1] as string,
-                    Body = row[2] as string,
-                    NavigateUrl = row[3] as string,
-                    DueDate = Convert.ToDateTime(row[4]),
-                    DatePosted = Convert.ToDateTime(row[5]),
-                    IsStartupBanner = Convert.ToBoolean(row[6])
+                    MessageId = new Guid((string)row["MessageId"]),
+                    Header = row["Header"] as string,
+                    Body = row["Body"] as string,
+                    NavigateUrl = row["NavigateUrl"] as string,
+                    DueDate = Convert.ToDateTime(row["DueDate"]),
+                    DatePosted = Convert.ToDateTime(row["DatePosted"]),
+                    IsStartupBanner = Convert.ToBoolean(row["IsStartupBanner"])
                 }).ToList();
         }
 

@@ -1,4 +1,5 @@
 using System.Linq;
+using TalneVan;
 
 namespace LANDAVEL.Client.Framework.LocalDataControllers
 {
@@ -8,7 +9,7 @@ namespace LANDAVEL.Client.Framework.LocalDataControllers
         /// <summary>The token the server issued at sign-in, null when there was none.</summary>
         public string LoadToken()
         {
-            return LocalDB.Select(LocalDB.RegDBFile, "SELECT Token FROM UserAccount").Select(row => row[0] as string).FirstOrDefault();
+            return OLEController.Read(OLEController.MakeConnectionString(LocalDB.RegDBFile), "SELECT Token FROM UserAccount").Select(row => row["Token"] as string).FirstOrDefault();
         }
     }
 }

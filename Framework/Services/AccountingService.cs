@@ -7,6 +7,7 @@ using System.Linq;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.Framework.Model.Accounting;
+using static LANDAVEL.Client.Framework.LocalDataControllers.LocalDB;
 
 namespace LANDAVEL.Client.Framework.Services
 {
@@ -15,21 +16,10 @@ namespace LANDAVEL.Client.Framework.Services
     /// </summary>
     public class AccountingService
     {
-        private static OleDbConnection Open(string dbFile)
-        {
-            var connection = new OleDbConnection(TalneVan.OLEController.MakeConnectionString(dbFile));
-            connection.Open();
-            return connection;
-        }
-
         private static object Scalar(OleDbConnection connection, OleDbTransaction transaction, string sql, params object[] values)
         {
-            using (var command = new OleDbCommand(sql, connection, transaction))
-            {
-                foreach (var value in values)
-                    command.Parameters.AddWithValue("?", value ?? DBNull.Value);
+            using (var command = Command(connection, transaction, sql, values))
                 return command.ExecuteScalar();
-            }
         }
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel;
-using LANDAVEL.Client.Framework.LocalDataControllers;
 
 namespace LANDAVEL.Client.Framework.Services
 {
@@ -12,9 +11,9 @@ namespace LANDAVEL.Client.Framework.Services
         /// <summary>What the client DB holds: pattern types and authors, numbers of makes, models, patterns and pattern files.</summary>
         public DBStatistics GetBriefDBStat()
         {
-            string db = LANDAVELClientFolders.ClientDBFullFileName;
-            Func<string, List<string>> column = sql => LocalDB.Select(db, sql).Select(row => Convert.ToString(row[0])).ToList();
-            Func<string, int> count = table => Convert.ToInt32(LocalDB.Select(db, "SELECT COUNT(*) FROM " + table)[0][0]);
+            string db = TalneVan.OLEController.MakeConnectionString(LANDAVELClientFolders.ClientDBFullFileName);
+            Func<string, List<string>> column = sql => TalneVan.OLEController.Read(db, sql).Select(row => Convert.ToString(row.Values.First())).ToList();
+            Func<string, int> count = table => Convert.ToInt32(TalneVan.OLEController.Read(db, "SELECT COUNT(*) FROM " + table)[0].Values.First());
             return new DBStatistics
             {
                 TypesList = column("SELECT DISTINCT [Type] FROM CarPattern WHERE [Type] IS NOT NULL ORDER BY [Type]"),

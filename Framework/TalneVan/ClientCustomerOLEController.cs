@@ -1,6 +1,5 @@
 using System;
 using LANDAVEL.Client.EntityModel;
-using LANDAVEL.Client.Framework.LocalDataControllers;
 
 namespace TalneVan
 {
@@ -13,12 +12,12 @@ namespace TalneVan
         /// <summary>Licence number (CDKey), user name, expiration date and billing plan.</summary>
         public void LoadCustomer(ref CustomerInfo customer)
         {
-            foreach (object[] row in LocalDB.Select(LocalDB.RegDBFile, "SELECT CDKey, Username, ExpDate, BillingPlan FROM Customer"))
+            foreach (var row in Read(ClientRegConnectionString, "SELECT CDKey, Username, ExpDate, BillingPlan FROM Customer"))
             {
-                customer.License.Number = row[0] as string;
-                customer.Username = row[1] as string;
-                customer.ExpDate = row[2] == null ? customer.ExpDate : Convert.ToDateTime(row[2]);
-                customer.BillingPlan = row[3] as string;
+                customer.License.Number = row["CDKey"] as string;
+                customer.Username = row["Username"] as string;
+                customer.ExpDate = row["ExpDate"] == null ? customer.ExpDate : Convert.ToDateTime(row["ExpDate"]);
+                customer.BillingPlan = row["BillingPlan"] as string;
             }
             LoadBillingLocation(customer);
         }
@@ -26,9 +25,9 @@ namespace TalneVan
         /// <summary>The time (UTC) of the last data sync, null when there was none.</summary>
         public void LoadLastSyncDate(ref CustomerInfo customer)
         {
-            foreach (object[] row in LocalDB.Select(LocalDB.RegDBFile, "SELECT LastSyncDateUTC FROM Customer"))
+            foreach (var row in Read(ClientRegConnectionString, "SELECT LastSyncDateUTC FROM Customer"))
             {
-                customer.LastSyncDateUTC = row[0] == null ? (DateTime?)null : DateTime.SpecifyKind(Convert.ToDateTime(row[0]), DateTimeKind.Utc);
+                customer.LastSyncDateUTC = row["LastSyncDateUTC"] == null ? (DateTime?)null : DateTime.SpecifyKind(Convert.ToDateTime(row["LastSyncDateUTC"]), DateTimeKind.Utc);
             }
         }
     }

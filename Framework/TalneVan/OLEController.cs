@@ -38,7 +38,7 @@ namespace TalneVan
         }
 
         /// <summary>The rows of a query (positional ? parameters in the order of prms), column name to value (null for DBNull).</summary>
-        public IEnumerable<Dictionary<string, object>> ReadData(OleDbConnection connection, OleDbTransaction transaction, string sql, Dictionary<string, object> prms)
+        public static IEnumerable<Dictionary<string, object>> ReadData(OleDbConnection connection, OleDbTransaction transaction, string sql, Dictionary<string, object> prms)
         {
             var rows = new List<Dictionary<string, object>>();
             using (var command = new OleDbCommand(sql, connection, transaction))
@@ -67,7 +67,7 @@ namespace TalneVan
         }
 
         /// <summary>ReadData on a connection of its own.</summary>
-        protected List<Dictionary<string, object>> Read(string connectionString, string sql, params object[] values)
+        public static List<Dictionary<string, object>> Read(string connectionString, string sql, params object[] values)
         {
             var prms = new Dictionary<string, object>();
             for (int i = 0; i < values.Length; i++)
