@@ -133,12 +133,12 @@ namespace LANDAVEL.Client.Framework
             return file.StartsWith(folder.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase);
         }
 
-        /// <summary>Writes the validation errors of the pattern (";"-separated, null when valid).</summary>
-        public void UpdateErrorMsg(Guid patternId, string errorMsg)
+        /// <summary>Writes the validation errors of the pattern (";"-separated, null when valid) and its publish date (null: not published).</summary>
+        public void UpdateErrorMsg(Guid patternId, string errorMsg, DateTime? publishDate)
         {
             using (var connection = OpenClientDB())
             {
-                Command(connection, "UPDATE MyPatterns SET ErrorMsg = ? WHERE Id = ?", errorMsg, patternId.ToString()).ExecuteNonQuery();
+                Command(connection, "UPDATE MyPatterns SET ErrorMsg = ?, PublishDate = ? WHERE Id = ?", errorMsg, publishDate, patternId.ToString()).ExecuteNonQuery();
             }
         }
 

@@ -7,6 +7,7 @@ using System.Xml;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.Framework;
+using Newtonsoft.Json.Linq;
 using static LANDAVEL.Client.EntityModel.LANDAVELDelegates;
 
 namespace TalneVan
@@ -191,8 +192,8 @@ namespace TalneVan
             int invalid = 0;
             var patterns = controller.LoadMyPatterns((string[])parameters[0]);
             var published = NetworkHelper.ServerIsOnlineCheck()
-                ? new LANDAVEL.Client.Framework.Services.WebApiProvider().Post<Dictionary<string, List<string>>>("api/patterns/validate", patterns.Select(p => new { Id = p.Id.ToString(), p.FDCode, Title = p.FDCutLogTitle }))
-                : new Dictionary<string, List<string>>();
+                ? new LANDAVEL.Client.Framework.Services.WebApiProvider().Post<Dictionary<string, JObject>>("api/patterns/validate", patterns.Select(p => new { Id = p.Id.ToString(), p.FDCode, Title = p.FDCutLogTitle }))
+                : new Dictionary<string, JObject>();
             foreach (var pattern in patterns)
             {
                 var errors = new List<string>();
@@ -217,12 +218,15 @@ namespace TalneVan
                 {
                     errors.Add(string.Format("The FD code {0} is used by another pattern", pattern.FDCode));
                 }
-                List<string> serverErrors;
-                if (published.TryGetValue(pattern.Id.ToString(), out serverErrors))
+                // the server's answer: its errors, and the date it published this pattern (null: not published); offline the date stays
+                DateTime? publishDate = pattern.PublishDate == DateTime.MinValue ? (DateTime?)null : pattern.PublishDate;
+                JObject answer;
+                if (published.TryGetValue(pattern.Id.ToString(), out answer))
                 {
-                    errors.AddRange(serverErrors);
+                    errors.AddRange(answer["Errors"].ToObject<List<string>>());
+                    publishDate = (DateTime?)answer["PublishDate"];
                 }
-                controller.UpdateErrorMsg(pattern.Id, errors.Count == 0 ? null : string.Join(";", errors));
+                controller.UpdateErrorMsg(pattern.Id, errors.Count == 0 ? null : string.Join(";", errors), publishDate);
                 invalid += errors.Count == 0 ? 0 : 1;
             }
             return invalid;

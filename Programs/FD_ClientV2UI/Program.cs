@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using LANDAVEL.Client.Config;
 using LANDAVEL.Client.Framework.UI.Forms;
 
 namespace FD_ClientV2UI
@@ -10,6 +11,7 @@ namespace FD_ClientV2UI
         [STAThread]
         private static void Main()
         {
+            ClientConfigurationHelper.ApplyConfiguration(null);
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             Application.Run(new FormPatternsManager());

@@ -9,7 +9,7 @@
 //   syncs/<stamp>.json          a client's signal that its data sync is done (clears ForceUpdate)   POST api/sync
 //   uploads/cutlog/             cut log uploads stored as files                                     POST api/cutlog
 //   mail/<id>/                  mails stored as mail.json plus their attachments                    POST api/mail
-//   patterns.json               [{FDCode, Title}] the published patterns                           POST api/patterns/validate
+//   patterns.json               [{FDCode, Title, PublishDate}] published patterns                   POST api/patterns/validate
 //                               server time, to tell that the server is online                     GET  api/ping
 // Every sign-in/token (api/account/*) call is refused with 401, every licence, registration, activation and
 // unlock (api/license/*) call with 403. Answers are JSON in the shape of EntityModel's ApiResponse<T>.
@@ -126,7 +126,8 @@ namespace LANDAVEL.WebServerStub
 			}
 		}
 
-		// [{Id, FDCode, Title}] -> {Id: [errors]}: an FD code that a published pattern of another title holds
+		// [{Id, FDCode, Title}] -> {Id: {Errors, PublishDate}}: an error for an FD code that a published pattern of another
+		// title holds; the PublishDate of the published pattern of the same FD code and title (by default the file's date), else null
 		static JObject ValidatePatterns(JArray patterns)
 		{
 			string file = Path.Combine(root, "patterns.json");
@@ -135,7 +136,12 @@ namespace LANDAVEL.WebServerStub
 			foreach (var pattern in patterns)
 			{
 				var taken = published.FirstOrDefault(p => (string)p["FDCode"] == (string)pattern["FDCode"] && (string)p["Title"] != (string)pattern["Title"]);
-				result[(string)pattern["Id"]] = new JArray(taken == null ? new string[0] : new[] { string.Format("The FD code {0} is published for {1}", pattern["FDCode"], taken["Title"]) });
+				var same = published.FirstOrDefault(p => (string)p["FDCode"] == (string)pattern["FDCode"] && (string)p["Title"] == (string)pattern["Title"]);
+				result[(string)pattern["Id"]] = new JObject
+				{
+					["Errors"] = new JArray(taken == null ? new string[0] : new[] { string.Format("The FD code {0} is published for {1}", pattern["FDCode"], taken["Title"]) }),
+					["PublishDate"] = same == null ? null : same["PublishDate"] ?? File.GetLastWriteTime(file)
+				};
 			}
 			return result;
 		}

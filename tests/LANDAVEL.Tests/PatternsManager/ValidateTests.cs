@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.Linq;
+using LANDAVEL.Client.Framework;
 using Xunit;
 
 namespace LANDAVEL.Tests.PatternsManager
@@ -38,6 +40,23 @@ namespace LANDAVEL.Tests.PatternsManager
 				Assert.Equal("The FD code A1 is used by another pattern", store.Load("Toyota", false).Patterns.Single().ErrorMsg);
 				Assert.Equal(new[] { "\"FDX\" is not a FilmDesign file type", "The year range 1999-1995 is reversed", "The FD code is missing" },
 					store.Load("Ford/Old", false).Patterns.Single().ErrorMsg.Split(';'));
+			}
+		}
+
+		[Fact]
+		public void Validate_KeepsTheDateTheServerPublishedAPattern_ThePublishedFilterShowsIt()
+		{
+			using (var store = new MyPatternsStore())
+			{
+				store.Scan();
+				var ford = store.Load("Ford", false).Patterns;
+				File.WriteAllText(Path.Combine(server.Folder, "patterns.json"), "[{\"FDCode\":\"B7\",\"Title\":\"Ford_Mustang_GT_2017_[F]_(B7)\",\"PublishDate\":\"2026-03-01T10:00:00\"}]");
+				server.UseServer();
+
+				MyPatternsStore.Run((complete, fail) => store.Wrapper.StartValidateUserDefinedPatterns(p => { }, complete, fail, ford.Select(p => p.Id.ToString()).ToArray()));
+
+				Assert.Equal(new DateTime(2026, 3, 1, 10, 0, 0), store.Load("Ford", true).Patterns.Single(p => p.Model == "Mustang").PublishDate);
+				Assert.Equal(new[] { store.PathOf("Ford") }, new ClientV2LocalController(null).LoadFoldersWithPublishedPatterns());
 			}
 		}
 	}
