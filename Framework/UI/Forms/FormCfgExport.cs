@@ -47,6 +47,7 @@ namespace LANDAVEL.Client.Framework.UI.Forms
         /// <summary>Does the export; what to tell the user.</summary>
         protected virtual string Run()
         {
+            panel.RememberChoice();
             return "Saved to " + packages.Export(panel.GetParamters());
         }
     }

@@ -263,6 +263,13 @@ namespace LANDAVEL.Tests.Reports
                 package = Directory.GetFiles(folder, "*.fcfg").Single();
                 Assert.Equal("Saved to " + package, Control<Label>(export, "labelResult").Text);
             }
+            // the next export starts with these choices
+            using (var export = new FormCfgExport())
+            {
+                export.Show();
+                Assert.True(Control<CheckBox>(export, "checkBoxLabor").Checked);
+                Assert.Equal(folder, Control<TextBox>(export, "textBox1").Text);
+            }
 
             // another installation: an empty Accounting DB, no report configurations
             Make(LANDAVELAccountingFolders.DBFullPath, "Accounting.sql", "");

@@ -122,11 +122,11 @@ namespace LANDAVEL.Client.Framework.UI.Controls
 					}
 					if (cntrl.GetType() == typeof(CheckBox))
 					{
-						rKey.SetValue(cntrl.Name, (cntrl as CheckBox).Checked, RegistryValueKind.String);
+						rKey.SetValue(cntrl.Name, (cntrl as CheckBox).Checked.ToString(), RegistryValueKind.String);
 					}
 					if (cntrl.GetType() == typeof(RadioButton))
 					{
-						rKey.SetValue(cntrl.Name, (cntrl as RadioButton).Checked, RegistryValueKind.String);
+						rKey.SetValue(cntrl.Name, (cntrl as RadioButton).Checked.ToString(), RegistryValueKind.String);
 					}
 					if (cntrl.GetType() == typeof(TrackBar))
 					{
