@@ -4,13 +4,18 @@
 -- the three single-row tables, Locations filtered on Type = 0 = billing address).
 -- No rows are shipped: the customer record (CD key) comes from registration, never from this script.
 
--- TalneVan.ClientCustomerOLEController (LoadCustomer, LoadLastSyncDate): CDKey is the licence number,
--- ExpDate the licence expiration, BillingPlan set for yearly subscribers, LastSyncDateUTC the last data sync.
+-- TalneVan.ClientCustomerOLEController.LoadCustomer: CDKey is the licence number,
+-- ExpDate the licence expiration, BillingPlan set for yearly subscribers.
 CREATE TABLE Customer (
 	CDKey TEXT,
 	Username TEXT,
 	ExpDate DATETIME,
-	BillingPlan TEXT,
+	BillingPlan TEXT
+);
+
+-- ClientCustomerOLEController.LoadLastSyncDate: the time of the last data sync (ClientSynchronizationService), one row
+-- once a sync completed, registered customer or not.
+CREATE TABLE ClientSync (
 	LastSyncDateUTC DATETIME
 );
 

@@ -158,11 +158,15 @@ namespace LANDAVEL.Client.Framework.Services
             {
                 return;
             }
-            LocalDB.Execute(LocalDB.RegDBFile, new[] { new KeyValuePair<string, object[]>("UPDATE Customer SET LastSyncDateUTC = ?", new object[] { DateTime.UtcNow }) });
+            LocalDB.Execute(LocalDB.RegDBFile, new[]
+            {
+                new KeyValuePair<string, object[]>("DELETE FROM ClientSync", new object[0]),
+                new KeyValuePair<string, object[]>("INSERT INTO ClientSync (LastSyncDateUTC) VALUES (?)", new object[] { DateTime.UtcNow })
+            });
             if (packagePath == null)
             {
                 Step("SignalToServer", OperationStates.Starting);
-                new WebApiProvider().Post<bool>("api/sync", new { Computer = Environment.MachineName, Full = forceFullUpdate, Packages = packages.Select(Path.GetFileName) });
+                new WebApiProvider().Post<bool>("api/sync", new { Computer = Environment.MachineName, Full = forceFullUpdate, Packages = packages.Select(Path.GetFileNameWithoutExtension) });
                 Step("SignalToServer", OperationStates.Completed);
             }
             this.worker.ReportProgress(100, 100);

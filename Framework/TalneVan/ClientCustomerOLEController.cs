@@ -6,7 +6,8 @@ namespace TalneVan
 {
     /// <summary>
     /// The customer record of this installation: the one row of Customer in the client registry DB
-    /// (LANDAVELClientFolders.REGDB_FILENAME), written by registration and sync. No row: nothing is loaded.
+    /// (LANDAVELClientFolders.REGDB_FILENAME), written by registration, and the last sync (ClientSync), written by the sync
+    /// whether a customer is registered or not. No row: nothing is loaded.
     /// </summary>
     public partial class ClientCustomerOLEController
     {
@@ -26,7 +27,7 @@ namespace TalneVan
         /// <summary>The time (UTC) of the last data sync, null when there was none.</summary>
         public void LoadLastSyncDate(ref CustomerInfo customer)
         {
-            foreach (object[] row in LocalDB.Select(LocalDB.RegDBFile, "SELECT LastSyncDateUTC FROM Customer"))
+            foreach (object[] row in LocalDB.Select(LocalDB.RegDBFile, "SELECT LastSyncDateUTC FROM ClientSync"))
             {
                 customer.LastSyncDateUTC = row[0] == null ? (DateTime?)null : DateTime.SpecifyKind(Convert.ToDateTime(row[0]), DateTimeKind.Utc);
             }

@@ -60,6 +60,10 @@ namespace Landavel.Client.Console
 
         private void Download()
         {
+            if (this.listViewPackages.SelectedItems.Count == 0)
+            {
+                return;
+            }
             try
             {
                 Directory.CreateDirectory(DownloadPath);

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Net;
 using System.Windows.Forms;
 using LANDAVEL.Client.EntityModel.Enum;
 using Landavel.Client.Console.Localization;
@@ -8,7 +9,8 @@ namespace Landavel.Client.Console
 {
     /// <summary>
     /// Registration / activation of the client with the vendor's licence server (FormMain.StartRegistration): licence
-    /// number and web credentials go to RegistrationService.Register; a refusal is shown with the server's message.
+    /// number and web credentials go to RegistrationService.Register; a refusal is shown with RegistrationCtl's message and the
+    /// server's.
     /// </summary>
     public class FormRegistration : Form
     {
@@ -48,6 +50,16 @@ namespace Landavel.Client.Console
 
         private void Register()
         {
+            // an empty licence number or password is refused before anything is sent
+            string refusal = this.textBoxLicence.Text.Trim().Length == 0 ? RegistrationCtl.msgIncorrectNumber : this.textBoxPassword.Text.Length == 0 ? RegistrationCtl.msgWrongPassword : null;
+            if (refusal != null)
+            {
+                this.IsError = true;
+                this.labelStatus.Text = refusal;
+                this.labelStatus.ForeColor = Color.Red;
+                MessageBox.Show(this, refusal, RegistrationCtl.titleWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
             this.labelStatus.Text = RegistrationCtl.msgWait;
             this.labelStatus.Refresh();
             try
@@ -61,11 +73,13 @@ namespace Landavel.Client.Console
             }
             catch (Exception exc)
             {
+                // refused by the licence server, server unreachable, or another failure; then the server's message
+                string message = (exc is UnauthorizedAccessException ? RegistrationCtl.msgLicKeyNotFound : exc is WebException ? RegistrationCtl.msgUanbleToConnectToServer : RegistrationCtl.msgGeneralError).Trim();
                 this.IsError = true;
-                this.labelStatus.Text = exc.Message;
+                this.labelStatus.Text = message;
                 this.labelStatus.ForeColor = Color.Red;
                 TalneVan.ExcHandler.ProcessException(exc, LANDAVELApplications.Console.ToString());
-                MessageBox.Show(this, exc.Message, RegistrationCtl.titleError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, message + Environment.NewLine + exc.Message, RegistrationCtl.titleError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
     }

@@ -251,7 +251,7 @@ namespace LANDAVEL.Tests.Client
 		/// <summary>A registered customer (licence 1234-5678 of bob) whose licence file FD holds, expiring in that many days.</summary>
 		public static void Register(int expiresInDays, string billingPlan)
 		{
-			Sql(LANDAVELClientFolders.REGDB_FILENAME, string.Format("DELETE FROM Customer; INSERT INTO Customer (CDKey, Username, ExpDate, BillingPlan, LastSyncDateUTC) VALUES ('1234-5678', 'bob', '{0:yyyy-MM-dd HH:mm:ss}', {1}, '{2:yyyy-MM-dd HH:mm:ss}')",
+			Sql(LANDAVELClientFolders.REGDB_FILENAME, string.Format("DELETE FROM Customer; INSERT INTO Customer (CDKey, Username, ExpDate, BillingPlan) VALUES ('1234-5678', 'bob', '{0:yyyy-MM-dd HH:mm:ss}', {1}); DELETE FROM ClientSync; INSERT INTO ClientSync (LastSyncDateUTC) VALUES ('{2:yyyy-MM-dd HH:mm:ss}')",
 				DateTime.Now.AddDays(expiresInDays), billingPlan == null ? "NULL" : "'" + billingPlan + "'", DateTime.UtcNow));
 			Directory.CreateDirectory(FDFolders.ObtainFDLicFolderPath());
 			File.WriteAllText(Path.Combine(FDFolders.ObtainFDLicFolderPath(), LANDAVELClientFolders.CLIENTDATA_LICFILENAME), "licence");
@@ -259,7 +259,7 @@ namespace LANDAVEL.Tests.Client
 
 		public static void Unregister()
 		{
-			Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM Customer");
+			Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM Customer; DELETE FROM ClientSync");
 			File.Delete(Path.Combine(FDFolders.ObtainFDLicFolderPath(), LANDAVELClientFolders.CLIENTDATA_LICFILENAME));
 		}
 

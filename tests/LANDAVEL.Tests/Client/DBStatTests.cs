@@ -21,7 +21,7 @@ namespace LANDAVEL.Tests.Client
 				"INSERT INTO VehicleModel (Id, MakeId, Name) VALUES ('1', '1', 'Focus'), ('2', '1', 'Fiesta'), ('3', '2', 'Rio');" +
 				"INSERT INTO CarPattern (PatternID, [Type], VehicleModelId, AuthorCode) VALUES ('1', 'W', '1', 'AB'), ('2', 'S', '1', 'AB'), ('3', 'W', '2', 'CD'), ('4', 'L', '3', 'CD');" +
 				"INSERT INTO DownloadCart (FDCode, PatternID) VALUES ('A1', '1'), ('A2', '2'), ('A3', '3'), ('A4', '4'), ('A5', '4')");
-			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, string.Format("DELETE FROM Customer; INSERT INTO Customer (CDKey, Username, ExpDate, BillingPlan, LastSyncDateUTC) VALUES ('1234-5678', 'bob', '{0:yyyy-MM-dd HH:mm:ss}', 'yearly', '{1:yyyy-MM-dd HH:mm:ss}')",
+			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, string.Format("DELETE FROM Customer; INSERT INTO Customer (CDKey, Username, ExpDate, BillingPlan) VALUES ('1234-5678', 'bob', '{0:yyyy-MM-dd HH:mm:ss}', 'yearly'); DELETE FROM ClientSync; INSERT INTO ClientSync (LastSyncDateUTC) VALUES ('{1:yyyy-MM-dd HH:mm:ss}')",
 				DateTime.Now.AddDays(40), DateTime.UtcNow.AddDays(-2)));
 
 			new ClientRun()
@@ -43,7 +43,7 @@ namespace LANDAVEL.Tests.Client
 				})
 				.Exit()
 				.Main();
-			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM Customer");
+			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM Customer; DELETE FROM ClientSync");
 		}
 	}
 }

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.Framework.Services;
 using Landavel.Client.Console;
+using Landavel.Client.Console.Model;
 using LANDAVEL.Tests.WebServer;
 using Microsoft.Win32;
 using TalneVan.Helpers;
@@ -32,7 +33,7 @@ namespace LANDAVEL.Tests.Client
 				ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "DELETE FROM " + table);
 			}
 			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM BroadcastMessages");
-			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "UPDATE Customer SET LastSyncDateUTC = NULL");
+			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM ClientSync");
 			foreach (string folder in new[] { "packages", "syncs", "messages" })
 			{
 				if (Directory.Exists(Path.Combine(server.Folder, folder)))
@@ -108,8 +109,8 @@ namespace LANDAVEL.Tests.Client
 			Assert.Equal("Ford,Kia", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM (SELECT Name FROM CarMake ORDER BY MakeID)"));
 			Assert.Equal(1L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM DownloadCart WHERE FDCode = 'A1'"));
 			Assert.Equal(2, Program.DBStatServices.GetBriefDBStat().MakesCount);
-			Assert.NotNull(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT LastSyncDateUTC FROM Customer WHERE LastSyncDateUTC IS NOT NULL"));
-			Assert.Single(this.Signals);
+			Assert.NotNull(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT LastSyncDateUTC FROM ClientSync"));
+			Assert.Contains("\"001.zip\"", File.ReadAllText(this.Signals.Single()));
 			Assert.True(File.Exists(Path.Combine(ClientSynchronizationService.PackagesPath, "001.zip")));
 			// the deploy after the sync (ValsaVex UpdateClient) hands the licence to FD
 			Assert.Equal("synced licence", File.ReadAllText(Path.Combine(FDFolders.ObtainFDLicFolderPath(), LANDAVELClientFolders.CLIENTDATA_LICFILENAME)));
@@ -155,7 +156,7 @@ namespace LANDAVEL.Tests.Client
 			Sync(false, null);
 			Assert.Equal("Ford,Seat", ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT group_concat(Name) FROM (SELECT Name FROM CarMake ORDER BY MakeID)"));
 			// cancel: the sync ends as canceled, before any import, and the last sync date stays
-			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "UPDATE Customer SET LastSyncDateUTC = NULL");
+			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM ClientSync");
 			ServerPackage("003.zip", "[{\"MakeID\":\"2\",\"Name\":\"Kia\"}]");
 			var heard = new List<object[]>();
 			var done = new System.Threading.ManualResetEventSlim();
@@ -165,7 +166,7 @@ namespace LANDAVEL.Tests.Client
 			Assert.True(done.Wait(30000));
 			Assert.Equal("<ClientSync>Canceled", heard.Single()[0]);
 			Assert.Equal(0L, ClientRun.Sql(LANDAVELClientFolders.CLIENTDB_FILENAME, "SELECT COUNT(*) FROM CarMake WHERE MakeID = '2'"));
-			Assert.Null(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT LastSyncDateUTC FROM Customer WHERE LastSyncDateUTC IS NOT NULL"));
+			Assert.Null(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT LastSyncDateUTC FROM ClientSync"));
 		}
 
 		[Fact]
@@ -205,6 +206,39 @@ namespace LANDAVEL.Tests.Client
 					.Exit()
 					.Main();
 			}
+		}
+
+		[Fact]
+		public void Unregistered_SyncKeepsItsDate_NextStartHasNoPatternsBlock_EmptyPasswordIsRefusedBeforeSending()
+		{
+			ClientRun.Unregister();
+			ServerPackage("001.zip", "[{\"MakeID\":\"1\",\"Name\":\"Ford\"}]");
+			using (ClientRun.UseServer(this.server.Url))
+			{
+				SyncFromTheStartedClient("iu", false);
+				new ClientRun()
+					.When(() => ClientRun.Open<FormPreLounch>() != null, () =>
+					{
+						Assert.DoesNotContain(Program.ActionBlocks, b => b.ActionBlockNumber == (int)ActionBlockNumbers.PatternsUpdate);
+						ClientRun.Field<Button>(ClientRun.Open<FormPreLounch>(), "buttonIgnore").PerformClick();
+					})
+					.WithMainWindow(form => form.Visible, form =>
+					{
+						Assert.NotEqual(string.Empty, ClientRun.Field<Label>(form, "labelLastSync").Text);
+						ClientRun.Field<Button>(form, "buttonRegistration").PerformClick();
+					})
+					.When(() => ClientRun.Open<FormRegistration>() != null, () =>
+					{
+						ClientRun.Field<TextBox>(ClientRun.Open<FormRegistration>(), "textBoxLicence").Text = "1234-5678";
+						ClientRun.Field<Button>(ClientRun.Open<FormRegistration>(), "buttonRegister").PerformClick();
+					})
+					// the licence server would have refused: the box holds the form's own check only
+					.When(() => ClientRun.MessageBox != null, () => ClientRun.Answer("OK", "Password should be at least 10 characters"))
+					.When(() => ClientRun.MessageBox == null, () => ClientRun.Field<Button>(ClientRun.Open<FormRegistration>(), "buttonClose").PerformClick())
+					.Exit()
+					.Main();
+			}
+			Assert.Null(ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "SELECT CDKey FROM Customer"));
 		}
 
 		[Fact]

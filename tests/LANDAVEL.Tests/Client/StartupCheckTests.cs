@@ -33,7 +33,7 @@ namespace LANDAVEL.Tests.Client
 		public void StartupCheck_ListsTheBlocksThatApply_IgnoreOpensTheMainWindow()
 		{
 			ClientRun.Deploy();
-			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM Customer; DELETE FROM UserAccount; INSERT INTO UserAccount (Username, Token) VALUES ('bob', 'a-token')");
+			ClientRun.Sql(LANDAVELClientFolders.REGDB_FILENAME, "DELETE FROM Customer; DELETE FROM ClientSync; DELETE FROM UserAccount; INSERT INTO UserAccount (Username, Token) VALUES ('bob', 'a-token')");
 			RegistryHelper.DeleteValue(Registry.CurrentUser, @"SOFTWARE\LANDAVELSoftware", "Agreement_company_responsibility");
 			Directory.CreateDirectory(Path.Combine(this.server.Folder, "messages"));
 			File.WriteAllText(Path.Combine(this.server.Folder, "messages", "1.json"), string.Format(
