@@ -5,7 +5,8 @@ namespace TalneVan
 {
     /// <summary>
     /// The customer record of this installation: the one row of Customer in the client registry DB
-    /// (LANDAVELClientFolders.REGDB_FILENAME), written by registration and sync. No row: nothing is loaded.
+    /// (LANDAVELClientFolders.REGDB_FILENAME), written by registration, and the last sync (ClientSync), written by the sync
+    /// whether a customer is registered or not. No row: nothing is loaded.
     /// </summary>
     public partial class ClientCustomerOLEController
     {
@@ -25,7 +26,7 @@ namespace TalneVan
         /// <summary>The time (UTC) of the last data sync, null when there was none.</summary>
         public void LoadLastSyncDate(ref CustomerInfo customer)
         {
-            foreach (var row in Read(ClientRegConnectionString, "SELECT LastSyncDateUTC FROM Customer"))
+            foreach (var row in Read(ClientRegConnectionString, "SELECT LastSyncDateUTC FROM ClientSync"))
             {
                 customer.LastSyncDateUTC = row["LastSyncDateUTC"] == null ? (DateTime?)null : DateTime.SpecifyKind(Convert.ToDateTime(row["LastSyncDateUTC"]), DateTimeKind.Utc);
             }
