@@ -103,7 +103,7 @@ namespace Accounting.ClassLibrary
 			this.Command.Parameters.Add("@PriceFoot", OleDbType.Double).Value = this.PriceFoot;
 			this.Command.Parameters.Add("@StockLength", OleDbType.Double).Value = this.Length;
 			this.Command.ExecuteNonQuery();
-			this.Command.CommandText = "Select @@IDENTITY";
+			this.Command.CommandText = "Select max(Id) from MaterialInventory";
 			this.Command.Parameters.Clear();
 			this.Id = System.Convert.ToInt32(this.Command.ExecuteScalar());
 			this.SetDBState(false);
