@@ -7,11 +7,11 @@ using TalneVan;
 namespace LANDAVEL.Client.Framework.LocalDataControllers
 {
     /// <summary>The broadcast messages last read from the server: table BroadcastMessages of the client registry DB.</summary>
-    public class BroadcastMessagesOLEProvider
+    public class BroadcastMessagesOLEProvider : OLEController
     {
         public List<BroadcastMessageInfo> Select()
         {
-            return OLEController.Read(OLEController.MakeConnectionString(LocalDB.RegDBFile), "SELECT MessageId, Header, Body, NavigateUrl, DueDate, DatePosted, IsStartupBanner FROM BroadcastMessages ORDER BY DatePosted")
+            return Read(ClientRegConnectionString, "SELECT MessageId, Header, Body, NavigateUrl, DueDate, DatePosted, IsStartupBanner FROM BroadcastMessages ORDER BY DatePosted")
                 .Select(row => new BroadcastMessageInfo
                 {
                     MessageId = new Guid((string)row["MessageId"]),
