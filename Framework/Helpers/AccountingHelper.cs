@@ -10,7 +10,8 @@ namespace LANDAVEL.Client.Framework.Helpers
         /// <summary>
         /// Sets the job's labor, revenue, material and total amounts from its labor items and cuts:
         /// labor by car = the items' prices, by time = hours * rate, times the labor multiplier;
-        /// revenue = the fixed-price items; material = feet cut (inches / 12) * the roll's price per foot, times the material multiplier
+        /// revenue = the fixed-price items; material = feet cut (inches / 12) * the roll's price per foot, times the material multiplier;
+        /// the total is the fixed price of a job that has one, else material + labor (as Job's Save and Close)
         /// </summary>
         public static void RecalculateCostsWithinJob(JobInfo job)
         {
@@ -32,7 +33,7 @@ namespace LANDAVEL.Client.Framework.Helpers
                         job.MaterialCost += (cut.Length + job.LengthAddition) / 12.0 * cut.Material.PriceFoot;
             job.MaterialTotal = job.MaterialCost * (job.MaterialMultiplier == 0 ? 1 : job.MaterialMultiplier);
 
-            job.TotalCost = job.MaterialTotal + job.LaborTotal + job.TotalRevenue;
+            job.TotalCost = job.TotalRevenue > 0 ? job.TotalRevenue : job.MaterialTotal + job.LaborTotal;
             job.Margin = job.TotalCost - job.MaterialCost - job.LaborCost;
         }
     }

@@ -1,6 +1,6 @@
 // Part of the STAND-IN for Microsoft ReportViewer's local report engine (see LocalReport.cs): lays the report
-// out as plain text lines and tables on the page size and margins the .rdlc view gives, and writes the PDF with
-// PDFsharp (NuGet PDFsharp 6.2.4). Off Windows PDFsharp needs fonts handed to it: DejaVu Sans from the system fonts.
+// out as plain text lines and tables on the page size and margins the .rdlc view gives, a bar-code cell as Code 39
+// bars, and writes the PDF with PDFsharp (NuGet PDFsharp 6.2.4). Off Windows PDFsharp needs fonts handed to it: DejaVu Sans from the system fonts.
 using System;
 using System.IO;
 using System.Linq;
@@ -103,8 +103,8 @@ namespace Microsoft.Reporting.WinForms
             for (int i = 0; i < widths.Length && i < texts.Length; i++)
             {
                 gfx.DrawRectangle(XPens.Gray, x, y, widths[i], height);
-                if (barCodes != null && barCodes[i] && texts[i].Trim('*').Length > 0)
-                    gfx.DrawBarCode(new Code3of9Standard(texts[i].Trim('*'), new XSize(widths[i] - 4, height - 4)), XBrushes.Black, new XPoint(x + 2, y + 2));
+                if (barCodes != null && barCodes[i] && texts[i].Trim('*').Length > 0)   // the middle 60 %: a quiet zone of over ten narrow bars each side
+                    gfx.DrawBarCode(new Code3of9Standard(texts[i].Trim('*'), new XSize(widths[i] * 0.6, height - 4)), XBrushes.Black, new XPoint(x + widths[i] * 0.2, y + 2));
                 else
                     gfx.DrawString(Fit(texts[i], font, widths[i] - 4), font, XBrushes.Black, new XRect(x + 2, y, widths[i] - 4, height), XStringFormats.CenterLeft);
                 x += widths[i];

@@ -1,7 +1,7 @@
 // Part of the STAND-IN for Microsoft ReportViewer's local report engine (see LocalReport.cs): reads what an
 // .rdlc view says (data sets and their fields, text box values, formats, fonts, lengths) and evaluates the
 // plain expressions such a view holds: literals, Parameters!X.Value, Fields!X.Value, First/Sum/Count(Fields!X.Value
-// [, "DataSet"]), joined with &.
+// [, "DataSet"]), numbers added with +, IIf(a > b, x, y), joined with &; a text box in the Code 39 font "Free 3 of 9" is a bar code.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -58,10 +58,10 @@ namespace Microsoft.Reporting.WinForms
             return size == null ? 9 : Length(size.Value, 9);
         }
 
-        /// <summary>A Code 39 bar code font (Free 3 of 9, IDAutomationHC39M ...): the text is drawn as bars.</summary>
+        /// <summary>The Code 39 bar code font the views use (Free 3 of 9): the text is drawn as bars.</summary>
         public static bool IsBarCode(XElement textbox)
         {
-            return Regex.IsMatch((string)Elements(textbox, "FontFamily").FirstOrDefault() ?? "", "3 of 9|39");
+            return (string)Elements(textbox, "FontFamily").FirstOrDefault() == "Free 3 of 9";
         }
 
         public static bool IsBold(XElement textbox)
@@ -103,9 +103,16 @@ namespace Microsoft.Reporting.WinForms
             return string.Concat(parts.Select(p => Text(Sum(p, dataSet, row), parts.Count == 1 ? format : null)));
         }
 
-        /// <summary>A term, or the sum of the terms joined by + outside quotes and brackets.</summary>
+        /// <summary>A term, the sum of the terms joined by + outside quotes and brackets, or IIf(a &gt; b, then, else).</summary>
         private object Sum(string text, string dataSet, DataRow row)
         {
+            Match iif = Regex.Match(text.Trim(), @"^IIf\((.*)\)$", RegexOptions.IgnoreCase);
+            if (iif.Success)
+            {
+                List<string> args = Split(iif.Groups[1].Value, ',');
+                List<string> test = Split(args[0], '>');
+                return Convert.ToDouble(Sum(test[0], dataSet, row) ?? 0) > Convert.ToDouble(Sum(test[1], dataSet, row) ?? 0) ? Sum(args[1], dataSet, row) : Sum(args[2], dataSet, row);
+            }
             List<string> terms = Split(text, '+');
             return terms.Count == 1 ? Term(text.Trim(), dataSet, row) : terms.Select(t => Term(t.Trim(), dataSet, row)).Sum(v => v == null || v == DBNull.Value ? 0 : Convert.ToDouble(v));
         }
@@ -115,6 +122,11 @@ namespace Microsoft.Reporting.WinForms
             if (text.StartsWith("\""))
             {
                 return text.Substring(1, text.Length - 2).Replace("\"\"", "\"");
+            }
+            double number;
+            if (double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number))
+            {
+                return number;
             }
             Match m = term.Match(text);
             if (!m.Success)

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Accounting.ClassLibrary;
+using LANDAVEL.Client.EntityModel;
 using Xunit;
 
 namespace LANDAVEL.Tests.Accounting
@@ -137,6 +138,24 @@ namespace LANDAVEL.Tests.Accounting
 			job.LoadJob();
 			job.Close();
 			Assert.Equal(80, job.Amount);
+		}
+
+		/// <summary>A job saved by quick accounting or the project window (AccountingService, AccountingHelper): its fixed price, else material + labor.</summary>
+		[Fact]
+		public void SavedJobAmount_IsItsFixedPrice_OrMaterialAndLabor()
+		{
+			AccountingDb.Fresh();
+			int roll = AccountingDb.Insert("insert into MaterialInventory (Name, Length, Width, PriceFoot, StockLength) values ('Tint', 100, 24, 2, 100)");
+			JobInfo job = new JobInfo { Title = "Ford", LaborType = (int)LaborType.ByCar };
+			job.Cuts.Add(new CutInfo { Title = "Ford", Length = 60, Material = new MaterialInfo { Id = roll, PriceFoot = 2 } });
+			job.Labor.Add(new LaborInfo { Name = "Sides", Price = 150 });
+			job.Labor.Add(new LaborInfo { Name = "Sides", FilmType = "20%", Price = 400, IsRevenue = true });
+			global::Accounting.Program.AccountingService.UpdateJob(job);
+			Assert.Equal(400, Convert.ToDouble(AccountingDb.Scalar("select Amount from Job where Id = ?", job.Id)));
+
+			job.Labor.RemoveAt(1);
+			global::Accounting.Program.AccountingService.UpdateJob(job);
+			Assert.Equal(160, Convert.ToDouble(AccountingDb.Scalar("select Amount from Job where Id = ?", job.Id)));   // 5 ft * 2 + 150
 		}
 
 		[Fact]

@@ -92,7 +92,7 @@ namespace LANDAVEL.Tests.Accounting.Projects
 				Assert.Equal("Ford_Focus_SE_2014_[S]_(A1)", AccountingDb.Scalar("select jc.Title from JobCuts jc inner join Job j on jc.JobId = j.Id where j.ProjectId = ?", project.Id));
 				double material = Convert.ToDouble(AccountingDb.Scalar("select AmountMaterial from Job where ProjectId = ?", project.Id));
 				Assert.True(material > 0);
-				Assert.Equal(350.0 + material, Convert.ToDouble(AccountingDb.Scalar("select Amount from Job where ProjectId = ?", project.Id)));
+				Assert.Equal(250.0, Convert.ToDouble(AccountingDb.Scalar("select Amount from Job where ProjectId = ?", project.Id)));
 				// the roll chosen for the cut (frmCutsMaterial) gives its material, the vehicle is taken from the cut's title
 				Assert.Equal(roll, Convert.ToInt32(AccountingDb.Scalar("select InventoryId from MaterialCuts")));
 				Assert.True(Convert.ToDouble(AccountingDb.Scalar("select StockLength from MaterialInventory where Id = ?", roll)) < 100);
@@ -101,7 +101,7 @@ namespace LANDAVEL.Tests.Accounting.Projects
 				Assert.True(Convert.ToBoolean(AccountingDb.Scalar("select IsFixPrice from Job where ProjectId = ?", project.Id)));
 				Project stored = new Project { Id = project.Id };
 				stored.LoadProject();
-				Assert.Equal(350.0 + material, stored.Total);
+				Assert.Equal(250.0, stored.Total);
 				int jobId = Convert.ToInt32(AccountingDb.Scalar("select Id from Job where ProjectId = ?", project.Id));
 				Assert.Equal(jobId, Convert.ToInt32(AccountingDb.Scalar(new Cuts(), "select JobID from Cuts")));
 

@@ -108,7 +108,7 @@ namespace LANDAVEL.Tests.Accounting.QuickReports
 			Assert.Contains("193.00", text);
 			Assert.DoesNotContain("Old black", text);
 
-			Assert.Contains("LOT7", QuickReport("radioButtonInStockWithBarCodes", "ReportViewerQuickInventoryMaterialBarCode")); // the roll id *1* as Code 39 bars
+			Assert.DoesNotContain("*C24*", QuickReport("radioButtonInStockWithBarCodes", "ReportViewerQuickInventoryMaterialBarCode")); // the scan # as Code 39 bars, not as text
 
 			foreach (string[] report in new[] { new[] { "radioButtonMaterial", "ReportViewerQuickInventory" }, new[] { "radioButtonCar", "ReportViewerQuickInventoryCar" },
 				new[] { "radioButtonVIN", "ReportViewerQuickInventoryVIN" }, new[] { "radioButtonLot", "ReportViewerQuickInventoryLot" } })
