@@ -12,7 +12,7 @@ namespace LANDAVEL.Client.Reports
     /// settings, the command line (report=N [days=D] [cfg=name]: run the report N unattended with the filter choices
     /// of its last run or a saved configuration; reportsw=N [reportdays=D]: show the report N, D days back) and the
     /// single instance: a second start brings the running tool to the front (SingleInstanceHelper) and hands its
-    /// scheduled run on to it, then ends.
+    /// scheduled run or its report to show on to it, then ends.
     /// </summary>
     public static class Program
     {
@@ -34,6 +34,14 @@ namespace LANDAVEL.Client.Reports
                 if (CmdParameters.ReportToRun != Model.Enum.Reports.None)
                 {
                     File.WriteAllText(Path.Combine(LANDAVELClientFolders.WtatchUpFullPath, string.Format("report{0}.ev", (int)CmdParameters.ReportToRun)), CmdParameters.ReportCfgName ?? "");
+                }
+                // a report to show goes as reportsw<N>_<D>.ev (D is 0 when no days are given), a new file each time:
+                // the watcher leaves it behind and is told of new files only
+                if (CmdParameters.ReportToShow != Model.Enum.Reports.None)
+                {
+                    string showFile = Path.Combine(LANDAVELClientFolders.WtatchUpFullPath, string.Format("reportsw{0}_{1}.ev", (int)CmdParameters.ReportToShow, CmdParameters.ReportDays));
+                    File.Delete(showFile);
+                    File.WriteAllText(showFile, "");
                 }
                 return 0;
             }

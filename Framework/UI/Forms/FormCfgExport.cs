@@ -11,7 +11,7 @@ namespace LANDAVEL.Client.Framework.UI.Forms
     {
         protected readonly CfgExportImpotCtl panel;
         protected readonly ConfigurationPackageService packages = new ConfigurationPackageService();
-        private readonly Label labelResult = new Label { Name = "labelResult", AutoSize = true, Padding = new Padding(0, 8, 0, 0) };
+        private readonly Label labelResult = new Label { Name = "labelResult", Dock = DockStyle.Bottom, Height = 48, Padding = new Padding(4, 4, 4, 0) };
 
         public FormCfgExport() : this(false, "Export configuration")
         {
@@ -36,8 +36,8 @@ namespace LANDAVEL.Client.Framework.UI.Forms
                 }
             };
             buttons.Controls.Add(run);
-            buttons.Controls.Add(labelResult);
             this.Controls.Add(this.panel);
+            this.Controls.Add(labelResult);
             this.Controls.Add(buttons);
             this.Text = title;
             this.ClientSize = new Size(480, 360);
