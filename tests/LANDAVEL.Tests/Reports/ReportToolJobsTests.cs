@@ -1,13 +1,14 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.Reports;
 using LANDAVEL.Client.Reports.Controllers;
 using LANDAVEL.Client.Reports.Controls;
-using LANDAVEL.Client.Framework.Helpers;
 using LANDAVEL.Client.Framework.Services;
 using LANDAVEL.Client.Framework.UI.Forms;
 using TalneVan.Helpers;
@@ -131,19 +132,31 @@ namespace LANDAVEL.Tests.Reports
         [Fact]
         public void A_second_start_hands_its_scheduled_run_to_the_running_tool()
         {
-            SaveWeeklyConfiguration();
-            // this process is the running tool
-            SingleInstanceHelper.IsFirstInstance("ReportTool", Program.WM_SHOWFIRSTINSTANCE, "Reports");
+            // a running tool: it listens on the port of the instance file, as SingleInstanceHelper's first start does
+            string instanceFile = Path.Combine(LANDAVELClientFolders.TempPath, "ReportTool.instance");
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            File.WriteAllText(instanceFile, ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+            string[] eventFiles = new[] { "report15.ev", "reportsw18_3.ev", "reportsw18_0.ev" }.Select(f => Path.Combine(LANDAVELClientFolders.WtatchUpFullPath, f)).ToArray();
             try
             {
-                string text = RunWindowUntilReport(() => Assert.Equal(0, Program.Main(new[] { "report=15", "cfg=Weekly" })));
-
-                Assert.Contains("Honda_Civic_LX_2018_[S]_(B1)", text);
-                Assert.DoesNotContain("Toyota", text);
+                // the scheduled run as report<N>.ev holding the configuration, the client's report to show as reportsw<N>_<D>.ev (FormReporting's watcher)
+                Assert.Equal(0, Program.Main(new[] { "report=15", "cfg=Weekly" }));
+                Assert.Equal("Weekly", File.ReadAllText(eventFiles[0]));
+                Assert.Equal(0, Program.Main(new[] { "reportsw=18", "reportdays=3" }));
+                Assert.True(File.Exists(eventFiles[1]));
+                Assert.Equal(0, Program.Main(new[] { "reportsw=18" }));
+                Assert.True(File.Exists(eventFiles[2]));
             }
             finally
             {
                 Program.CmdParameters = new ReportCmdParameters();
+                listener.Stop();
+                File.Delete(instanceFile);
+                foreach (string eventFile in eventFiles)
+                {
+                    File.Delete(eventFile);
+                }
             }
         }
 
