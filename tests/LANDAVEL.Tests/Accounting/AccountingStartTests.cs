@@ -6,17 +6,14 @@ using Accounting;
 using Accounting.ClassLibrary;
 using Accounting.Controllers;
 using Accounting.Model;
-using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel;
 using LANDAVEL.Client.EntityModel.Enum;
-using Microsoft.Win32;
-using TalneVan.Helpers;
 using Xunit;
 
 namespace LANDAVEL.Tests.Accounting
 {
 	/// <summary>
-	/// Accounting's start (A1: DB upgrade, login, options, wizard reminder), single instance (A3) and the user
+	/// Accounting's start (A1: DB upgrade, login, wizard reminder), single instance (A3) and the user
 	/// switch of log in / close (A4), on the tests' Accounting DB. The login window is shown: run under Xvfb.
 	/// </summary>
 	[Collection("WinForms")]
