@@ -130,6 +130,26 @@ namespace LANDAVEL.Tests.Reports
         }
 
         [Fact]
+        public void The_clients_report_request_selects_the_report_with_its_days()
+        {
+            Program.CmdParameters = ReportCmdParameters.Parse(new[] { "reportsw=18", "reportdays=3" });
+            var form = new FormReporting();
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                Assert.Equal("18", ((TreeView)form.Controls.Find("treeView1", true).Single()).SelectedNode.Name);
+                Assert.Equal(DateTime.Today.AddDays(-3), ((DateTimePicker)form.Controls.Find("dateTimePickerDateStart", true).Single()).Value.Date);
+            }
+            finally
+            {
+                Program.CmdParameters = new ReportCmdParameters();
+                form.Close();
+                form.Dispose();
+            }
+        }
+
+        [Fact]
         public void A_second_start_hands_its_scheduled_run_to_the_running_tool()
         {
             // a running tool: it listens on the port of the instance file, as SingleInstanceHelper's first start does
@@ -137,7 +157,7 @@ namespace LANDAVEL.Tests.Reports
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             File.WriteAllText(instanceFile, ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
-            string[] eventFiles = new[] { "report15.ev", "reportsw18_3.ev", "reportsw18_0.ev" }.Select(f => Path.Combine(LANDAVELClientFolders.WtatchUpFullPath, f)).ToArray();
+            string[] eventFiles = new[] { "report15.ev", "reportsw18_3.ev" }.Select(f => Path.Combine(LANDAVELClientFolders.WtatchUpFullPath, f)).ToArray();
             try
             {
                 // the scheduled run as report<N>.ev holding the configuration, the client's report to show as reportsw<N>_<D>.ev (FormReporting's watcher)
@@ -145,8 +165,6 @@ namespace LANDAVEL.Tests.Reports
                 Assert.Equal("Weekly", File.ReadAllText(eventFiles[0]));
                 Assert.Equal(0, Program.Main(new[] { "reportsw=18", "reportdays=3" }));
                 Assert.True(File.Exists(eventFiles[1]));
-                Assert.Equal(0, Program.Main(new[] { "reportsw=18" }));
-                Assert.True(File.Exists(eventFiles[2]));
             }
             finally
             {

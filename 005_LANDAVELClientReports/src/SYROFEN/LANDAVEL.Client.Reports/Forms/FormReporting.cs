@@ -153,11 +153,11 @@ namespace LANDAVEL.Client.Reports
                     SelectedReport = Program.CmdParameters.ReportToShow;
                     if (SelectedReport != Reports.None)
                     {
-                        SetSelectedReport(SelectedReport);
                         if (Program.CmdParameters.ReportDays > 0 && SelectedReport != Reports.None)
                         {
                             SetSelectedReportSettings(Program.CmdParameters.ReportDays);
                         }
+                        SetSelectedReport(SelectedReport);
                     }
                 }
                 Application.DoEvents();
@@ -211,6 +211,7 @@ namespace LANDAVEL.Client.Reports
                                 , new DateTime(dtCur.Year, dtCur.Month, dtCur.Day, 23, 59, 59).ToString()
 
                             });
+            predefinedSettings = new List<ReportSettingsItemInfo> { SelectedReportSettings };
         }
         /// <summary>
         /// Method is triggered when file is placed by job processor
@@ -376,6 +377,12 @@ namespace LANDAVEL.Client.Reports
                     }
                     panel1.Controls.Add(filter);
                     filter.RestoreChoice();
+                    if (predefinedSettings != null)
+                    {
+                        // the period of the report asked for (reportsw=N reportdays=D) goes to its filter once
+                        filter.SetPredefinedSettings(predefinedSettings[0]);
+                        predefinedSettings = null;
+                    }
                 }
             }
             catch (Exception ex)
