@@ -59,14 +59,20 @@ namespace LANDAVEL.Client.Framework.Services
                     Scalar(connection, transaction, "INSERT INTO JobCuts (JobId, CutID, OrderID, VIN, Title, FDCode, [Timestamp], Width, Length, ThumbnailFile, Comments) VALUES (?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?)",
                         job.Id, cut["CutID"], cut["OrderID"], cut["VIN"], cut["Title"], cut["FDCode"], cut["Timestamp"], cut["Width"], cut["Length"], cut["ThumbnailFile"], cut["Comments"]);
                     int jobCutsId = Convert.ToInt32(Scalar(connection, transaction, "SELECT @@IDENTITY"));
-                    job.Cuts.Add(new CutInfo { CutID = Convert.ToInt32(cut["CutID"]), JobCutID = jobCutsId, ThumbnailFileName = Convert.ToString(cut["ThumbnailFile"]) });
+                    job.Cuts.Add(new CutInfo { ThumbnailFileName = Convert.ToString(cut["ThumbnailFile"]) });
                     InsertMaterialCut(connection, transaction, jobCutsId, inventoryId, Convert.ToDouble(cut["Length"], CultureInfo.InvariantCulture));
                 }
                 transaction.Commit();
             }
             foreach (var job in jobs)
-                new TalneVan.AccountingOLEController(null, null).CommitJobCutsInCutlog(job.Id, job.Cuts.Select(c => c.ThumbnailFileName).ToArray());
+                CommitJobCutsInCutlog(job);
             return jobs;
+        }
+
+        /// <summary>Marks the job's cuts taken in the client cut log (by their thumbnail file)</summary>
+        private static void CommitJobCutsInCutlog(JobInfo job)
+        {
+            new TalneVan.AccountingOLEController(null, null).CommitJobCutsInCutlog(job.Id, job.Cuts.Where(c => !string.IsNullOrEmpty(c.ThumbnailFileName)).Select(c => c.ThumbnailFileName).ToArray());
         }
 
         /// <summary>
@@ -457,7 +463,7 @@ namespace LANDAVEL.Client.Framework.Services
                         Scalar(connection, transaction, "INSERT INTO JobLabor (JobId, Name, Hours, Price, Description) VALUES (?, ?, ?, ?, ?)", job.Id, labor.Name ?? "", labor.Hours, labor.Price, labor.Description ?? "");
                 transaction.Commit();
             }
-            new TalneVan.AccountingOLEController(null, null).CommitJobCutsInCutlog(job.Id, job.Cuts.Where(c => !string.IsNullOrEmpty(c.ThumbnailFileName)).Select(c => c.ThumbnailFileName).ToArray());
+            CommitJobCutsInCutlog(job);
             job.IsSaved = true;
         }
 

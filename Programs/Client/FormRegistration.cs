@@ -54,10 +54,7 @@ namespace Landavel.Client.Console
             string refusal = this.textBoxLicence.Text.Trim().Length == 0 ? RegistrationCtl.msgIncorrectNumber : this.textBoxPassword.Text.Length == 0 ? RegistrationCtl.msgWrongPassword : null;
             if (refusal != null)
             {
-                this.IsError = true;
-                this.labelStatus.Text = refusal;
-                this.labelStatus.ForeColor = Color.Red;
-                MessageBox.Show(this, refusal, RegistrationCtl.titleWarning, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.ShowError(refusal, refusal, RegistrationCtl.titleWarning, MessageBoxIcon.Exclamation);
                 return;
             }
             this.labelStatus.Text = RegistrationCtl.msgWait;
@@ -75,12 +72,18 @@ namespace Landavel.Client.Console
             {
                 // refused by the licence server, server unreachable, or another failure; then the server's message
                 string message = (exc is UnauthorizedAccessException ? RegistrationCtl.msgLicKeyNotFound : exc is WebException ? RegistrationCtl.msgUanbleToConnectToServer : RegistrationCtl.msgGeneralError).Trim();
-                this.IsError = true;
-                this.labelStatus.Text = message;
-                this.labelStatus.ForeColor = Color.Red;
                 TalneVan.ExcHandler.ProcessException(exc, LANDAVELApplications.Console.ToString());
-                MessageBox.Show(this, message + Environment.NewLine + exc.Message, RegistrationCtl.titleError, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                this.ShowError(message, message + Environment.NewLine + exc.Message, RegistrationCtl.titleError, MessageBoxIcon.Hand);
             }
+        }
+
+        /// <summary>A refusal or failure: in red under the fields, and in a message box</summary>
+        private void ShowError(string status, string message, string title, MessageBoxIcon icon)
+        {
+            this.IsError = true;
+            this.labelStatus.Text = status;
+            this.labelStatus.ForeColor = Color.Red;
+            MessageBox.Show(this, message, title, MessageBoxButtons.OK, icon);
         }
     }
 }

@@ -872,8 +872,10 @@ namespace Accounting {
                 MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
             } finally {
                 _isLoading = false;
-                if (e.NewValue == CheckState.Unchecked && e.CurrentValue == CheckState.Unchecked) // refused: Mono's ListView ticks the item all the same
+                // refused: Mono's ListView ticks the item all the same
+                if (e.NewValue == CheckState.Unchecked && e.CurrentValue == CheckState.Unchecked) {
                     this.BeginInvoke(new MethodInvoker(delegate { this.listViewCuts.Items[e.Index].Checked = false; }));
+                }
             }
         }
         #endregion
