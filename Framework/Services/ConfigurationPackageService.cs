@@ -47,14 +47,18 @@ namespace LANDAVEL.Client.Framework.Services
             using (ZipArchive zip = ZipFile.Open(package, ZipArchiveMode.Create))
             {
                 var data = new DataSet("Accounting");
-                using (var connection = new OleDbConnection(AccountingConnectionString))
+                // the Accounting DB only when its tables are asked for (a client without Accounting exports its report configuration)
+                if (parameters.Accounting)
                 {
-                    connection.Open();
-                    foreach (string table in Tables(parameters))
+                    using (var connection = new OleDbConnection(AccountingConnectionString))
                     {
-                        // the material list: all of it, or only the materials in the inventory
-                        string sql = table == "Material" && !parameters.AccountingMaterialListAll ? "select * from Material where Name in (select Name from MaterialInventory)" : "select * from " + table;
-                        new OleDbDataAdapter(sql, connection).Fill(data, table);
+                        connection.Open();
+                        foreach (string table in Tables(parameters))
+                        {
+                            // the material list: all of it, or only the materials in the inventory
+                            string sql = table == "Material" && !parameters.AccountingMaterialListAll ? "select * from Material where Name in (select Name from MaterialInventory)" : "select * from " + table;
+                            new OleDbDataAdapter(sql, connection).Fill(data, table);
+                        }
                     }
                 }
                 if (data.Tables.Count > 0)
