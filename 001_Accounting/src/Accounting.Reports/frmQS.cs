@@ -299,12 +299,12 @@ namespace Accounting
 					d1 = dateTimePickerFrom.Value;
 					d2 = dateTimePickerTo.Value;
 
-					if (d2.Hour < 11)
-					{  d2 = d2.AddHours(12 - d2.Hour);  }
+					if (d2.Hour < 23)
+					{  d2 = d2.AddHours(23 - d2.Hour);  }
 					if (d2.Minute < 59)
 					{  d2 = d2.AddMinutes(59 - d2.Minute);   }
 					if (d2.Second < 59)
-					{  d2 = d2.AddSeconds(58 - d2.Second);   }
+					{  d2 = d2.AddSeconds(59 - d2.Second);   }
 					if (d2.Millisecond < 999)
 					{  d2 = d2.AddMilliseconds(999 - d2.Millisecond);   }
 				}  break;
