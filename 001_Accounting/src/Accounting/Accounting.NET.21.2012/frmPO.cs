@@ -464,6 +464,8 @@ namespace Accounting
             {
                 ExcHandler.ProcessException(ex, LANDAVEL.Client.EntityModel.Enum.LANDAVELApplications.Accounting.ToString());
                 MessageBox.Show(ex.Message, this.Text, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Stop);
+                this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                Close();
             }
         }
 
