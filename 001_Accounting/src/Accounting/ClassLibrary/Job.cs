@@ -603,6 +603,8 @@ namespace Accounting.ClassLibrary
         {
             SetDBState(true);
             StartTransaction();
+            try
+            {
 
             Dictionary<string, double> inventoryCutsMap = new Dictionary<string, double>();
 
@@ -630,8 +632,16 @@ namespace Accounting.ClassLibrary
             cutOLEController.ReleaseJobCutsInCutlog(_id, null);
 
             CommitDB();
-
-            SetDBState(false);
+            }
+            catch
+            {
+                RollbackDB();
+                throw;
+            }
+            finally
+            {
+                SetDBState(false);
+            }
         }
 
         public void UpdateJob()
