@@ -207,12 +207,7 @@ namespace Accounting.Controls
                     toolStripButtonSeLabor2.Enabled = false;
                     return;
                 }
-                frmRefLaborList frm = new frmRefLaborList();
-                FixPrice fp = new FixPrice();
-                frm.SelectMode = true;
-                frm.SelectFixPrice = true;
-                frm.IsViewFixPrice = true;
-                frm.ShowDialog(this);
+                this.SelectLabor(true);
             }
             catch (Exception ex)
             {
@@ -323,9 +318,9 @@ namespace Accounting.Controls
                 }
                 
                 
-                if (this.listViewLabor.Items.Count == 0) { return; }
+                if (this.listViewLabor.SelectedItems.Count == 0) { return; }
                 List<Guid> ids = new List<Guid>();
-                foreach (ListViewItem l in listViewLabor.Items)
+                foreach (ListViewItem l in listViewLabor.SelectedItems)
                 {
                     ids.Add((l.Tag as LaborInfo).LaborID);
                 }
@@ -357,10 +352,10 @@ namespace Accounting.Controls
                 }
                 
                 
-                if (this.listViewFixPrice.Items.Count == 0) { return; }
+                if (this.listViewFixPrice.SelectedItems.Count == 0) { return; }
                
                 List<Guid> ids = new List<Guid>();
-                foreach (ListViewItem l in listViewFixPrice.Items)
+                foreach (ListViewItem l in listViewFixPrice.SelectedItems)
                 {
                     ids.Add((l.Tag as LaborInfo).LaborID);
                 }
@@ -657,18 +652,18 @@ namespace Accounting.Controls
                         if (_col == 1)
                         {
                             double d1 = l1.Price; double d2 = l2.Price;
-                            retVal = d1 >= d2 ? 1 : 0;
+                            retVal = d1.CompareTo(d2);
                         }
                     if (_type == LaborType.FlagTime)
                         if (_col == 1)
                         {
                             double d1 = l1.Hours; double d2 = l2.Hours;
-                            retVal = d1 >= d2 ? 1 : 0;
+                            retVal = d1.CompareTo(d2);
                         }
                 }
 
                 if (!_isOrderAsc)
-                    retVal = retVal == 1 ? 0 : 1;
+                    retVal = -retVal;
                 return retVal;
             }
         }

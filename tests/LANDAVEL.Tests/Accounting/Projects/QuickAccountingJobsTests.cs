@@ -92,6 +92,30 @@ namespace LANDAVEL.Tests.Accounting.Projects
 			Assert.Equal(DBNull.Value, AccountingDb.Scalar(new global::Accounting.ClassLibrary.Cuts(), "select max(JobID) from Cuts"));
 		}
 
+		/// <summary>The labor delete button takes only the labor item chosen.</summary>
+		[Fact]
+		public void DeletingTheChosenLaborItem_KeepsTheOthers()
+		{
+			OneCut();
+			frmQuickAccounting form = new frmQuickAccounting();
+			global::Accounting.Controls.PriceFactors factors = FormSteps.Field<global::Accounting.Controls.PriceFactors>(form, "priceFactors1");
+			new FormSteps()
+				.When(() => Cuts(form) == 1, () =>
+				{
+					factors.Job.Labor.Add(new LaborInfo { Name = "Hood", Price = 50 });
+					factors.Job.Labor.Add(new LaborInfo { Name = "Doors", Price = 80 });
+					factors.PopulateAll();
+					FormSteps.Field<ListView>(factors, "listViewLabor").Items[1].Selected = true;
+					FormSteps.Handler(factors, "toolStripButtonDelLabor_Click");
+				})
+				.When(() => FormSteps.OpenMessageBox != null, () => FormSteps.Answer("Yes"))
+				.When(() => FormSteps.OpenMessageBox == null, () => form.Close())
+				.ShowDialog(form);
+
+			Assert.Equal(new[] { "Hood" }, factors.Job.Labor.Select(l => l.Name));
+			form.Dispose();
+		}
+
 		/// <summary>Saved again after Undo saving, the job is a new one (it went under the deleted job's Id).</summary>
 		[Fact]
 		public void SavingAgainAfterUndoSaving_StoresANewJob()
