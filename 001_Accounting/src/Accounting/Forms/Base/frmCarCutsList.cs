@@ -177,6 +177,7 @@ namespace Accounting
 					listItem.SubItems.Add(cut.Width.ToString("N", nfi));
 					listItem.SubItems.Add(cut.Length.ToString("N", nfi));
 					listItem.SubItems.Add(cut.OrderTypeName);
+					listItem.SubItems.Add(cut.FDCode);
 					listItem.Tag = cut;
 					if(cut.ThumbnailFile.Length>0)
 					{
