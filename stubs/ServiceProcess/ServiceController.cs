@@ -31,7 +31,7 @@ namespace System.ServiceProcess
             File.WriteAllText(this.StateFile, ServiceControllerStatus.Stopped.ToString());
         }
 
-        public void WaitForStatus(ServiceControllerStatus desiredStatus)
+        public void WaitForStatus(ServiceControllerStatus desiredStatus, TimeSpan timeout)
         {
         }
     }

@@ -152,7 +152,7 @@ namespace Accounting
 					if(serviceController1.Status != ServiceControllerStatus.Running)
 					{
 						serviceController1.Start();
-						serviceController1.WaitForStatus(ServiceControllerStatus.Running);
+						serviceController1.WaitForStatus(ServiceControllerStatus.Running, TimeSpan.FromSeconds(30));
 					}
 				}
 				else
@@ -163,11 +163,11 @@ namespace Accounting
 					if(serviceController1.Status != ServiceControllerStatus.Stopped)
 					{
 						serviceController1.Stop();
-						serviceController1.WaitForStatus(ServiceControllerStatus.Stopped);
+						serviceController1.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(30));
 					}
 				}
 			}
-			catch(System.ApplicationException ex)
+			catch(System.Exception ex)
 			{
 				MessageBox.Show(ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
@@ -176,6 +176,8 @@ namespace Accounting
 
 		private void MainForm_Load(object sender, System.EventArgs e)
 		{
+			try
+			{
 			if(serviceController1.Status == ServiceControllerStatus.Stopped)
 			{
 				rbLaunchByCut.Checked = false;
@@ -185,6 +187,10 @@ namespace Accounting
 			{
 				rbLaunchByCut.Checked = true;
 				rbManualLaunch.Checked = false;
+			}
+			}
+			catch(System.InvalidOperationException)
+			{
 			}
 		}
 
