@@ -485,6 +485,7 @@ namespace Accounting {
         private void LoadCutsList(int orderId, string title, string vin, bool isWholeMatch, bool isJobFree) {
             if (_isLoading) return;
             _isLoading = true;
+            try {
 
             ImageList imageListData = new ImageList();
             int previewIndex = -1;
@@ -536,7 +537,9 @@ namespace Accounting {
                 }
             }
             this.statusBarForm.Panels[0].Text = "Count: " + this.listViewCuts.Items.Count.ToString();
-            _isLoading = false;
+            } finally {
+                _isLoading = false;
+            }
         }
         #endregion
         #region Changed
