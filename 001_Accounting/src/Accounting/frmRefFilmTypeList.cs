@@ -452,6 +452,8 @@ namespace Accounting
             if (_isLoading)
                 return;
             _isLoading = true;
+            try
+            {
             listViewFilmType.Items.Clear();
             buttonDelete.Enabled = false;
             buttonDetails.Enabled = false;
@@ -475,7 +477,11 @@ namespace Accounting
                 }
             }
             statusBarForm.Panels[0].Text = "Count: " + listViewFilmType.Items.Count.ToString();
-            _isLoading = false;
+            }
+            finally
+            {
+                _isLoading = false;
+            }
         }
 
         private void listViewFilmType_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
