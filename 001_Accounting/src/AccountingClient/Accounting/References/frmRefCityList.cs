@@ -364,6 +364,8 @@ namespace Accounting
 			if (this._isLoading) return;
 			this._isLoading = true;
 			
+			try
+			{
 			this.listViewCity.Items.Clear();
 			this.buttonDelete.Enabled = false;
 			this.buttonDetails.Enabled = false;
@@ -388,7 +390,11 @@ namespace Accounting
 			}
 			statusBarForm.Panels[0].Text = "Count: " + listViewCity.Items.Count.ToString();
 
-			_isLoading = false;
+			}
+			finally
+			{
+				_isLoading = false;
+			}
 		}
 		
 		private void listViewCity_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
