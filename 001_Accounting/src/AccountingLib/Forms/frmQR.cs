@@ -446,9 +446,9 @@ namespace Accounting
 
 					// if the time not at the end of day
 					// move time to the end of the day
-					if(to.Hour < 11)
+					if(to.Hour < 23)
 					{
-						to = to.AddHours(12 - to.Hour);
+						to = to.AddHours(23 - to.Hour);
 					}
 					if(to.Minute < 59)
 					{
@@ -456,7 +456,7 @@ namespace Accounting
 					}
 					if(to.Second < 59)
 					{
-						to = to.AddSeconds(58 - to.Second);
+						to = to.AddSeconds(59 - to.Second);
 					}
 					if(to.Millisecond < 999)
 					{
