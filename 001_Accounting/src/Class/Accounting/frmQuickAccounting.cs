@@ -272,7 +272,7 @@ namespace Accounting
                 this.numericUpDownMaterialMultiplier.Value = (decimal)Program.ProgramOptions.MaterialMultiplier;
                 this.numericUpDownLengthAddition.Value = (decimal)Program.ProgramOptions.LengthAddition;
 
-                LoadCuts(this.toolStripButtonSameVin.Checked ? this.availableCuts[this.currentCutIndex].VIN : null);
+                LoadCuts(this.toolStripButtonSameVin.Checked && this.currentCutIndex >= 0 ? this.availableCuts[this.currentCutIndex].VIN : null);
 
                 if(this.jobInfo == null)
                     this.jobInfo = Program.AccountingService.InitJob(Program.CurrentUser.Username == "AFF" ? null : Program.CurrentUser.Username);
@@ -404,7 +404,7 @@ namespace Accounting
         {
             DateTime dtStart = DateTime.Now;
             int currentCutId = -1;
-            if (this.comboBoxMaterial.SelectedItem != null)
+            if (this.comboBoxMaterial.SelectedItem != null && this.currentCutIndex >= 0)
             {
                 currentCutId = this.availableCuts[this.currentCutIndex].CutID;
             }
@@ -480,7 +480,8 @@ namespace Accounting
         {
             this.jobInfo.Username = Program.CurrentUser.Username;
             this.jobInfo.Vehicle = this.vehicleOptions1.VehicleInstance;
-            this.jobInfo.Cuts.AddRange(this.availableCuts.FindAll(c => c.Material != null));
+            this.jobInfo.Cuts.AddRange(this.availableCuts.FindAll(c => c.Material != null && !string.IsNullOrEmpty(c.Material.LotPart)
+                && this.jobInfo.Cuts.FindIndex(fc => fc.CutID == c.CutID) == -1));
 
             if (this.jobInfo.Vehicle.Make.Name == string.Empty)
                 this.jobInfo.Title = string.Format("Job #{0}", this.jobInfo.Id, this.jobInfo.Vehicle.DisplayName);
@@ -979,7 +980,7 @@ namespace Accounting
         private bool LinkCutMaterialWithInventoryMaterial(CutInfo cut)
         {
             bool materialFound = false;
-            MaterialInfo material = this.materialList.Find(m => m.Id == this.availableCuts[this.currentCutIndex].Material.Id);
+            MaterialInfo material = this.materialList.Find(m => this.availableCuts[this.currentCutIndex].Material != null && m.Id == this.availableCuts[this.currentCutIndex].Material.Id);
             if (material != null)
             {
                 this.comboBoxMaterial.SelectedValue = material.FactoryPart;
