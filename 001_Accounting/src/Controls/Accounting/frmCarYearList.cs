@@ -354,6 +354,8 @@ namespace Accounting
                 return;
 
             _isLoading = true;
+            try
+            {
             listViewCarYear.Items.Clear();
             buttonSelect.Enabled = false;
 
@@ -377,7 +379,11 @@ namespace Accounting
             }
 
             this.statusBarForm.Panels[0].Text = "Count: " + listViewCarYear.Items.Count.ToString();
+            }
+            finally
+            {
             _isLoading = false;
+            }
         }
 
         private class ListViewItemComparer : IComparer
