@@ -1056,7 +1056,7 @@ namespace Accounting
 						{
 							Job j = new Job();
 							j.ProjectId = _theProject.Id;
-							JobCollection jc = j.LoadJobs(Program.CurrentUser.Role == UserRole.MasterUser ? null : Program.CurrentUser.Username);
+							JobCollection jc = j.LoadJobs(null);
 							double amt = 0;
 							foreach(Job job in jc)
 							{
@@ -1101,7 +1101,7 @@ namespace Accounting
                     {
                         Job j = new Job();
                         j.ProjectId = _theProject.Id;
-                        JobCollection jc = j.LoadJobs(Program.CurrentUser.Role == UserRole.MasterUser ? null : Program.CurrentUser.Username);
+                        JobCollection jc = j.LoadJobs(null);
                         foreach (Job job in jc)
                         {
                             if (job.Status != JobStatus.Close)

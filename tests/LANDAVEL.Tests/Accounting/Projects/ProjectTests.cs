@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Accounting;
 using Accounting.ClassLibrary;
 using LANDAVEL.Client.EntityModel;
+using LANDAVEL.Client.EntityModel.Enum;
 using LANDAVEL.Tests.Accounting.Inventory;
 using LANDAVEL.Tests.Reports;
 using Xunit;
@@ -133,6 +134,37 @@ namespace LANDAVEL.Tests.Accounting.Projects
 				Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", previousLog);
 				File.Delete(shellLog);
 			}
+		}
+
+		[Fact]
+		public void Invoice_ByALimitedUser_TotalsTheJobsOfEveryUser()
+		{
+			CutLogDb.Fresh("boss");
+			int customer = AccountingDb.Insert("insert into ProjectCustomer (Name) values ('Joe''s Garage')");
+			int projectId = AccountingDb.Insert("insert into Project (Created, Status, CustomerId, Total, Description) values (?, 0, ?, 0, 'Two cars')", DateTime.Now, customer);
+			AccountingDb.Execute("insert into Job (ProjectId, Title, Description, Status, Amount, Username) values (?, 'Focus', '', 1, 100, 'cutter')", projectId);
+			AccountingDb.Execute("insert into Job (ProjectId, Title, Description, Status, Amount, Username) values (?, 'Civic', '', 1, 150, 'boss')", projectId);
+			UserInfo boss = Program.CurrentUser;
+			Program.CurrentUser = new UserInfo(0, "cutter", "", "Joe") { Role = UserRole.LimitedUser, CanCut = true };
+			try
+			{
+				Project project = new Project { Id = projectId };
+				project.LoadProject();
+				frmProject form = new frmProject(project);
+				new FormSteps()
+					.When(() => FormSteps.Field<DataGridView>(form, "dataGridView1").Rows.Count == 1, () =>
+						FormSteps.Field<ToolStripButton>(form, "toolStripButtonInvoice").PerformClick())
+					.When(() => project.Status == ProjectStatus.Invoice, () => form.Close())
+					.ShowDialog(form);
+				form.Dispose();
+			}
+			finally
+			{
+				Program.CurrentUser = boss;
+			}
+
+			// the limited user sees only the own job, the project's total is of all its jobs
+			Assert.Equal(250.0, Convert.ToDouble(AccountingDb.Scalar("select Total from Project where Id = ?", projectId)));
 		}
 	}
 }
