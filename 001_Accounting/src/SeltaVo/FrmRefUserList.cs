@@ -370,7 +370,7 @@ namespace Accounting {
 
 				foreach (User theUser in userCol) {
 					item = new ListViewItem(theUser.Username);
-					item.SubItems.Add(theUser.Password);
+					item.SubItems.Add("********");
 					item.SubItems.Add(theUser.FullName);
 					item.SubItems.Add((theUser.CanCut) ? ("yes") : (""));
 					item.SubItems.Add((theUser.CanReport) ? ("yes") : (""));
@@ -408,9 +408,7 @@ namespace Accounting {
 					returnVal = String.Compare(xx, yy);
 				}
 				if (_col == 1) {
-					string xx = uX.Password;
-					string yy = uY.Password;
-					returnVal = String.Compare(xx, yy);
+					returnVal = 0;
 				}
 				if (_col == 2) {
 					string xx = uX.FullName;
