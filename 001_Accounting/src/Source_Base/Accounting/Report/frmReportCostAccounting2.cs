@@ -95,8 +95,9 @@ namespace Accounting
 
         private void reportViewer_RenderingComplete(object sender, Microsoft.Reporting.WinForms.RenderingCompleteEventArgs e)
 		{
-			if(isFirstLoad) 
+			if(!isFirstLoad) 
 			{
+				isFirstLoad = true;
 				try
 				{
 					reportViewer.CurrentPage = reportViewer.LocalReport.GetTotalPages();
