@@ -411,6 +411,9 @@ namespace Accounting
 			if (_isLoading) return;
 			_isLoading = true;
 
+			try
+			{
+
 			listViewCarColor.Items.Clear();
 			
 			buttonDelete.Enabled = false;
@@ -438,8 +441,12 @@ namespace Accounting
 			}
 			
 			statusBarForm.Panels[0].Text = "Count: " + listViewCarColor.Items.Count.ToString();
+			}
+			finally
+			{
 			
-			_isLoading = false;
+				_isLoading = false;
+			}
 		}
 
 		private void listViewCarColor_ColumnClick(object sender, ColumnClickEventArgs e)
