@@ -215,7 +215,11 @@ namespace Landavel.Client.Console
 
         private void WebBrowser1_NewWindow(object sender, CancelEventArgs e)
         {
-            OpenLink(webBrowser1.StatusText);
+            e.Cancel = true;
+            if (!string.IsNullOrEmpty(webBrowser1.StatusText))
+            {
+                OpenLink(webBrowser1.StatusText);
+            }
         }
 
         private void Document_Click(object sender, HtmlElementEventArgs e)
