@@ -282,6 +282,7 @@ namespace Landavel.Client.Console
 
                     var errMessage = ex.Message + Environment.NewLine + (ex.StackTrace == null ? string.Empty : ex.StackTrace);
                     System.Windows.Forms.MessageBox.Show(errMessage, "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    culture = new System.Globalization.CultureInfo("en-US");
                 }
 
                 if (culture.Name != "en-US")
