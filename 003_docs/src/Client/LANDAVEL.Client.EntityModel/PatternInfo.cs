@@ -170,7 +170,7 @@ namespace LANDAVEL.Client.EntityModel
         {
             get
             {
-                if (string.IsNullOrEmpty(VehicleModel.Make.Name)) return string.Empty;
+                if (string.IsNullOrEmpty(VehicleModel.Make.Name) || this.Years == null || this.Years.Count == 0) return string.Empty;
 
                 return string.Format("({0}) {1} {2} {3} {4}-{5} [{6}]",
                     FDCode,
