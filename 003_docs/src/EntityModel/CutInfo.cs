@@ -94,12 +94,13 @@ namespace LANDAVEL.Client.EntityModel
             get
             {
                 var year = System.DateTime.Now.Year;
+                int parsed;
                 var rolandNameParts = Title.Split(new char[] { '_' });
-                if (rolandNameParts.Length > 3) int.TryParse(rolandNameParts[3], out year);
+                if (rolandNameParts.Length > 3) { if (int.TryParse(rolandNameParts[3], out parsed)) year = parsed; }
                 else
                 {
                     var yearPos = Title.IndexOf(") - ");
-                    if (yearPos > 0 && Title.Length >= yearPos + 8) int.TryParse(Title.Substring(yearPos + 4, 4), out year);
+                    if (yearPos > 0 && Title.Length >= yearPos + 8 && int.TryParse(Title.Substring(yearPos + 4, 4), out parsed)) year = parsed;
                 }
 
                 return year;
