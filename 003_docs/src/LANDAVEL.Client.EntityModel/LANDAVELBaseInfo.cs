@@ -56,9 +56,19 @@ namespace LANDAVEL.Client.EntityModel
 		}
 		#endregion
 
-		public bool Equals(object obj)
+		public override bool Equals(object obj)
 		{
 			return this.Equal(obj);
+		}
+
+		public override int GetHashCode()
+		{
+			var bf = new BinaryFormatter();
+			Stream stream = new MemoryStream();
+			bf.Serialize(stream, this);
+			stream.Seek(0, SeekOrigin.Begin);
+			var h = new SHA1CryptoServiceProvider().ComputeHash(stream);
+			return BitConverter.ToInt32(h, 0);
 		}
 	}
 }
