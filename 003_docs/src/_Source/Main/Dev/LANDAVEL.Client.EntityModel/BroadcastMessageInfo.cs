@@ -70,6 +70,7 @@ namespace LANDAVEL.Client.EntityModel
 			Header = string.Empty;
 			Body = string.Empty;
 			DueDate = DateTime.Now.Add(new TimeSpan(5, 0, 0, 0)).ToUniversalTime();
+			DatePosted = DateTime.Now.ToUniversalTime();
 			Approved = true;
 			PublisherId = 0;
 			MessageId = Guid.NewGuid();
