@@ -44,7 +44,7 @@ namespace LANDAVEL.Client.EntityModel
         {
             get
             {
-                if (Value.GetType() == typeof(string))
+                if (Value != null && Value.GetType() == typeof(string))
                 {
                     if ((string.Compare(ComparisonOperator, "not like", true) == 0) || (string.Compare(ComparisonOperator, "like", true) == 0))
                     {
