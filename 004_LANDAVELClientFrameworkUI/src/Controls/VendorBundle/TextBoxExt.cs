@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace LANDAVEL.Client.Framework.UI.Controls {
 	public class TextBoxExt : TextBox {
 		public void AppendText(string text) {
-			if (this.Text.Length == this.MaxLength) {
+			if (this.Text.Length >= this.MaxLength) {
 				return;
 			}
 
