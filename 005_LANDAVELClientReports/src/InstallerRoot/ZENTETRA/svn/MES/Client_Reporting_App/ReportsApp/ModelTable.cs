@@ -84,16 +84,18 @@ namespace LANDAVEL.Client.Reports.Model
 				}
 			}
 
-			Rows =new List<RowEntity>();
-
 			for(int r=0;r<Columns[0].Cells.Count;r++)
 			{
-				RowEntity row = new RowEntity();
+				RowEntity row = r < Rows.Count ? Rows[r] : new RowEntity();
+				row.Cells.Clear();
 				for(int c=0;c<Columns.Count;c++)
 				{
 					row.Cells.Add(Columns[c].Cells[r]);
 				}
-				Rows.Add(row);
+				if (r >= Rows.Count)
+				{
+					Rows.Add(row);
+				}
 			}
 
 			RebuildIndexs();
