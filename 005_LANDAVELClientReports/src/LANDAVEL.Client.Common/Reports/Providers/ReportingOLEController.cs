@@ -156,10 +156,10 @@ namespace LANDAVEL.Client.Reports.Providers
                                    if (!string.IsNullOrEmpty(lp.VehcileTrim))
                                    {
                                        if (lp.VehcileTrim == "*")
-                                           return carModel.StartsWith(lp.VehcileTrim.ToUpper());
+                                           return true;
                                        return carModel.StartsWith(lp.VehcileTrim.ToUpper()) && carTrim.StartsWith(lp.VehcileTrim.ToUpper());
                                    }
-                                   return carTrim.StartsWith(lp.VehcileTrim.ToUpper());
+                                   return carTrim.StartsWith((lp.VehcileTrim ?? string.Empty).ToUpper());
                                }));
                                double num8 = 0.0;
                                double num9 = 0.0;
