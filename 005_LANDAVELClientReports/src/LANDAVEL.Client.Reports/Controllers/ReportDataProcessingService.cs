@@ -159,7 +159,10 @@ namespace LANDAVEL.Client.Reports.Controllers
                     break;
             }
 
-            this.SetTheCustomerInfo(ds, ref result);
+            if (result != null)
+            {
+                this.SetTheCustomerInfo(ds, ref result);
+            }
 
             return result;
         }
