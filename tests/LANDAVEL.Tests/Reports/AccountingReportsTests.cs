@@ -112,6 +112,16 @@ namespace LANDAVEL.Tests.Reports
             // square feet: length in feet x width in inches / 12
             Assert.Contains("Clear 8 60 0.06 3.00 15 30 0.94 47.00 235 470", text);
             Assert.Contains("Tint 20 30 0.1 10.00 25 20 0.9 90.00 225 180", text);
+
+            // a second roll of the same film, of another length: the 10 ft used are taken off the stock once
+            using (var connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + LANDAVELAccountingFolders.DBFullPath))
+            {
+                connection.Open();
+                new Mono.Data.Sqlite.SqliteCommand("INSERT INTO MaterialInventory (Name, FactoryPart, Description, LotPart, Length, Width, PriceRoll, PriceFoot, StockLength, IsWaste) VALUES ('Tint 20', 'T20', 'Tint 20%', 'L3', 50, 30, 100, 2, 50, 0)", connection).ExecuteNonQuery();
+            }
+            text = Report(ReportKind.FilmConsumptionSummary, Period(new ReportFilmConsumptionFilter(null)));
+            Assert.Contains("Tint 20 30 0.2 10.00 25 20 0.8 40.00 100 80", text);
+            Assert.Contains("Tint 20 30 0 0.00 0 0 1 100.00 250 200", text);
         }
 
         [Fact]

@@ -321,13 +321,15 @@ namespace LANDAVEL.Client.Reports.Providers
 
                     using (System.Data.OleDb.OleDbCommand filmConsumptionSummaryCommand = new System.Data.OleDb.OleDbCommand("select sum (Length) as UsageLength from MaterialCuts where [FactoryPart] like ?;", accountingConnection))
                     {
+                        System.Collections.Generic.Dictionary<object, bool> countedParts = new System.Collections.Generic.Dictionary<object, bool>();
                         for (int i1 = 0; i1 < ds.FilmConsumptionSummary.Rows.Count; i1++)
                         {
                             DataSetReporting.FilmConsumptionSummaryRow row = ds.FilmConsumptionSummary.Rows[i1] as DataSetReporting.FilmConsumptionSummaryRow;
                             filmConsumptionSummaryCommand.Parameters.Clear();
                             filmConsumptionSummaryCommand.Parameters.AddWithValue("@name", row.FactoryPart);
-                            object result = filmConsumptionSummaryCommand.ExecuteScalar();
-                            row.UsageLength = result == System.DBNull.Value ? 0 : System.Convert.ToDouble(result);
+                            object result = countedParts.ContainsKey(row.FactoryPart) ? null : filmConsumptionSummaryCommand.ExecuteScalar();
+                            countedParts[row.FactoryPart] = true;
+                            row.UsageLength = result == null || result == System.DBNull.Value ? 0 : System.Convert.ToDouble(result);
                             row.UsageRolls = row.UsageLength / row.Length;
                             row.UsageSqft = row.UsageLength * row.Width / 12;
                             row.UsageCost = row.UsageLength * row.PriceFoot;
@@ -359,7 +361,7 @@ namespace LANDAVEL.Client.Reports.Providers
                 {
                     fs.Write(bytes, 0, bytes.Length);
                 }
-                ((LANDAVEL.Client.EntityModel.OperationalState)state).OutParameters = new System.Object[] { LANDAVEL.Client.Reports.Model.Enum.Reports.ClientFDCutLog, System.IO.Path.Combine(outPutPath, fileName), reference };
+                ((LANDAVEL.Client.EntityModel.OperationalState)state).OutParameters = new System.Object[] { LANDAVEL.Client.Reports.Model.Enum.Reports.FilmConsumptionSummary, System.IO.Path.Combine(outPutPath, fileName), reference };
                 if (OperationProgress != null)
                     OperationProgress(this, new LANDAVEL.Client.EntityModel.ProgressEventArgs(100));
 
