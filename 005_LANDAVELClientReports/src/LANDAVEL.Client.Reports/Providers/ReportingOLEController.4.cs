@@ -300,6 +300,7 @@ namespace LANDAVEL.Client.Reports.Providers
                         new Guid(priceTableId),
                         connectionReg, connectionFD,
                         priceTableService);
+                    calculator.Initialize();
                 }
 
                 Dictionary<string, List<string>> groupByTitle = new Dictionary<string, List<string>>();
