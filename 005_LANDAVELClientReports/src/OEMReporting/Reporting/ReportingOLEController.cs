@@ -426,10 +426,11 @@ namespace LANDAVEL.Client.Reports.Providers
 
                     foreach (DataSetReporting.FDCutLogRow row in dataset.FDCutLog.Rows)
                     {
-                        if(mappedFDCutLogRecords.ContainsKey(row.VIN))
+                        string groupKey = (specReportID == "VIN") ? row["VIN"].ToString() : row["OrderID"].ToString();
+                        if(mappedFDCutLogRecords.ContainsKey(groupKey))
                         {
                             
-                            object[] mapped = mappedFDCutLogRecords[row.VIN];
+                            object[] mapped = mappedFDCutLogRecords[groupKey];
 
                             mapped[0] = Convert.ToInt32(mapped[0]) + 1;
                             mapped[1] = Convert.ToDouble(mapped[1]) + row.Length;
@@ -451,7 +452,7 @@ namespace LANDAVEL.Client.Reports.Providers
                         }
                         else
                         {
-                            mappedFDCutLogRecords.Add(row.VIN, new object[] {1,row.Length,((row.Width*row.Length)/12),row.Price,row.Timestamp,row.Timestamp, row.Title});
+                            mappedFDCutLogRecords.Add(groupKey, new object[] {1,row.Length,((row.Width*row.Length)/12),row.Price,row.Timestamp,row.Timestamp, row.Title, row["VIN"], row["OrderID"]});
                         }
                     }
 
@@ -461,7 +462,8 @@ namespace LANDAVEL.Client.Reports.Providers
                     {
                         DataSetReporting.FDCutLogRow row = dataset.FDCutLog.NewFDCutLogRow();
                         
-                        row.VIN = kv.Key;
+                        row["VIN"] = kv.Value[7];
+                        row["OrderID"] = kv.Value[8];
                         row.CutID = kv.Value[0].ToString();
                         row.Length = Convert.ToDouble(kv.Value[1]);
                         row.Area = Convert.ToDouble(kv.Value[2]);
@@ -582,7 +584,7 @@ namespace LANDAVEL.Client.Reports.Providers
                             string title = dataReader["Title"].ToString();
 
                             int yearPos = title.IndexOf(") - ");
-                            if (yearPos > 0)
+                            if (yearPos > 0 && title.Length >= yearPos + 8)
                             {
                                 int.TryParse(title.Substring(yearPos + 4, 4), out carYear);
                             }
