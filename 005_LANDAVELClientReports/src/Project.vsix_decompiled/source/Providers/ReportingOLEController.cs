@@ -211,7 +211,7 @@ namespace LANDAVEL.Client.Reports.Providers
                 ps.Add(new ReportParameter("EndTime",  endTime.ToShortTimeString()));
                 var jobName = string.Format("{0} {1}", jobFirstName, jobLastName).Trim().Replace("%","");
                 ps.Add(new ReportParameter("CarFilter", jobName == string.Empty ? "[ALL]" : jobName));
-                ps.Add(new ReportParameter("Employee", employeeBarCode == string.Empty ? "[ALL]" : targetUser.DisplayName));
+                ps.Add(new ReportParameter("Employee", employeeBarCode == string.Empty ? "[ALL]" : (targetUser == null ? employeeBarCode : targetUser.DisplayName)));
 
                 dataSources = new List<ReportDataSourceInfo>()
                                   {
