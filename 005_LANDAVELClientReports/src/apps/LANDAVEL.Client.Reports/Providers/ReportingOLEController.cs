@@ -152,8 +152,8 @@ namespace LANDAVEL.Client.Reports.Providers
                                 {
                                     double MaterialPart = Convert.ToDouble(reader["AmountMaterial"]);
                                     double laborPart = Convert.ToDouble(reader["AmountLabor"]);
-                                    double newMaterialPart = Convert.ToDouble(reader["AmountFixPrice"]) * MaterialPart / (MaterialPart + laborPart);
-                                    double newLaborPart = Convert.ToDouble(reader["AmountFixPrice"]) * laborPart / (MaterialPart + laborPart);
+                                    double newMaterialPart = (MaterialPart + laborPart) == 0 ? 0 : Convert.ToDouble(reader["AmountFixPrice"]) * MaterialPart / (MaterialPart + laborPart);
+                                    double newLaborPart = (MaterialPart + laborPart) == 0 ? 0 : Convert.ToDouble(reader["AmountFixPrice"]) * laborPart / (MaterialPart + laborPart);
 
                                     if (laborPart > 0)
                                     {
