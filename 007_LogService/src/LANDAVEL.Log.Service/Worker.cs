@@ -243,8 +243,18 @@ namespace LANDAVEL.LogService
                 if (!cfgIsReading)
                 {
                     cfgIsReading = true;
-                    RefreshExplorerDirs();
-                    cfgIsReading = false;
+                    try
+                    {
+                        RefreshExplorerDirs();
+                    }
+                    catch (Exception ex)
+                    {
+                        log.Error(ex);
+                    }
+                    finally
+                    {
+                        cfgIsReading = false;
+                    }
                 }
             }
         }
