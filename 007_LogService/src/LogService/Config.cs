@@ -15,6 +15,7 @@ namespace LANDAVEL.LogService
 
         private const string _importFolder = "Import\\Thumbnails";
         private const string _configName = "fvdlogcfg.xml";
+        private const int _maxReadAttempts = 10;
 
         public static string GetCutlogPath()
         {
@@ -40,7 +41,10 @@ namespace LANDAVEL.LogService
                         Thread.Sleep(1000);
                     }
                 }
-                while (!allowRead);
+                while (!allowRead && iter < _maxReadAttempts);
+
+                if (!allowRead)
+                    return result;
 
                 XPathDocument docNav = new XPathDocument(configPath);
                 XPathNavigator nav = docNav.CreateNavigator();
