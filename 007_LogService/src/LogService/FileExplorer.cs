@@ -50,6 +50,8 @@ namespace LANDAVEL.LogService
                         DeleteWatcher(key);
                 }
 
+                _workingDirs.RemoveAll(d => !_watchers.ContainsKey(Utils.NormalizePath(Path.Combine(d, _watchingSubdir))));
+
                 foreach (var workingDir in workingDirs)
                 {
                     var curDir = Utils.NormalizePath(workingDir);
