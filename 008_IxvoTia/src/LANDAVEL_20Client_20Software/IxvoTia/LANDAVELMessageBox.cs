@@ -168,7 +168,7 @@ namespace IxvoTia {
             }
 
             if (_messageFormatString.Contains("{0}")) {
-                AsyncFormHelper.SetLabel(label1, string.Format(string.Format(_messageFormatString, (_timeToWait - _timeElapsed) / 1000)), Color.Black);
+                AsyncFormHelper.SetLabel(label1, string.Format(_messageFormatString, (_timeToWait - _timeElapsed) / 1000), Color.Black);
             } else {
                 AsyncFormHelper.SetLabel(label1, _messageFormatString, Color.Black);
             }
@@ -310,7 +310,7 @@ namespace IxvoTia {
                 AsyncFormHelper.SetTitle(this, string.Format(string.Format(_waitCaptionFormatString, (_timeToWait - _timeElapsed) / 1000)));
             }
             if (_messageFormatString.Contains("{0}")) {
-                AsyncFormHelper.SetLabel(label1, string.Format(string.Format(_messageFormatString, (_timeToWait - _timeElapsed) / 1000)), Color.Black);
+                AsyncFormHelper.SetLabel(label1, string.Format(_messageFormatString, (_timeToWait - _timeElapsed) / 1000), Color.Black);
             }
             if (_timeElapsed >= _timeToWait) {
                 _timer.Change(Timeout.Infinite, Timeout.Infinite);
