@@ -277,6 +277,7 @@ namespace UpdateService
                 return;
             }
 
+            file.Dispose();
             _log.Write("Exceutable description file found at {0}", path);
             Thread.Sleep(TimeSpan.FromMilliseconds(delay));
             RunPatch(executableFullPath, parameters, login, password);
