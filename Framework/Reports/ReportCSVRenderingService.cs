@@ -23,7 +23,8 @@ namespace LANDAVEL.Client.Reports.Controllers
                     csv.AppendLine(Line(row.Cells.Where(c => !c.Hidden).Select(c => c.Value)));
                 }
             }
-            return new UTF8Encoding(true).GetBytes(csv.ToString());
+            var encoding = new UTF8Encoding(true);
+            return encoding.GetPreamble().Concat(encoding.GetBytes(csv.ToString())).ToArray();
         }
 
         private static string Line(System.Collections.Generic.IEnumerable<object> values)
