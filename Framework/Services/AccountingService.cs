@@ -274,7 +274,10 @@ namespace LANDAVEL.Client.Framework.Services
                     Scalar(connection, transaction, "DELETE FROM POLot WHERE POItemId = ?", id);
                     Scalar(connection, transaction, "DELETE FROM POItem WHERE Id = ?", id);
                     if (poId != null)
-                        Scalar(connection, transaction, "UPDATE PO SET Amount = (SELECT IIf(Sum(Amount) IS NULL, 0, Sum(Amount)) FROM POItem WHERE POId = ?) WHERE Id = ?", poId, poId);
+                    {
+                        object sum = Scalar(connection, transaction, "SELECT Sum(Amount) FROM POItem WHERE POId = ?", poId);
+                        Scalar(connection, transaction, "UPDATE PO SET Amount = ? WHERE Id = ?", sum == null || sum is DBNull ? (object)0 : sum, poId);
+                    }
                 }
                 transaction.Commit();
             }
@@ -380,7 +383,8 @@ namespace LANDAVEL.Client.Framework.Services
                 }
             }
             JobInfo job = LoadJobs(projectId, null).First(j => j.Id == jobId);
-            job.Vehicle = new VehicleEntity { Vin = vin, JobId = jobId };
+            if (job.Vehicle == null)
+                job.Vehicle = new VehicleEntity { Vin = vin, JobId = jobId };
             job.Project = new ProjectInfo { Id = projectId };
             return job;
         }
@@ -473,8 +477,13 @@ namespace LANDAVEL.Client.Framework.Services
             using (var connection = Open(LANDAVELAccountingFolders.DBFullPath))
             using (var transaction = connection.BeginTransaction())
             {
-                Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength + (SELECT sum(m.Length) FROM MaterialCuts m INNER JOIN JobCuts jc ON m.JobCutsId = jc.Id WHERE jc.JobId = ? AND m.InventoryId = MaterialInventory.Id) " +
-                    "WHERE Id IN (SELECT m.InventoryId FROM MaterialCuts m INNER JOIN JobCuts jc ON m.JobCutsId = jc.Id WHERE jc.JobId = ?)", jobId, jobId);
+                var returned = new List<object[]>();
+                using (var command = Command(connection, transaction, "SELECT m.InventoryId, sum(m.Length) FROM MaterialCuts m INNER JOIN JobCuts jc ON m.JobCutsId = jc.Id WHERE jc.JobId = ? GROUP BY m.InventoryId", new object[] { jobId }))
+                using (var reader = command.ExecuteReader())
+                    while (reader.Read())
+                        returned.Add(new object[] { reader.GetValue(1), reader.GetValue(0) });
+                foreach (var back in returned)
+                    Scalar(connection, transaction, "UPDATE MaterialInventory SET StockLength = StockLength + ? WHERE Id = ?", back);
                 Scalar(connection, transaction, "DELETE FROM MaterialCuts WHERE JobCutsId IN (SELECT Id FROM JobCuts WHERE JobId = ?)", jobId);
                 foreach (string table in new[] { "JobCuts", "JobLabor", "JobFixPrice", "JobVehicle" })
                     Scalar(connection, transaction, "DELETE FROM " + table + " WHERE JobId = ?", jobId);
