@@ -114,22 +114,27 @@ namespace LANDAVEL.Client.Framework.Services
             using (ZipArchive zip = ZipFile.OpenRead(parameters.ImportFilePath))
             {
                 DataSet data = Accounting(zip);
-                using (var connection = new OleDbConnection(AccountingConnectionString))
+                if (parameters.Accounting)
                 {
-                    connection.Open();
-                    foreach (DataTable table in Tables(parameters).Where(t => data != null && data.Tables.Contains(t)).Select(t => data.Tables[t]))
+                    using (var connection = new OleDbConnection(AccountingConnectionString))
                     {
-                        new OleDbCommand("delete from " + table.TableName, connection).ExecuteNonQuery();
-                        string columns = string.Join(", ", table.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]"));
-                        foreach (DataRow row in table.Rows)
+                        connection.Open();
+                        OleDbTransaction transaction = connection.BeginTransaction();
+                        foreach (DataTable table in Tables(parameters).Where(t => data != null && data.Tables.Contains(t)).Select(t => data.Tables[t]))
                         {
-                            var insert = new OleDbCommand(string.Format("insert into {0} ({1}) values ({2})", table.TableName, columns, string.Join(", ", table.Columns.Cast<DataColumn>().Select(c => "?"))), connection);
-                            foreach (DataColumn column in table.Columns)
+                            new OleDbCommand("delete from " + table.TableName, connection, transaction).ExecuteNonQuery();
+                            string columns = string.Join(", ", table.Columns.Cast<DataColumn>().Select(c => "[" + c.ColumnName + "]"));
+                            foreach (DataRow row in table.Rows)
                             {
-                                insert.Parameters.AddWithValue("@" + column.ColumnName, row[column]);
+                                var insert = new OleDbCommand(string.Format("insert into {0} ({1}) values ({2})", table.TableName, columns, string.Join(", ", table.Columns.Cast<DataColumn>().Select(c => "?"))), connection, transaction);
+                                foreach (DataColumn column in table.Columns)
+                                {
+                                    insert.Parameters.AddWithValue("@" + column.ColumnName, row[column]);
+                                }
+                                insert.ExecuteNonQuery();
                             }
-                            insert.ExecuteNonQuery();
                         }
+                        transaction.Commit();
                     }
                 }
                 if (parameters.ReportsConfig && zip.GetEntry(FiltersEntry) != null)
@@ -140,7 +145,8 @@ namespace LANDAVEL.Client.Framework.Services
                     File.Delete(reg);
                     foreach (ZipArchiveEntry entry in zip.Entries.Where(e => e.FullName.StartsWith(CfgFolder) && e.Name.Length > 0))
                     {
-                        string file = Path.Combine(LANDAVELGlobal.ReportCfgPath, entry.FullName.Substring(CfgFolder.Length));
+                        string file = Path.GetFullPath(Path.Combine(LANDAVELGlobal.ReportCfgPath, entry.FullName.Substring(CfgFolder.Length)));
+                        if (!file.StartsWith(Path.GetFullPath(LANDAVELGlobal.ReportCfgPath).TrimEnd('\\', '/') + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) continue;
                         Directory.CreateDirectory(Path.GetDirectoryName(file));
                         entry.ExtractToFile(file, true);
                     }

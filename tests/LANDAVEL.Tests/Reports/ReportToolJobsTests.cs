@@ -355,6 +355,20 @@ namespace LANDAVEL.Tests.Reports
             }
             Assert.True(File.Exists(Path.Combine(LANDAVELGlobal.ReportCfgPath, filterName, "Weekly.reg")));
             Assert.NotNull(RegistryHelper.ReadKey(Microsoft.Win32.Registry.CurrentUser, @"Software\LANDAVELSoftware\TalneVan\ReportFilters\" + filterName, "dateTimePickerDateStart"));
+
+            // a client without Accounting takes only the report configurations
+            File.Delete(LANDAVELAccountingFolders.DBFullPath);
+            Directory.Delete(LANDAVELGlobal.ReportCfgPath, true);
+            using (var import = new FormCfgImport())
+            {
+                import.Show();
+                Control<TextBox>(import, "textBox1").Text = package;
+                import.Controls.OfType<LANDAVEL.Client.Framework.UI.Controls.CfgExportImpotCtl>().Single().OnBrowseCommited(new object[] { package });
+                Control<CheckBox>(import, "checkBoxAccounting").Checked = false;
+                Control<Button>(import, "buttonRun").PerformClick();
+                Assert.Equal("Imported from " + package, Control<Label>(import, "labelResult").Text);
+            }
+            Assert.True(File.Exists(Path.Combine(LANDAVELGlobal.ReportCfgPath, filterName, "Weekly.reg")));
             Directory.Delete(folder, true);
         }
     }
