@@ -66,11 +66,13 @@ namespace LANDAVEL.Client.Framework.Services
             catch (WebException ex) when (ex.Response is HttpWebResponse failed)
             {
                 string message;
+                HttpStatusCode status;
                 using (failed)
                 {
+                    status = failed.StatusCode;
                     message = Errors(ReadText(failed), failed.StatusDescription);
                 }
-                if (failed.StatusCode == HttpStatusCode.Unauthorized || failed.StatusCode == HttpStatusCode.Forbidden)
+                if (status == HttpStatusCode.Unauthorized || status == HttpStatusCode.Forbidden)
                 {
                     throw new UnauthorizedAccessException(message, ex);
                 }
