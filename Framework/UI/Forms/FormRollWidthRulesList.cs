@@ -23,7 +23,11 @@ namespace LANDAVEL.Client.Framework.UI.Forms
             grid.Columns[1].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 34, FlowDirection = FlowDirection.RightToLeft };
             var ok = new Button { Text = "OK" };
-            ok.Click += (s, e) => { Save(); DialogResult = DialogResult.OK; };
+            ok.Click += (s, e) =>
+            {
+                try { Save(); DialogResult = DialogResult.OK; }
+                catch (FormatException ex) { MessageBox.Show(this, ex.Message, this.Text); }
+            };
             buttons.Controls.Add(new Button { Text = "Cancel", DialogResult = DialogResult.Cancel });
             buttons.Controls.Add(ok);
             this.Controls.Add(grid);
@@ -48,16 +52,18 @@ namespace LANDAVEL.Client.Framework.UI.Forms
 
         private void Save()
         {
-            Rules.RemoveAll(r => r.ReportID == (int)SelectedReportID);
+            var rebuilt = new List<RollWidthRoundingRule>();
             foreach (DataGridViewRow row in grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow))
             {
-                Rules.Add(new RollWidthRoundingRule
+                rebuilt.Add(new RollWidthRoundingRule
                 {
                     ReportID = (int)SelectedReportID,
                     PatternType = Convert.ToString(row.Cells[0].Value),
                     RollWidths = Convert.ToString(row.Cells[1].Value).Split(',').Select(w => w.Trim()).Where(w => w.Length > 0).Select(w => double.Parse(w, CultureInfo.InvariantCulture)).ToArray()
                 });
             }
+            Rules.RemoveAll(r => r.ReportID == (int)SelectedReportID);
+            Rules.AddRange(rebuilt);
             File.WriteAllText(MeasurementsServices.RulesFile, JsonConvert.SerializeObject(Rules, Formatting.Indented));
         }
     }
