@@ -82,6 +82,7 @@ namespace Accounting.ClassLibrary
 			OleDbConnectionStringBuilder builder = new OleDbConnectionStringBuilder();
 			builder.Provider = "Microsoft.Jet.OLEDB.4.0";
 			builder.DataSource = this.FullPath;
+			builder["Jet OLEDB:Database Password"] = this.Password;
 			command.Connection = new OleDbConnection(builder.ConnectionString);
 			command.Parameters.Add("@POId", OleDbType.Integer).Value = this.Id;
 			return new OleDbDataAdapter(command);
