@@ -384,6 +384,8 @@ namespace Accounting
       Log.Write(this, "LoadStateList");
       if (this._isLoading) return;
       this._isLoading = true;
+      try
+      {
       this.listViewState.Items.Clear();
       this.buttonDelete.Enabled = false;
       this.buttonDetails.Enabled = false;
@@ -406,7 +408,11 @@ namespace Accounting
         }
       }
       this.statusBarForm.Panels[0].Text = "Count: " + listViewState.Items.Count.ToString();
-      this._isLoading = false;
+      }
+      finally
+      {
+        this._isLoading = false;
+      }
     }
 
     private void listViewState_ColumnClick(object sender, ColumnClickEventArgs e)

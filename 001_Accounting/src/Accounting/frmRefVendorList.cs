@@ -377,6 +377,8 @@ namespace Accounting
 			Accounting.ClassLibrary.Log.Write(this, "LoadVendorList");
 			if(_isLoading) return;
 			_isLoading = true;
+			try
+			{
 			listViewVendor.Items.Clear();
 			buttonDelete.Enabled = false;
 			buttonDetails.Enabled = false;
@@ -392,7 +394,11 @@ namespace Accounting
 				}
 			}
 			statusBarForm.Panels[0].Text = "Count: " + listViewVendor.Items.Count.ToString();
-			_isLoading = false;
+			}
+			finally
+			{
+				_isLoading = false;
+			}
 		}
 		
 		private void timerForm_Tick(object sender, System.EventArgs e)

@@ -360,6 +360,8 @@ namespace Accounting {
 			if (_isLoading) return;
 
 			_isLoading = true;
+			try
+			{
 			listViewUser.Items.Clear();
 			buttonDetails.Enabled = false;
 
@@ -384,7 +386,11 @@ namespace Accounting {
 			}
 			statusBarForm.Panels[0].Text = "Count: " + listViewUser.Items.Count.ToString();
 
-			_isLoading = false;
+			}
+			finally
+			{
+				_isLoading = false;
+			}
 		} //LoadUserList
 
 

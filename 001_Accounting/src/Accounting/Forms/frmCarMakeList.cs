@@ -367,6 +367,8 @@ namespace Accounting
 			if (_isLoading) return;
 
 			_isLoading = true;
+			try
+			{
 			listViewCarMake.Items.Clear();
 
 			buttonSelect.Enabled = false;
@@ -397,7 +399,11 @@ namespace Accounting
 			}
 
 			statusBarForm.Panels[0].Text = "Count: " + listViewCarMake.Items.Count.ToString();
-			_isLoading = false;
+			}
+			finally
+			{
+				_isLoading = false;
+			}
 		}
 
 		#endregion

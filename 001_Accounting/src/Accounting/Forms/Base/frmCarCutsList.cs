@@ -145,6 +145,8 @@ namespace Accounting
 
 			if(_isLoading) return;
 			_isLoading = true;
+			try
+			{
 			ImageList imageList = new ImageList();
 			int imageCount = -1;
 			string thumbnailPath;
@@ -199,7 +201,11 @@ namespace Accounting
 				}
 			}
 			listViewCuts.ListViewItemSorter = lvwColumnSorter;
-			_isLoading = false;
+			}
+			finally
+			{
+				_isLoading = false;
+			}
 		}
 		#region Windows Form Designer generated code
 		/// <summary>

@@ -437,6 +437,8 @@ namespace Accounting
 
 			if(_isLoading)  return;
 			_isLoading = true;
+			try
+			{
 
 			listViewZip.Items.Clear();	
 
@@ -466,7 +468,11 @@ namespace Accounting
 		
 			statusBarForm.Panels[0].Text = "Count: " + listViewZip.Items.Count.ToString();
 			
-			_isLoading = false;
+			}
+			finally
+			{
+				_isLoading = false;
+			}
 		}
 		#endregion
 

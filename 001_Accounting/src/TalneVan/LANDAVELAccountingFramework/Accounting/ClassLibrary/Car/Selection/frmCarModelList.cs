@@ -410,6 +410,8 @@ namespace Accounting
 				return;
 
 			_isLoading = true;
+			try
+			{
 
 			listViewCarModel.Items.Clear();
 			buttonSelect.Enabled = false;
@@ -439,7 +441,11 @@ namespace Accounting
 
 			statusBarForm.Panels[0].Text = "Count: " + listViewCarModel.Items.Count.ToString();
 
-			_isLoading = false;
+			}
+			finally
+			{
+				_isLoading = false;
+			}
 		}
 
 		private void listViewCarModel_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
