@@ -162,7 +162,7 @@ namespace IxvoTia {
                 this.Controls.Add(helpLink);
             }
             if (_waitCaptionFormatString.Contains("{0}")) {
-                AsyncFormHelper.SetTitle(this, string.Format(string.Format(_waitCaptionFormatString, (_timeToWait - _timeElapsed) / 1000)));
+                AsyncFormHelper.SetTitle(this, string.Format(_waitCaptionFormatString, (_timeToWait - _timeElapsed) / 1000));
             } else {
                 AsyncFormHelper.SetTitle(this, _waitCaptionFormatString);
             }
@@ -307,7 +307,7 @@ namespace IxvoTia {
         private void timer1_Tick(object state) {
             _timeElapsed += (int)state;
             if (_waitCaptionFormatString.Contains("{0}")) {
-                AsyncFormHelper.SetTitle(this, string.Format(string.Format(_waitCaptionFormatString, (_timeToWait - _timeElapsed) / 1000)));
+                AsyncFormHelper.SetTitle(this, string.Format(_waitCaptionFormatString, (_timeToWait - _timeElapsed) / 1000));
             }
             if (_messageFormatString.Contains("{0}")) {
                 AsyncFormHelper.SetLabel(label1, string.Format(_messageFormatString, (_timeToWait - _timeElapsed) / 1000), Color.Black);
