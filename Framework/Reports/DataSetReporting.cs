@@ -1,7 +1,7 @@
 // The body of the typed DataSet DataSetReporting whose row classes are in 006 (DataSetReporting*.Designer.cs): the data set,
 // one DataTable class per row class with its columns in the order of the rows' Is...Null methods (positional Rows.Add
 // relies on it), the parts of the rows Cuts and PriceTag that 006 lacks, and the tables CustomerInfo and JobPriceFactors
-// the builders fill (notes/05 §7a). DataSetName "DataSetReporting" names the report data sources.
+// the builders fill. DataSetName "DataSetReporting" names the report data sources.
 using System;
 using System.Data;
 

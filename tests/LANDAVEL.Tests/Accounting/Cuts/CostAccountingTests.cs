@@ -9,7 +9,7 @@ using Xunit;
 namespace LANDAVEL.Tests.Accounting
 {
 	/// <summary>
-	/// The cost accounting calculator (frmCostAccounting, notes/01c job 8) through its own buttons: materials from
+	/// The cost accounting calculator (frmCostAccounting) through its own buttons: materials from
 	/// the price list (frmRefMaterialListMS), a car and its three cuts recorded by the FD stand-in (frmCarCutsList),
 	/// the CostItem figures, the report (frmReportCostAccounting2, a PDF by the report viewer stand-in), save and load.
 	/// The dialogs it opens are answered by a timer, as a user would.

@@ -11,8 +11,8 @@ using static LANDAVEL.Tests.Accounting.Inventory.FormSteps;
 namespace LANDAVEL.Tests.Accounting.Inventory
 {
 	/// <summary>
-	/// The material inventory frmMaterialList (job 5: filters, make default, write off, delete, scan a roll, refresh with
-	/// the sync to FD's material list), the roll picker of quick accounting frmQASelectMaterial (job 9) and Sync
+	/// The material inventory frmMaterialList (filters, make default, write off, delete, scan a roll, refresh with
+	/// the sync to FD's material list), the roll picker of quick accounting frmQASelectMaterial and Sync
 	/// inventory. Run under Xvfb.
 	/// </summary>
 	[Collection("WinForms")]

@@ -12,7 +12,7 @@ using static LANDAVEL.Tests.Accounting.Inventory.FormSteps;
 namespace LANDAVEL.Tests.Accounting.Inventory
 {
 	/// <summary>
-	/// Purchase order maintenance in frmPO (job 4): a new order with an item, received with a lot # per roll, closed:
+	/// Purchase order maintenance in frmPO: a new order with an item, received with a lot # per roll, closed:
 	/// its rolls are then in the materials list; a closed order edited: a roll returned and put back. Run under Xvfb.
 	/// </summary>
 	[Collection("WinForms")]

@@ -12,7 +12,7 @@ using Action = System.Action;
 namespace LANDAVEL.Tests.Accounting.QuickReports
 {
 	/// <summary>
-	/// The quick search (frmQS) and the quick reports (frmQR, notes/01c jobs 1-3) through their own controls: each
+	/// The quick search (frmQS) and the quick reports (frmQR) through their own controls: each
 	/// report window (frmReportQuick2) is answered as a user would, and its PDF (written to the temp folder by the
 	/// report viewer stand-in) is read back and checked against the rows put into the temporary databases.
 	/// </summary>
