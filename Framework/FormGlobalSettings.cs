@@ -13,7 +13,7 @@ using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel.Enum;
 using LANDAVEL.Client.Framework.Enums;
 using LANDAVEL.Client.Framework.Services;
-using LANDAVEL.Client.TaskScheduler;
+using Microsoft.Win32.TaskScheduler;
 using LANDAVEL.Client.Framework.Helpers;
 using LANDAVEL.Client.Framework.LocalDataControllers;
 
@@ -295,7 +295,7 @@ namespace LANDAVEL.Client.Framework
         {
             using (TaskService tasks = new TaskService())
             {
-                LANDAVEL.Client.TaskScheduler.Task task = tasks.FindTask(LANDAVELGlobalSettings.PANICUPDATE_TASK_NAME, true);
+                Microsoft.Win32.TaskScheduler.Task task = tasks.FindTask(LANDAVELGlobalSettings.PANICUPDATE_TASK_NAME, true);
                 checkBoxPanicUpdate.Checked = task != null;
 
                 task = null;
@@ -308,15 +308,15 @@ namespace LANDAVEL.Client.Framework
                 if (task != null && task.Definition.Triggers.Count > 0)
                 {
                     checkBoxAutoUpdate.Checked = task.Definition.Settings.Enabled;
-                    foreach (LANDAVEL.Client.TaskScheduler.Trigger trigger in task.Definition.Triggers)
+                    foreach (Microsoft.Win32.TaskScheduler.Trigger trigger in task.Definition.Triggers)
                     {
-                        if (this.daysOfTheWeekAutoUpdate.ContainsKey((trigger as LANDAVEL.Client.TaskScheduler.WeeklyTrigger).DaysOfWeek))
+                        if (this.daysOfTheWeekAutoUpdate.ContainsKey((trigger as Microsoft.Win32.TaskScheduler.WeeklyTrigger).DaysOfWeek))
                         {
-                            this.daysOfTheWeekAutoUpdate[(trigger as LANDAVEL.Client.TaskScheduler.WeeklyTrigger).DaysOfWeek] = true;
+                            this.daysOfTheWeekAutoUpdate[(trigger as Microsoft.Win32.TaskScheduler.WeeklyTrigger).DaysOfWeek] = true;
                         }
                     }
 
-                    dateTimePickerAutoUpdate.Value = new DateTime(1800, 1, 1, (task.Definition.Triggers[0] as LANDAVEL.Client.TaskScheduler.WeeklyTrigger).StartBoundary.Hour, (task.Definition.Triggers[0] as LANDAVEL.Client.TaskScheduler.WeeklyTrigger).StartBoundary.Minute, 0);
+                    dateTimePickerAutoUpdate.Value = new DateTime(1800, 1, 1, (task.Definition.Triggers[0] as Microsoft.Win32.TaskScheduler.WeeklyTrigger).StartBoundary.Hour, (task.Definition.Triggers[0] as Microsoft.Win32.TaskScheduler.WeeklyTrigger).StartBoundary.Minute, 0);
                 }
             }
         }

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using LANDAVEL.Client.Config;
-using LANDAVEL.Client.TaskScheduler;
+using Microsoft.Win32.TaskScheduler;
 
 namespace LANDAVEL.Client.Framework.Services
 {

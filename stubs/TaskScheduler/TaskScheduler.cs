@@ -1,5 +1,5 @@
-// Stand-in for LANDAVEL.Client.TaskScheduler, the NuGet package TaskScheduler 2.12.2 ("Task Scheduler Managed Wrapper",
-// Microsoft.Win32.TaskScheduler) under another name, which drives Windows' Task Scheduler through COM and cannot run here.
+// Stand-in for Microsoft.Win32.TaskScheduler, the NuGet package TaskScheduler 2.12.2 ("Task Scheduler Managed Wrapper"),
+// which drives Windows' Task Scheduler through COM and cannot run here (under Mono its TaskService throws NotSupportedException).
 // Only the members the product calls, with the package's names. The scheduler's store is a folder with one XML file
 // per registered task (as Windows keeps them in System32\Tasks): TaskScheduler/Tasks under the user's local
 // application data. Nothing runs the tasks at their time here.
@@ -11,7 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 
-namespace LANDAVEL.Client.TaskScheduler
+namespace Microsoft.Win32.TaskScheduler
 {
     [Flags]
     public enum DaysOfTheWeek : short

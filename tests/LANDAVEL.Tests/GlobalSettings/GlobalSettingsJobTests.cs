@@ -6,7 +6,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Windows.Forms;
 using LANDAVEL.Client.Config;
-using LANDAVEL.Client.TaskScheduler;
+using Microsoft.Win32.TaskScheduler;
 using Microsoft.Win32;
 using Mono.Data.Sqlite;
 using TalneVan.Helpers;
