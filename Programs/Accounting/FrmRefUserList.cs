@@ -409,27 +409,19 @@ namespace Accounting {
 				User uY = (User)((ListViewItem)y).Tag;
 
 				if (_col == 0) {
-					string xx = uX.Username;
-					string yy = uY.Username;
-					returnVal = String.Compare(xx, yy);
+					returnVal = String.Compare(uX.Username, uY.Username);
 				}
 				if (_col == 1) {
 					returnVal = 0;
 				}
 				if (_col == 2) {
-					string xx = uX.FullName;
-					string yy = uY.FullName;
-					returnVal = String.Compare(xx, yy);
+					returnVal = String.Compare(uX.FullName, uY.FullName);
 				}
 				if (_col == 3) {
-					bool xx = uX.CanCut;
-					bool yy = uY.CanCut;
-					returnVal = xx.CompareTo(yy);
+					returnVal = uX.CanCut.CompareTo(uY.CanCut);
 				}
 				if (_col == 4) {
-					bool xx = uX.CanReport;
-					bool yy = uY.CanReport;
-					returnVal = xx.CompareTo(yy);
+					returnVal = uX.CanReport.CompareTo(uY.CanReport);
 				}
  
 				if (! _isOrderAsc) returnVal = -returnVal;

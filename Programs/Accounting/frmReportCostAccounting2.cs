@@ -12,7 +12,7 @@ namespace Accounting
 		private DatasetCostAccounting dsCostAccounting;
 		private System.ComponentModel.Container components = null;
 
-		private bool isFirstLoad = false;
+		private bool firstRenderDone = false;
 
 		public frmReportCostAccounting2(DatasetCostAccounting dsData)
 		{
@@ -95,9 +95,9 @@ namespace Accounting
 
         private void reportViewer_RenderingComplete(object sender, Microsoft.Reporting.WinForms.RenderingCompleteEventArgs e)
 		{
-			if(!isFirstLoad) 
+			if(!firstRenderDone) 
 			{
-				isFirstLoad = true;
+				firstRenderDone = true;
 				try
 				{
 					reportViewer.CurrentPage = reportViewer.LocalReport.GetTotalPages();
@@ -106,7 +106,7 @@ namespace Accounting
 				}
 				catch{}
 			}
-			isFirstLoad = true;
+			firstRenderDone = true;
 		}
 
 		private void frmReportCostAccounting_Load(object sender, System.EventArgs e)

@@ -509,12 +509,10 @@ namespace Accounting.ClassLibrary
 
             laborCost = _laborMultiplier * laborAmount;
 
-            double temp = 0;
             foreach (JobFixPrice fp in fpc)
             {
-                temp = temp + fp.Price;
+                fixCost = fixCost + fp.Price;
             }
-            fixCost = temp;
 
             if (_isFixPrice) amount = fixCost;
             else amount = materialCost + laborCost;
@@ -580,12 +578,10 @@ namespace Accounting.ClassLibrary
 
             laborCost = _laborMultiplier * laborAmount;
 
-            double temp = 0;
             foreach (JobFixPrice fp in fpc)
             {
-                temp = temp + fp.Price;
+                fixCost = fixCost + fp.Price;
             }
-            fixCost = temp;
 
             if (_isFixPrice) amount = fixCost;
             else amount = materialCost + laborCost;
