@@ -480,7 +480,7 @@ namespace Accounting
 
      
 
-            if (purchaseOrder.Status == 0) // "Ordered"
+            if ((POStatus)purchaseOrder.Status == POStatus.Ordered)
             {
                 radioButtonStatusOrder.Enabled = true;
                 radioButtonStatusOrder.Checked = true;
@@ -506,7 +506,7 @@ namespace Accounting
                 labelTotal.Text = purchaseOrder.Amount.ToString("c");
             }
 
-            if (purchaseOrder.Status == 1) // "Received"
+            if ((POStatus)purchaseOrder.Status == POStatus.Received)
             {
                 radioButtonStatusOrder.Enabled = true;
                 radioButtonStatusOrder.Checked = false;
@@ -532,7 +532,7 @@ namespace Accounting
                 buttonNew.Enabled = false;
             }
 
-            if (purchaseOrder.Status == 2 || purchaseOrder.Status == 3) // "Closed" or "EditClosedPO"
+            if ((POStatus)purchaseOrder.Status == POStatus.Closed || (POStatus)purchaseOrder.Status == POStatus.EditClosedPO)
             {
                 
                 radioButtonStatusOrder.Enabled = false;

@@ -150,7 +150,7 @@ namespace Accounting.Controls
                     ListViewItem i = new ListViewItem(Job.LaborType.ToString()); 
                     i.SubItems.Add(l.Name);
                     double total = 0;
-                    if ((int)Job.LaborType == 0)
+                    if (Job.LaborType == (int)LaborType.ByCar)
                     {
                         i.SubItems.Add(l.Price.ToString("c"));
                         Job.LaborCost += l.Price;
