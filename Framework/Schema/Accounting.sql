@@ -244,7 +244,7 @@ CREATE TABLE FixPrice (
 	Price DOUBLE DEFAULT 0
 );
 
--- Rolls in stock (POType.cs: Length GetInt32, StockLength GetDouble, Cut GetInt32, IsWaste GetBoolean).
+-- Rolls in stock (POLot.cs: Length GetInt32, StockLength GetDouble, Cut GetInt32, IsWaste GetBoolean).
 -- Width in inches, Length and StockLength in feet, Cut = sub-roll 1..4 (0 = whole roll).
 CREATE TABLE MaterialInventory (
 	Id INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -275,7 +275,7 @@ CREATE TABLE Material (
 );
 
 -- Purchase orders: PO (Status 0 Ordered, 1 Received, 2 Closed, 3 EditClosedPO), its items
--- (Cut1..Cut4 = POItem.Cuts[0..3], the widths a roll is cut into) and the lots received (POType.cs).
+-- (Cut1..Cut4 = POItem.Cuts[0..3], the widths a roll is cut into) and the lots received (POLot.cs).
 CREATE TABLE PO (
 	Id INTEGER PRIMARY KEY AUTOINCREMENT,
 	VendorId INTEGER,
