@@ -214,21 +214,21 @@ namespace LANDAVEL.Client.Reports.Providers
                 ReportViewer reportViewer = new ReportViewer();
                 reportViewer.LocalReport.ReportPath = Path.Combine(LANDAVELClientFolders.RDLCPath, "ReportLaborVsRevenue.rdlc");
                 LocalReport report = reportViewer.LocalReport;
-                foreach (ReportDataSourceInfo info2 in dataSources)
+                foreach (ReportDataSourceInfo dataSource in dataSources)
                 {
-                    foreach (string str2 in info2.TableNames)
+                    foreach (string tableName in dataSource.TableNames)
                     {
-                        report.DataSources.Add(new ReportDataSource(string.Format("{0}_{1}", info2.DS.DataSetName, str2), info2.DS.Tables[str2]));
+                        report.DataSources.Add(new ReportDataSource(string.Format("{0}_{1}", dataSource.DS.DataSetName, tableName), dataSource.DS.Tables[tableName]));
                     }
                 }
-                List<ReportParameter> list5 = new List<ReportParameter>();
-                list5.Add(new ReportParameter("DateStart", dateStart.ToShortDateString()));
-                list5.Add(new ReportParameter("DateEnd", dateEnd.ToShortDateString()));
-                list5.Add(new ReportParameter("TotalHours", TotalLaborHours.ToString()));
-                list5.Add(new ReportParameter("TotalLaborCost", TotalLaborCost.ToString()));
-                list5.Add(new ReportParameter("TotalRevenue", TotalRevenue.ToString()));
-                list5.Add(new ReportParameter("Users", users == null ? "All" : string.Join(", ", users)));
-                report.SetParameters(list5.ToArray());
+                List<ReportParameter> reportParameterList = new List<ReportParameter>();
+                reportParameterList.Add(new ReportParameter("DateStart", dateStart.ToShortDateString()));
+                reportParameterList.Add(new ReportParameter("DateEnd", dateEnd.ToShortDateString()));
+                reportParameterList.Add(new ReportParameter("TotalHours", TotalLaborHours.ToString()));
+                reportParameterList.Add(new ReportParameter("TotalLaborCost", TotalLaborCost.ToString()));
+                reportParameterList.Add(new ReportParameter("TotalRevenue", TotalRevenue.ToString()));
+                reportParameterList.Add(new ReportParameter("Users", users == null ? "All" : string.Join(", ", users)));
+                report.SetParameters(reportParameterList.ToArray());
 
                 report.SubreportProcessing += new SubreportProcessingEventHandler(this.LocalReport_SubreportProcessing);
                 Warning[] warnings;
