@@ -28,30 +28,30 @@ namespace LANDAVEL.Client.Reports.Providers
       reportParameterList.Add(new ReportParameter("DateStart", d1.ToShortDateString()));
       reportParameterList.Add(new ReportParameter("DateEnd", d2.ToShortDateString()));
       reportParameterList.Add(new ReportParameter("Installer", user == null ? "all" : user.Username));
-      StringBuilder stringBuilder = (StringBuilder) null;
+      StringBuilder laborQuery = null;
       if (useJobInfo)
       {
-        stringBuilder = new StringBuilder("SELECT distinct j.Title, jv.Make, jv.Model, jv.Year, jv.Vin, min (jc.[Timestamp]) as T1, max (jc.[Timestamp]) as T2, jl.Name as LaborName, jl.Hours as LaborHr, j.LaborRate,  j.LaborMultiplier, j.AmountLabor ");
-        stringBuilder.Append("from (((Job j ");
-        stringBuilder.Append("inner join JobLabor jl on jl.JobId = j.Id) ");
-        stringBuilder.Append("left join JobVehicle jv on jv.JobId = j.Id) ");
-        stringBuilder.Append("inner join JobCuts jc on jc.JobId = j.Id) ");
-        stringBuilder.AppendFormat("where j.LaborType={0} and jc.[Timestamp] >=? and jc.[Timestamp] <= ? ", (object) laborType);
+        laborQuery = new StringBuilder("SELECT distinct j.Title, jv.Make, jv.Model, jv.Year, jv.Vin, min (jc.[Timestamp]) as T1, max (jc.[Timestamp]) as T2, jl.Name as LaborName, jl.Hours as LaborHr, j.LaborRate,  j.LaborMultiplier, j.AmountLabor ");
+        laborQuery.Append("from (((Job j ");
+        laborQuery.Append("inner join JobLabor jl on jl.JobId = j.Id) ");
+        laborQuery.Append("left join JobVehicle jv on jv.JobId = j.Id) ");
+        laborQuery.Append("inner join JobCuts jc on jc.JobId = j.Id) ");
+        laborQuery.AppendFormat("where j.LaborType={0} and jc.[Timestamp] >=? and jc.[Timestamp] <= ? ", laborType);
         if (user != null)
-          stringBuilder.Append("and j.[Username] like ? ");
-        stringBuilder.Append("group by j.Title, jv.Make, jv.Model, jv.Year, jv.Vin, jl.Name, jl.Hours, j.LaborRate,  j.LaborMultiplier, j.AmountLabor ");
-        stringBuilder.Append("order by min (jc.[Timestamp]) desc;");
+          laborQuery.Append("and j.[Username] like ? ");
+        laborQuery.Append("group by j.Title, jv.Make, jv.Model, jv.Year, jv.Vin, jl.Name, jl.Hours, j.LaborRate,  j.LaborMultiplier, j.AmountLabor ");
+        laborQuery.Append("order by min (jc.[Timestamp]) desc;");
         this.dataSources = new List<ReportDataSourceInfo>();
         using (OleDbConnection connection = new OleDbConnection(this.AccountingConnectionString))
         {
           connection.Open();
-          using (OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(stringBuilder.ToString(), connection))
+          using (OleDbDataAdapter oleDbDataAdapter = new OleDbDataAdapter(laborQuery.ToString(), connection))
           {
-            oleDbDataAdapter.SelectCommand.Parameters.Add("@d1", OleDbType.Date).Value = (object) d1;
-            oleDbDataAdapter.SelectCommand.Parameters.Add("@d2", OleDbType.Date).Value = (object) d2;
+            oleDbDataAdapter.SelectCommand.Parameters.Add("@d1", OleDbType.Date).Value = d1;
+            oleDbDataAdapter.SelectCommand.Parameters.Add("@d2", OleDbType.Date).Value = d2;
             if (user != null)
-              oleDbDataAdapter.SelectCommand.Parameters.Add("@username", OleDbType.VarWChar).Value = (object) (user.Username ?? string.Empty);
-            oleDbDataAdapter.Fill((DataTable) reporting.LaborSummary);
+              oleDbDataAdapter.SelectCommand.Parameters.Add("@username", OleDbType.VarWChar).Value = user.Username ?? string.Empty;
+            oleDbDataAdapter.Fill(reporting.LaborSummary);
           }
         }
       }
@@ -64,7 +64,7 @@ namespace LANDAVEL.Client.Reports.Providers
           connection.Open();
           using (OleDbCommand oleDbCommand = new OleDbCommand("select LaborMultiplier, LaborRate from OptionsSettings where Username = ?;", connection))
           {
-            oleDbCommand.Parameters.Add("@username", OleDbType.VarWChar).Value = user == null ? (object) "AFF" : (object) (user.Username ?? string.Empty);
+            oleDbCommand.Parameters.Add("@username", OleDbType.VarWChar).Value = user == null ? "AFF" : (user.Username ?? string.Empty);
             using (OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader())
             {
               while (oleDbDataReader.Read())
@@ -75,28 +75,28 @@ namespace LANDAVEL.Client.Reports.Providers
             }
           }
         }
-        List<LaborInfo> laborList = new AccountingOLEController((string) null, (string) null).GetLaborList();
+        List<LaborInfo> laborList = new AccountingOLEController(null, null).GetLaborList();
         using (OleDbConnection connection = new OleDbConnection(this.CutLogConnectionString))
         {
           connection.Open();
-          using (OleDbCommand oleDbCommand = new OleDbCommand(string.Format("select count(CutID), [Title], [VIN], min([Timestamp]) as Date1, max([Timestamp]) as Date2 from Cuts where [Timestamp] >= ? and [Timestamp] <= ? {0} group by [Title], [VIN];", user == null ? (object) string.Empty : (object) " and [Username] like ?"), connection))
+          using (OleDbCommand oleDbCommand = new OleDbCommand(string.Format("select count(CutID), [Title], [VIN], min([Timestamp]) as Date1, max([Timestamp]) as Date2 from Cuts where [Timestamp] >= ? and [Timestamp] <= ? {0} group by [Title], [VIN];", user == null ? string.Empty : " and [Username] like ?"), connection))
           {
             oleDbCommand.CommandType = CommandType.Text;
-            oleDbCommand.Parameters.Add("@d1", OleDbType.Date).Value = (object) d1;
-            oleDbCommand.Parameters.Add("@d2", OleDbType.Date).Value = (object) d2;
+            oleDbCommand.Parameters.Add("@d1", OleDbType.Date).Value = d1;
+            oleDbCommand.Parameters.Add("@d2", OleDbType.Date).Value = d2;
             if (user != null)
-              oleDbCommand.Parameters.Add("@username", OleDbType.VarWChar).Value = (object) (user.Username ?? string.Empty);
+              oleDbCommand.Parameters.Add("@username", OleDbType.VarWChar).Value = user.Username ?? string.Empty;
             using (OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader())
             {
               while (oleDbDataReader.Read())
               {
                 string title = oleDbDataReader["Title"] as string;
-                LaborInfo laborInfo = string.IsNullOrEmpty(title) ? (LaborInfo) null : laborList.Find((Predicate<LaborInfo>) (l => title.ToLower().Contains(l.Name.ToLower())));
+                LaborInfo laborInfo = string.IsNullOrEmpty(title) ? null : laborList.Find(l => title.ToLower().Contains(l.Name.ToLower()));
                 if (laborInfo == null)
-                  laborInfo = string.IsNullOrEmpty(title) ? (LaborInfo) null : laborList.Find((Predicate<LaborInfo>) (l => l.Name == "#default#"));
+                  laborInfo = string.IsNullOrEmpty(title) ? null : laborList.Find(l => l.Name == "#default#");
                 if (laborInfo == null)
                   laborInfo = laborList[0];
-                reporting.LaborSummary.Rows.Add((object) title, oleDbDataReader["VIN"], oleDbDataReader["Date1"], oleDbDataReader["Date2"], (object) laborInfo.Name, (object) laborInfo.Hours, (object) laborRate, (object) 0, (object) (double) ((double) laborInfo.Hours * laborRate * laborMultiplier), (object) string.Empty, (object) string.Empty, (object) 0, (object) laborMultiplier);
+                reporting.LaborSummary.Rows.Add(title, oleDbDataReader["VIN"], oleDbDataReader["Date1"], oleDbDataReader["Date2"], laborInfo.Name, laborInfo.Hours, laborRate, 0, (double) ((double) laborInfo.Hours * laborRate * laborMultiplier), string.Empty, string.Empty, 0, laborMultiplier);
               }
             }
           }
@@ -104,7 +104,7 @@ namespace LANDAVEL.Client.Reports.Providers
       }
       this.dataSources = new List<ReportDataSourceInfo>();
       this.FillCompanyInfo(null, ref reporting, ref this.dataSources);
-      this.dataSources.Add(new ReportDataSourceInfo((DataSet) reporting, new string[1]
+      this.dataSources.Add(new ReportDataSourceInfo(reporting, new string[1]
       {
         "LaborSummary"
       }));
@@ -113,15 +113,15 @@ namespace LANDAVEL.Client.Reports.Providers
       foreach (ReportDataSourceInfo dataSource in this.dataSources)
       {
         foreach (string tableName in dataSource.TableNames)
-          reportViewer.LocalReport.DataSources.Add(new ReportDataSource(string.Format("{0}_{1}", (object) dataSource.DS.DataSetName, (object) tableName), dataSource.DS.Tables[tableName]));
+          reportViewer.LocalReport.DataSources.Add(new ReportDataSource(string.Format("{0}_{1}", dataSource.DS.DataSetName, tableName), dataSource.DS.Tables[tableName]));
       }
-      reportViewer.LocalReport.SetParameters((IEnumerable<ReportParameter>) reportParameterList.ToArray());
+      reportViewer.LocalReport.SetParameters(reportParameterList.ToArray());
       string reportType;
       string encoding;
       string fileNameExtension;
       string[] streams;
       Warning[] warnings;
-      return reportViewer.LocalReport.Render("PDF", (string) null, out reportType, out encoding, out fileNameExtension, out streams, out warnings);
+      return reportViewer.LocalReport.Render("PDF", null, out reportType, out encoding, out fileNameExtension, out streams, out warnings);
     }
 
     private void InnerBuildLaborSummaryReport(object state)
@@ -137,44 +137,44 @@ namespace LANDAVEL.Client.Reports.Providers
         if (isGuest && ((int) globalConfigInfo.EffectiveReportPermissions & 16384) != 16384)
           throw new UnauthorizedAccessException("Insifficient privileges");
         this.reportType = LANDAVEL.Client.Reports.Model.Enum.Reports.LaborSummary;
-        string printerName = ((object[]) ((OperationalState) state).InParameters)[0].ToString();
-        string reportTitle = ((object[]) ((OperationalState) state).InParameters)[1] as string;
-        string outputFolder = ((object[]) ((OperationalState) state).InParameters)[2].ToString();
+        string printerName = ((OperationalState) state).InParameters[0].ToString();
+        string reportTitle = ((OperationalState) state).InParameters[1] as string;
+        string outputFolder = ((OperationalState) state).InParameters[2].ToString();
         if (!Directory.Exists(outputFolder))
           Directory.CreateDirectory(outputFolder);
-        string filename = ((object[]) ((OperationalState) state).InParameters)[3] as string;
-        DateTime dateTime1 = Convert.ToDateTime(((object[]) ((OperationalState) state).InParameters)[4]);
-        DateTime dateTime2 = Convert.ToDateTime(((object[]) ((OperationalState) state).InParameters)[5]);
-        int laborType = Convert.ToInt32(((object[]) ((OperationalState) state).InParameters)[6]);
-        string groupName = ((object[]) ((OperationalState) state).InParameters)[7] as string;
-        bool useJobInfo = Convert.ToBoolean(((object[]) ((OperationalState) state).InParameters)[8]);
-        string markerName = ((object[]) ((OperationalState) state).InParameters)[9] as string;
-        bool getAllUsersForGroup = Convert.ToBoolean(((object[]) ((OperationalState) state).InParameters)[10]);
+        string filename = ((OperationalState) state).InParameters[3] as string;
+        DateTime dateStart = Convert.ToDateTime(((OperationalState) state).InParameters[4]);
+        DateTime dateEnd = Convert.ToDateTime(((OperationalState) state).InParameters[5]);
+        int laborType = Convert.ToInt32(((OperationalState) state).InParameters[6]);
+        string groupName = ((OperationalState) state).InParameters[7] as string;
+        bool useJobInfo = Convert.ToBoolean(((OperationalState) state).InParameters[8]);
+        string markerName = ((OperationalState) state).InParameters[9] as string;
+        bool getAllUsersForGroup = Convert.ToBoolean(((OperationalState) state).InParameters[10]);
         this.SynchronizeFdUsers();
-        AccountingOLEController accountingOleController = new AccountingOLEController((string) null, (string) null);
+        AccountingOLEController accountingOleController = new AccountingOLEController(null, null);
         List<UserInfo> users;
         if (!string.IsNullOrEmpty(groupName))
           users = accountingOleController.GetUsers(groupName);
         else if (getAllUsersForGroup)
         {
-          users = accountingOleController.GetUsers((string) null);
+          users = accountingOleController.GetUsers(null);
         }
         else
         {
           users = new List<UserInfo>();
-          users.Add((UserInfo) null);
+          users.Add(null);
         }
         if (users.Count > 1)
         {
-          outputFolder = Path.Combine(outputFolder, string.Format("{0}_{1}", (object) this.reportType, (object) DateTime.Now.ToString("yyyy-dd-MM")));
+          outputFolder = Path.Combine(outputFolder, string.Format("{0}_{1}", this.reportType, DateTime.Now.ToString("yyyy-dd-MM")));
           if (!Directory.Exists(outputFolder))
             Directory.CreateDirectory(outputFolder);
         }
-        List<string> stringList = new List<string>();
+        List<string> reportFiles = new List<string>();
         foreach (UserInfo user in users)
         {
-          byte[] buffer = this.BuildLaborSummaryReportForUser(user, dateTime1, dateTime2, laborType, useJobInfo);
-          filename = string.Format("{0}_{1}_{2}.pdf", (object) printerName, user == null ? (object) "all" : (object) user.Username, (object) DateTime.Now.ToString("MMddyyy")).Replace(" ", "_");
+          byte[] buffer = this.BuildLaborSummaryReportForUser(user, dateStart, dateEnd, laborType, useJobInfo);
+          filename = string.Format("{0}_{1}_{2}.pdf", printerName, user == null ? "all" : user.Username, DateTime.Now.ToString("MMddyyy")).Replace(" ", "_");
           if (File.Exists(Path.Combine(outputFolder, filename)))
             File.Delete(Path.Combine(outputFolder, filename));
           using (FileStream fileStream = new FileStream(Path.Combine(outputFolder, filename), FileMode.Create))
@@ -182,24 +182,24 @@ namespace LANDAVEL.Client.Reports.Providers
             fileStream.Write(buffer, 0, buffer.Length);
             fileStream.Flush();
           }
-          stringList.Add(Path.Combine(outputFolder, filename));
+          reportFiles.Add(Path.Combine(outputFolder, filename));
         }
-        if (stringList.Count > 1)
+        if (reportFiles.Count > 1)
           ((OperationalState) state).OutParameters = new object[3]
           {
-            (object) this.reportType,
-            (object) outputFolder,
-            (object) markerName
+            this.reportType,
+            outputFolder,
+            markerName
           };
         else
           ((OperationalState) state).OutParameters = new object[3]
           {
-            (object) this.reportType,
-            (object) Path.Combine(outputFolder, filename),
-            (object) markerName
+            this.reportType,
+            Path.Combine(outputFolder, filename),
+            markerName
           };
         if (this.OperationProgress != null)
-          this.OperationProgress(this, new ProgressEventArgs(100, (object) null));
+          this.OperationProgress(this, new ProgressEventArgs(100, null));
         ((OperationalState) state).OperationState = OperationStates.Completed;
         if (this.OperationCompleted == null)
           return;
@@ -207,7 +207,7 @@ namespace LANDAVEL.Client.Reports.Providers
       }
       catch (Exception ex)
       {
-        ((OperationalState) state).Message = (object) ex.Message;
+        ((OperationalState) state).Message = ex.Message;
         ((OperationalState) state).OperationState = OperationStates.ErrorNotComplete;
         if (this.OperationFailed == null)
           return;
@@ -228,23 +228,23 @@ namespace LANDAVEL.Client.Reports.Providers
         globalConfigInfo.Load();
         if (isGuest && ((int) globalConfigInfo.EffectiveReportPermissions & 8192) != 8192)
           throw new UnauthorizedAccessException("Insifficient previledges");
-        string printerName = ((object[]) ((OperationalState) state).InParameters)[0].ToString();
-        string reportTitle = ((object[]) ((OperationalState) state).InParameters)[1].ToString();
-        string outputFolder = ((object[]) ((OperationalState) state).InParameters)[2].ToString();
+        string printerName = ((OperationalState) state).InParameters[0].ToString();
+        string reportTitle = ((OperationalState) state).InParameters[1].ToString();
+        string outputFolder = ((OperationalState) state).InParameters[2].ToString();
         if (!Directory.Exists(outputFolder))
           Directory.CreateDirectory(outputFolder);
-        string filename = ((object[]) ((OperationalState) state).InParameters)[3] as string;
+        string filename = ((OperationalState) state).InParameters[3] as string;
         if (string.IsNullOrEmpty(filename))
-          filename = string.Format("{0}_{1}.pdf", (object) this.reportType, (object) DateTime.Now.ToString("MMddyyy hhmm")).Replace(" ", "_");
-        DateTime dateTime1 = Convert.ToDateTime(((object[]) ((OperationalState) state).InParameters)[4]);
-        DateTime dateTime2 = Convert.ToDateTime(((object[]) ((OperationalState) state).InParameters)[5]);
-        string markerName = ((object[]) ((OperationalState) state).InParameters)[6] as string;
-        string[] orderIds = ((object[]) ((OperationalState) state).InParameters)[7] as string[];
+          filename = string.Format("{0}_{1}.pdf", this.reportType, DateTime.Now.ToString("MMddyyy hhmm")).Replace(" ", "_");
+        DateTime dateStart = Convert.ToDateTime(((OperationalState) state).InParameters[4]);
+        DateTime dateEnd = Convert.ToDateTime(((OperationalState) state).InParameters[5]);
+        string markerName = ((OperationalState) state).InParameters[6] as string;
+        string[] orderIds = ((OperationalState) state).InParameters[7] as string[];
         int jobsCount = 0;
         DataSetReporting reporting = new DataSetReporting();
         List<ReportParameter> reportParameterList = new List<ReportParameter>();
-        reportParameterList.Add(new ReportParameter("DateStart", dateTime1.ToShortDateString()));
-        reportParameterList.Add(new ReportParameter("DateEnd", dateTime2.ToShortDateString()));
+        reportParameterList.Add(new ReportParameter("DateStart", dateStart.ToShortDateString()));
+        reportParameterList.Add(new ReportParameter("DateEnd", dateEnd.ToShortDateString()));
         StringBuilder kitQuery = new StringBuilder();
         kitQuery.Append("select j.Id as JobId, j.Title, j.Description,min(jc.Timestamp) as DateStart, max(jc.Timestamp) as DateEnd,count(jc.Id) as ItemCount,u.FullName as Employee, ");
         kitQuery.Append("v.Make, v.Model, v.Year, v.Vin,j.Amount,j.AmountMaterial, j.AmountFixPrice,  j.IsFixPrice,j.AmountLabor,j.LaborMultiplier,");
@@ -260,7 +260,7 @@ namespace LANDAVEL.Client.Reports.Providers
         kitQuery.Append("inner join  MaterialCuts mc on mc.JobCutsId = jc.Id ) ");
         kitQuery.Append("where jc.[Timestamp]>=? and jc.[Timestamp] <= ? and jc.IsWaste=FALSE  ");
         if (orderIds != null)
-          kitQuery.AppendFormat(" and jc.OrderID in ({0})", (object) string.Join(",", Array.ConvertAll<string, string>(orderIds, (Converter<string, string>) (id => "?"))));
+          kitQuery.AppendFormat(" and jc.OrderID in ({0})", string.Join(",", Array.ConvertAll<string, string>(orderIds, id => "?")));
         kitQuery.Append("group by j.Id, j.Title, j.Description,u.FullName, v.Make, v.Model, v.Year, v.Vin,j.Amount,j.AmountMaterial, j.AmountFixPrice,  j.IsFixPrice,j.AmountLabor,j.LaborMultiplier ");
         kitQuery.Append("order by min(jc.Timestamp) desc;");
         StringBuilder wasteQuery = new StringBuilder();
@@ -278,7 +278,7 @@ namespace LANDAVEL.Client.Reports.Providers
         wasteQuery.Append("inner join  MaterialCuts mc on mc.JobCutsId = jc.Id ) ");
         wasteQuery.Append("where jc.[Timestamp]>=? and jc.[Timestamp] <= ? and jc.IsWaste=TRUE ");
         if (orderIds != null)
-          wasteQuery.AppendFormat(" and jc.OrderID in ({0})", (object) string.Join(",", Array.ConvertAll<string, string>(orderIds, (Converter<string, string>) (id => "?"))));
+          wasteQuery.AppendFormat(" and jc.OrderID in ({0})", string.Join(",", Array.ConvertAll<string, string>(orderIds, id => "?")));
         wasteQuery.Append("group by j.Id, j.Title, j.Description,u.FullName, v.Make, v.Model, v.Year, v.Vin,j.Amount,j.AmountMaterial, j.AmountFixPrice,  j.IsFixPrice,j.AmountLabor,j.LaborMultiplier ");
         wasteQuery.Append("order by min(jc.Timestamp) desc;");
         string[] summryQueries = new string[2]
@@ -292,8 +292,8 @@ namespace LANDAVEL.Client.Reports.Providers
           connection.Open();
           using (OleDbCommand oleDbCommand = new OleDbCommand("", connection))
           {
-            oleDbCommand.Parameters.Add("@d1", OleDbType.Date).Value = (object) dateTime1;
-            oleDbCommand.Parameters.Add("@d2", OleDbType.Date).Value = (object) dateTime2;
+            oleDbCommand.Parameters.Add("@d1", OleDbType.Date).Value = dateStart;
+            oleDbCommand.Parameters.Add("@d2", OleDbType.Date).Value = dateEnd;
             if (orderIds != null)
             {
               foreach (string orderId in orderIds)
@@ -317,13 +317,13 @@ namespace LANDAVEL.Client.Reports.Providers
                         {
                           double current = Convert.ToDouble(summruyData[jobId][oleDbDataReader.GetName(i)]);
                           double sum = current + Convert.ToDouble(oleDbDataReader[i]);
-                          summruyData[oleDbDataReader.GetInt32(0)][oleDbDataReader.GetName(i)] = (object) sum;
+                          summruyData[oleDbDataReader.GetInt32(0)][oleDbDataReader.GetName(i)] = sum;
                         }
                         if (oleDbDataReader[i].GetType() == typeof (int))
                         {
                           int current = Convert.ToInt32(summruyData[jobId][oleDbDataReader.GetName(i)]);
                           int sum = current + Convert.ToInt32(oleDbDataReader[i]);
-                          summruyData[jobId][oleDbDataReader.GetName(i)] = (object) sum;
+                          summruyData[jobId][oleDbDataReader.GetName(i)] = sum;
                         }
                       }
                     }
@@ -332,7 +332,7 @@ namespace LANDAVEL.Client.Reports.Providers
                   {
                     Dictionary<string, object> row = new Dictionary<string, object>();
                     for (int i = 0; i < oleDbDataReader.FieldCount; ++i)
-                      row.Add(oleDbDataReader.GetName(i), oleDbDataReader[i] == DBNull.Value ? (object) null : oleDbDataReader[i]);
+                      row.Add(oleDbDataReader.GetName(i), oleDbDataReader[i] == DBNull.Value ? null : oleDbDataReader[i]);
                     summruyData.Add(jobId, row);
                   }
                 }
@@ -349,12 +349,12 @@ namespace LANDAVEL.Client.Reports.Providers
           double amountLabor = Convert.ToDouble(keyValuePair.Value["AmountLabor"]);
           double totalCost = Convert.ToDouble(keyValuePair.Value["AmountMaterial"]) + amountLabor;
           double profit = Convert.ToDouble(keyValuePair.Value["Amount"]) - totalCost;
-          reporting.JobDetailed.Rows.Add((object) keyValuePair.Value["KitSqft"], (object) keyValuePair.Value["WasteSqft"], (object) keyValuePair.Value["TotalSqft"], (object) keyValuePair.Value["KitCost"], (object) keyValuePair.Value["WasteCost"], (object) keyValuePair.Value["Amount"], (object) keyValuePair.Value["MaterialCost"], (object) amountLabor, (object) keyValuePair.Key, (object) keyValuePair.Value["Title"], (object) string.Format("{0} {1} {2}", keyValuePair.Value["Make"], keyValuePair.Value["Model"], keyValuePair.Value["Year"]), (object) keyValuePair.Value["ItemCount"], (object) keyValuePair.Value["Employee"], (object) keyValuePair.Value["DateStart"], (object) keyValuePair.Value["DateEnd"], (object) keyValuePair.Value["Description"], (object) keyValuePair.Value["Vin"], (object) (double) ((double) Convert.ToDouble(keyValuePair.Value["KitSqft"]) / (double) Convert.ToDouble(keyValuePair.Value["TotalSqft"])), (object) (double) ((double) Convert.ToDouble(keyValuePair.Value["WasteSqft"]) / (double) Convert.ToDouble(keyValuePair.Value["TotalSqft"])), (object) (double) ((double) Convert.ToDouble(keyValuePair.Value["KitCost"]) / (double) Convert.ToDouble(keyValuePair.Value["MaterialCost"])), (object) (double) ((double) Convert.ToDouble(keyValuePair.Value["WasteCost"]) / (double) Convert.ToDouble(keyValuePair.Value["MaterialCost"])), (object) (double) (isFixPrice ? (double) Convert.ToDouble(keyValuePair.Value["AmountFixPrice"]) / 2.0 : Convert.ToDouble(keyValuePair.Value["AmountLabor"])), (object) (double) (isFixPrice ? (double) Convert.ToDouble(keyValuePair.Value["AmountFixPrice"]) / 2.0 : Convert.ToDouble(keyValuePair.Value["AmountMaterial"])), (object) totalCost, (object) (double) (isFixPrice ? 50.0 : Convert.ToDouble(keyValuePair.Value["AmountLabor"]) / Convert.ToDouble(keyValuePair.Value["Amount"])), (object) (double) (isFixPrice ? 50.0 : Convert.ToDouble(keyValuePair.Value["AmountMaterial"]) / Convert.ToDouble(keyValuePair.Value["Amount"])), (object) profit, (object) (double) ((double) profit / (double) Convert.ToDouble(keyValuePair.Value["Amount"])), (object) (double) ((double) totalCost / (double) Convert.ToDouble(keyValuePair.Value["Amount"])));
+          reporting.JobDetailed.Rows.Add(keyValuePair.Value["KitSqft"], keyValuePair.Value["WasteSqft"], keyValuePair.Value["TotalSqft"], keyValuePair.Value["KitCost"], keyValuePair.Value["WasteCost"], keyValuePair.Value["Amount"], keyValuePair.Value["MaterialCost"], amountLabor, keyValuePair.Key, keyValuePair.Value["Title"], string.Format("{0} {1} {2}", keyValuePair.Value["Make"], keyValuePair.Value["Model"], keyValuePair.Value["Year"]), keyValuePair.Value["ItemCount"], keyValuePair.Value["Employee"], keyValuePair.Value["DateStart"], keyValuePair.Value["DateEnd"], keyValuePair.Value["Description"], keyValuePair.Value["Vin"], (double) ((double) Convert.ToDouble(keyValuePair.Value["KitSqft"]) / (double) Convert.ToDouble(keyValuePair.Value["TotalSqft"])), (double) ((double) Convert.ToDouble(keyValuePair.Value["WasteSqft"]) / (double) Convert.ToDouble(keyValuePair.Value["TotalSqft"])), (double) ((double) Convert.ToDouble(keyValuePair.Value["KitCost"]) / (double) Convert.ToDouble(keyValuePair.Value["MaterialCost"])), (double) ((double) Convert.ToDouble(keyValuePair.Value["WasteCost"]) / (double) Convert.ToDouble(keyValuePair.Value["MaterialCost"])), (double) (isFixPrice ? (double) Convert.ToDouble(keyValuePair.Value["AmountFixPrice"]) / 2.0 : Convert.ToDouble(keyValuePair.Value["AmountLabor"])), (double) (isFixPrice ? (double) Convert.ToDouble(keyValuePair.Value["AmountFixPrice"]) / 2.0 : Convert.ToDouble(keyValuePair.Value["AmountMaterial"])), totalCost, (double) (isFixPrice ? 50.0 : Convert.ToDouble(keyValuePair.Value["AmountLabor"]) / Convert.ToDouble(keyValuePair.Value["Amount"])), (double) (isFixPrice ? 50.0 : Convert.ToDouble(keyValuePair.Value["AmountMaterial"]) / Convert.ToDouble(keyValuePair.Value["Amount"])), profit, (double) ((double) profit / (double) Convert.ToDouble(keyValuePair.Value["Amount"])), (double) ((double) totalCost / (double) Convert.ToDouble(keyValuePair.Value["Amount"])));
         }
         reportParameterList.Add(new ReportParameter("JobsCount", jobsCount.ToString()));
         this.dataSources = new List<ReportDataSourceInfo>();
         this.FillCompanyInfo(null, ref reporting, ref this.dataSources);
-        this.dataSources.Add(new ReportDataSourceInfo((DataSet) reporting, new string[1]
+        this.dataSources.Add(new ReportDataSourceInfo(reporting, new string[1]
         {
           "JobDetailed"
         }));
@@ -363,16 +363,16 @@ namespace LANDAVEL.Client.Reports.Providers
         foreach (ReportDataSourceInfo dataSource in this.dataSources)
         {
           foreach (string tableName in dataSource.TableNames)
-            reportViewer.LocalReport.DataSources.Add(new ReportDataSource(string.Format("{0}_{1}", (object) dataSource.DS.DataSetName, (object) tableName), dataSource.DS.Tables[tableName]));
+            reportViewer.LocalReport.DataSources.Add(new ReportDataSource(string.Format("{0}_{1}", dataSource.DS.DataSetName, tableName), dataSource.DS.Tables[tableName]));
         }
-        reportViewer.LocalReport.SetParameters((IEnumerable<ReportParameter>) reportParameterList.ToArray());
+        reportViewer.LocalReport.SetParameters(reportParameterList.ToArray());
         reportViewer.LocalReport.SubreportProcessing += new SubreportProcessingEventHandler(this.LocalReport_SubreportProcessing);
         string reportType;
         string encoding;
         string fileNameExtension;
         string[] streams;
         Warning[] warnings;
-        byte[] buffer = reportViewer.LocalReport.Render("PDF", (string) null, out reportType, out encoding, out fileNameExtension, out streams, out warnings);
+        byte[] buffer = reportViewer.LocalReport.Render("PDF", null, out reportType, out encoding, out fileNameExtension, out streams, out warnings);
         using (FileStream fileStream = new FileStream(Path.Combine(outputFolder, filename), FileMode.Create))
         {
           fileStream.Write(buffer, 0, buffer.Length);
@@ -380,12 +380,12 @@ namespace LANDAVEL.Client.Reports.Providers
         }
         ((OperationalState) state).OutParameters = new object[3]
         {
-          (object) this.reportType,
-          (object) Path.Combine(outputFolder, filename),
-          (object) markerName
+          this.reportType,
+          Path.Combine(outputFolder, filename),
+          markerName
         };
         if (this.OperationProgress != null)
-          this.OperationProgress(this, new ProgressEventArgs(100, (object) null));
+          this.OperationProgress(this, new ProgressEventArgs(100, null));
         ((OperationalState) state).OperationState = OperationStates.Completed;
         if (this.OperationCompleted == null)
           return;
@@ -393,7 +393,7 @@ namespace LANDAVEL.Client.Reports.Providers
       }
       catch (Exception ex)
       {
-        ((OperationalState) state).Message = (object) ex.Message;
+        ((OperationalState) state).Message = ex.Message;
         ((OperationalState) state).OperationState = OperationStates.ErrorNotComplete;
         if (this.OperationFailed == null)
           return;
@@ -405,8 +405,8 @@ namespace LANDAVEL.Client.Reports.Providers
     {
       int id;
       if (int.TryParse(orderId, out id))
-        return new OleDbParameter("@orderId", OleDbType.Integer) { Value = (object) id };
-      return new OleDbParameter("@orderId", OleDbType.VarWChar) { Value = (object) (orderId ?? string.Empty) };
+        return new OleDbParameter("@orderId", OleDbType.Integer) { Value = id };
+      return new OleDbParameter("@orderId", OleDbType.VarWChar) { Value = orderId ?? string.Empty };
     }
 
     private Dictionary<int, Dictionary<string, object>> InnerBuildJobSummaryGetData(
@@ -415,11 +415,11 @@ namespace LANDAVEL.Client.Reports.Providers
       DateTime d2,
       OleDbConnection connection)
     {
-      Dictionary<int, Dictionary<string, object>> dictionary = new Dictionary<int, Dictionary<string, object>>();
+      Dictionary<int, Dictionary<string, object>> summaryData = new Dictionary<int, Dictionary<string, object>>();
       using (OleDbCommand oleDbCommand = new OleDbCommand("", connection))
       {
-        oleDbCommand.Parameters.Add("@d1", OleDbType.Date).Value = (object) d1;
-        oleDbCommand.Parameters.Add("@d2", OleDbType.Date).Value = (object) d2;
+        oleDbCommand.Parameters.Add("@d1", OleDbType.Date).Value = d1;
+        oleDbCommand.Parameters.Add("@d2", OleDbType.Date).Value = d2;
         foreach (string summryQuery in summryQueries)
         {
           oleDbCommand.CommandText = summryQuery;
@@ -428,7 +428,7 @@ namespace LANDAVEL.Client.Reports.Providers
             while (oleDbDataReader.Read())
             {
               int jobId = oleDbDataReader.GetInt32(0);
-              if (dictionary.ContainsKey(jobId))
+              if (summaryData.ContainsKey(jobId))
               {
                 for (int i = 0; i < oleDbDataReader.FieldCount; ++i)
                 {
@@ -436,13 +436,13 @@ namespace LANDAVEL.Client.Reports.Providers
                   {
                     if (oleDbDataReader[i].GetType() == typeof (double))
                     {
-                      double num = Convert.ToDouble(dictionary[jobId][oleDbDataReader.GetName(i)]) + Convert.ToDouble(oleDbDataReader[i]);
-                      dictionary[oleDbDataReader.GetInt32(0)][oleDbDataReader.GetName(i)] = (object) num;
+                      double sum = Convert.ToDouble(summaryData[jobId][oleDbDataReader.GetName(i)]) + Convert.ToDouble(oleDbDataReader[i]);
+                      summaryData[oleDbDataReader.GetInt32(0)][oleDbDataReader.GetName(i)] = sum;
                     }
                     if (oleDbDataReader[i].GetType() == typeof (int))
                     {
-                      int num = Convert.ToInt32(dictionary[jobId][oleDbDataReader.GetName(i)]) + Convert.ToInt32(oleDbDataReader[i]);
-                      dictionary[jobId][oleDbDataReader.GetName(i)] = (object) num;
+                      int sum = Convert.ToInt32(summaryData[jobId][oleDbDataReader.GetName(i)]) + Convert.ToInt32(oleDbDataReader[i]);
+                      summaryData[jobId][oleDbDataReader.GetName(i)] = sum;
                     }
                   }
                 }
@@ -451,14 +451,14 @@ namespace LANDAVEL.Client.Reports.Providers
               {
                 Dictionary<string, object> row = new Dictionary<string, object>();
                 for (int i = 0; i < oleDbDataReader.FieldCount; ++i)
-                  row.Add(oleDbDataReader.GetName(i), oleDbDataReader[i] == DBNull.Value ? (object) null : oleDbDataReader[i]);
-                dictionary.Add(jobId, row);
+                  row.Add(oleDbDataReader.GetName(i), oleDbDataReader[i] == DBNull.Value ? null : oleDbDataReader[i]);
+                summaryData.Add(jobId, row);
               }
             }
           }
         }
       }
-      return dictionary;
+      return summaryData;
     }
   }
 }
