@@ -26,11 +26,11 @@ namespace UpdateService
         /// <summary>
         /// Runs the executable under the given user
         /// </summary>
-        public void RunAsUser(string executable, string login, string password)
+        public void RunAsUser(string executable, string parameters, string login, string password)
         {
-            // Mono has no logon of another user (CreateProcessAsUser): the user's own shell runs it
-            var process = Process.Start(new ProcessStartInfo("su", string.Format("{0} -c \"mono '{1}'\"", login, executable)) { UseShellExecute = false });
-            _log.Write("Process {0} started as {1}: {2}", process.Id, login, executable);
+            // Mono has no logon of another user (CreateProcessAsUser): runuser starts it as that user, without a shell
+            var process = Process.Start(new ProcessStartInfo("runuser", string.Format("-u {0} -- mono \"{1}\" {2}", login, executable, parameters)) { UseShellExecute = false });
+            _log.Write("Process {0} started as {1}: {2} {3}", process.Id, login, executable, parameters);
         }
     }
 }

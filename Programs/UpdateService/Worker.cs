@@ -297,7 +297,7 @@ namespace UpdateService
             if (!String.IsNullOrEmpty(login))
             {
                 _log.Write("Running executable under {0}.", login);
-                _runner.RunAsUser(executable, login, password);
+                _runner.RunAsUser(executable, parameters, login, password);
                 return;
             }
 

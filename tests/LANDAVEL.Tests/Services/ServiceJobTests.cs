@@ -201,6 +201,18 @@ namespace LANDAVEL.Tests.Services
 				WaitFor(() => File.Exists(started) && File.Exists(Path.Combine(workFolder, "inprocess.xml")));
 				Assert.False(File.Exists(Path.Combine(workFolder, "start.xml")));
 				Assert.Equal("quick", File.ReadAllText(started).Trim());
+
+				// under the login that the file gives, the program gets its parameters too (FD's stand-in records them as its cut)
+				string fd = Path.Combine(workFolder, "FD");
+				if (Directory.Exists(fd))
+					Directory.Delete(fd, true);
+				Directory.CreateDirectory(fd);
+				File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "root", "FDPro", FDFolders.FDProExeFilename), Path.Combine(fd, FDFolders.FDProExeFilename));
+				File.WriteAllText(Path.Combine(workFolder, "start.xml"), string.Format(
+					"<patch><version>2.0</version><executable>{0}</executable><parameters>title=Quick \"user=ann lee\"</parameters><runtime><runusername>{1}</runusername></runtime><timetowait>10</timetowait></patch>",
+					Path.Combine(fd, FDFolders.FDProExeFilename), Environment.UserName));
+				WaitFor(() => Directory.Exists(Path.Combine(fd, "CutLog", "Thumbnails")) && Directory.GetFiles(Path.Combine(fd, "CutLog", "Thumbnails")).Length == 1);
+				Assert.Equal("Quick|ann lee", Sql(Path.Combine(fd, "CutLog", "LANDAVELLog40.mdb"), "SELECT Title || '|' || Username FROM Cuts"));
 			}
 			finally
 			{
