@@ -237,10 +237,10 @@ namespace Accounting
 		{
 			User user = new User();
 			user.Username = username;
-			if (!user.LoadUser() || user.Password != (password ?? ""))
+			if (!user.LoadUser() || !user.CheckPassword(password ?? ""))
 				return null;
 
-			UserInfo userInfo = new UserInfo(0, user.Username, user.Password, user.FullName.Length > 0 ? user.FullName : user.Username);
+			UserInfo userInfo = new UserInfo(0, user.Username, password ?? "", user.FullName.Length > 0 ? user.FullName : user.Username);
 			userInfo.Role = user.Role;
 			userInfo.CanCut = user.CanCut;
 			userInfo.CanReport = user.CanReport;

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Security.Cryptography;
 
 using LANDAVEL.Client.Config;
 using LANDAVEL.Client.EntityModel.Enum;
@@ -14,6 +15,7 @@ namespace Accounting.ClassLibrary
 	{
 		public static bool sCanCut = false;
 		public static bool sCanReport = false;
+		private const string HashPrefix = "PBKDF2$";
 
 		private string _username = "";
 		private string _password = "";
@@ -92,13 +94,38 @@ namespace Accounting.ClassLibrary
 			this.Command.CommandType = CommandType.Text;
 			this.Command.Parameters.Clear();
 			this.Command.Parameters.Add("@Username", OleDbType.VarChar, 255).Value = this._username;
-			this.Command.Parameters.Add("@Password", OleDbType.VarChar, 255).Value = this._password;
+			this.Command.Parameters.Add("@Password", OleDbType.VarChar, 255).Value = this.StoredPassword;
 			this.Command.Parameters.Add("@FullName", OleDbType.VarChar, 255).Value = this._fullName;
 			this.Command.Parameters.Add("@CanCut", OleDbType.Boolean).Value = this._canCut;
 			this.Command.Parameters.Add("@CanReport", OleDbType.Boolean).Value = this._canReport;
 			this.Command.Parameters.Add("@Role", OleDbType.Integer).Value = (int)this._role;
 			this.Command.ExecuteNonQuery();
 			this.SetDBState(false);
+		}
+
+		/// <summary>The password as it is stored: a salted PBKDF2 hash ("PBKDF2$salt$hash"); a hash loaded and left unchanged stays.</summary>
+		private string StoredPassword
+		{
+			get
+			{
+				if (this._password.StartsWith(HashPrefix))
+					return this._password;
+				byte[] salt = new byte[16];
+				using (RandomNumberGenerator random = RandomNumberGenerator.Create())
+					random.GetBytes(salt);
+				using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(this._password, salt, 10000))
+					return HashPrefix + Convert.ToBase64String(salt) + "$" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+			}
+		}
+
+		/// <summary>True when password is the user's loaded one: against its hash, or as it is when it was stored before hashing (or is none).</summary>
+		public bool CheckPassword(string password)
+		{
+			if (!this._password.StartsWith(HashPrefix))
+				return this._password == password;
+			string[] parts = this._password.Split('$');
+			using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, Convert.FromBase64String(parts[1]), 10000))
+				return Convert.ToBase64String(pbkdf2.GetBytes(32)) == parts[2];
 		}
 
 		/// <summary>All users, by user name.</summary>
@@ -140,7 +167,7 @@ namespace Accounting.ClassLibrary
 			this.Command.CommandText = "update Users set Password=?, FullName=?, CanCut=?, CanReport=?, Role=? where Username=?";
 			this.Command.CommandType = CommandType.Text;
 			this.Command.Parameters.Clear();
-			this.Command.Parameters.Add("@Password", OleDbType.VarChar, 255).Value = this._password;
+			this.Command.Parameters.Add("@Password", OleDbType.VarChar, 255).Value = this.StoredPassword;
 			this.Command.Parameters.Add("@FullName", OleDbType.VarChar, 255).Value = this._fullName;
 			this.Command.Parameters.Add("@CanCut", OleDbType.Boolean).Value = this._canCut;
 			this.Command.Parameters.Add("@CanReport", OleDbType.Boolean).Value = this._canReport;

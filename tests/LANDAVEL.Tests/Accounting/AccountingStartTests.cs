@@ -75,6 +75,7 @@ namespace LANDAVEL.Tests.Accounting
 			Assert.Equal(DialogResult.OK, LogIn("boss", "s3cret", out message));
 			Assert.Equal("boss", Program.CurrentUser.Username);
 			Assert.Equal(UserRole.MasterUser, Program.CurrentUser.Role);
+			Assert.NotEqual("s3cret", AccountingDb.Scalar("select Password from Users where Username = 'boss'"));
 
 			Program.CurrentUser = null;
 			Assert.Equal(DialogResult.None, LogIn("boss", "wrong", out message));

@@ -31,7 +31,7 @@ namespace LANDAVEL.Tests.Accounting.References
 				bob.LoadUser();
 				Assert.Equal("Robert", bob.FullName);
 				Assert.True(bob.CanReport);
-				Assert.Equal("x", bob.Password);
+				Assert.True(bob.CheckPassword("x"));
 			}
 		}
 
@@ -55,7 +55,7 @@ namespace LANDAVEL.Tests.Accounting.References
 					User ann = new User { Username = "ann" };
 					Assert.True(ann.LoadUser());
 					Assert.Equal(UserRole.MasterUser, ann.Role);
-					Assert.Equal("pw", ann.Password);
+					Assert.True(ann.CheckPassword("pw"));
 
 					host.Select("listViewItems", "ann");
 					host.OnDialog = d => RefFormHost.Fill(d, "checkBoxAdministrator", false);
