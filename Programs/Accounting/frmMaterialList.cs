@@ -607,8 +607,6 @@ namespace Accounting
                 _isLoading = true;
                 _widthForm = this.Width;
                 _heightForm = this.Height;
-                
-                PopulateList();
 
                 foreach (ToolStripItem tool in contextMenuStrip1.Items)
                 {
@@ -641,6 +639,7 @@ namespace Accounting
                     this.MinimumSize = new System.Drawing.Size(450, 200);
                 }
 
+                PopulateList();
                 _isLoading = false;
             }
             catch (Exception ex)

@@ -65,6 +65,18 @@ namespace LANDAVEL.Tests.Accounting.Inventory
 			int narrow = AddRoll("L2", 36, 20);
 			AddRoll("M3", 60, 80);
 
+			// picked for a cut 50 in wide, only the rolls wide enough are listed
+			using (frmMaterialList form = new frmMaterialList { SelectMode = true, CutsWidth = 50 })
+			{
+				new FormSteps()
+					.When(() => Field<ListView>(form, "listViewMaterial").Items.Count > 0, () =>
+					{
+						Assert.Equal(new[] { "L1", "M3" }, Lots(Field<ListView>(form, "listViewMaterial")));
+						form.Close();
+					})
+					.ShowDialog(form);
+			}
+
 			using (frmMaterialList form = new frmMaterialList())
 			{
 				ListView list = Field<ListView>(form, "listViewMaterial");
