@@ -32,7 +32,7 @@ namespace Accounting
 				this.TheJob.LoadJob();
 				this.Text = "Warranty – Job # " + this.TheJob.Id;
 				this.textBoxWarranty.Text = string.Format("WARRANTY{0}{0}Job # {1}: {2}{0}{3}{0}Date: {4:d}{0}Installed by: {5}",
-					Environment.NewLine, this.TheJob.Id, this.TheJob.Title, this.TheJob.Description, DateTime.Today, Program.CurrentUser.Username);
+					Environment.NewLine, this.TheJob.Id, this.TheJob.Title, this.TheJob.Description, DateTime.Today, this._options.CompanyName);
 			}
 			catch (Exception err)
 			{

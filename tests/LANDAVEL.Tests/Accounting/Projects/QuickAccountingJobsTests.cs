@@ -140,6 +140,8 @@ namespace LANDAVEL.Tests.Accounting.Projects
 		public void SavedJob_GivesItsWarranty_MailsItsJobReport_AndWritesTheInventory()
 		{
 			OneCut();
+			AccountingDb.Execute("delete from OptionsCompany");
+			AccountingDb.Execute("insert into OptionsCompany (Name) values ('Tint Shop')");
 			this.server.UseServer();
 			string mail = Path.Combine(this.server.Folder, "mail");
 			string inventory = Path.Combine(LANDAVELClientFolders.ReportsPath, "QA_InventoryStock.pdf");
@@ -175,6 +177,7 @@ namespace LANDAVEL.Tests.Accounting.Projects
 			Environment.SetEnvironmentVariable("SHELL_STUBS_LOG", previousLog);
 
 			Assert.Contains("Job # " + SavedJob(form) + ": Ford Focus 2014", warranty);
+			Assert.Contains("Installed by: Tint Shop", warranty);
 			string sent = Directory.GetDirectories(mail).Single(d => File.ReadAllText(Path.Combine(d, "mail.json")).Contains("joe@example.com"));
 			Assert.Contains("Job report", File.ReadAllText(Path.Combine(sent, "mail.json")));
 			Assert.Single(Directory.GetFiles(sent, "*.pdf"));
