@@ -396,6 +396,7 @@ namespace LANDAVEL.Client.Reports
             if (panel1.Controls.Count == 1)
             {
                 TalneVan.Helpers.AsyncFormHelper.ShowForm(progress);
+                (this.panel1.Controls[0] as ReportFilter).ForceEmailOnly = sendToEmail;
                 if (!(this.panel1.Controls[0] as ReportFilter).ValidateCtl())
                 {
                     progress.Hide();

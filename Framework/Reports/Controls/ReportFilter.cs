@@ -28,6 +28,8 @@ namespace LANDAVEL.Client.Reports.Controls
 		private event EventHandler<EventArgs> RememberChoiceFailed;
 
 		public bool IsLoading { get; set; }
+		/// <summary>The run is asked for by Send to E-mail: the report goes to the filter's e-mail.</summary>
+		public bool ForceEmailOnly { get; set; }
 		
 		public List<LANDAVEL.Client.Reports.Model.ReportSettingsItemInfo> PredefinedSettings { get; set; }
 

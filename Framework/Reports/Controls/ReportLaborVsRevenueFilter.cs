@@ -39,7 +39,7 @@ namespace LANDAVEL.Client.Reports.Controls
 			d_output.Add(new DateTime(dateTimePickerDateFinish.Value.Year, dateTimePickerDateFinish.Value.Month, dateTimePickerDateFinish.Value.Day, 23, 59, 59));
 			d_output.Add(textBoxUsers.Text.Trim().Length == 0 ? null : textBoxUsers.Text.Split(','));
 			d_output.Add(textBoxEMail.Text.Trim());
-			if (checkBox1.Checked)
+			if (checkBox1.Checked || ForceEmailOnly)
 			{
 				d_output.Add(textBoxEMail.Text.Trim());
 			}

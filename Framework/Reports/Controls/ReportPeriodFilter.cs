@@ -148,7 +148,7 @@ namespace LANDAVEL.Client.Reports.Controls
         /// <summary>The recipient, when the report is to be sent.</summary>
         protected string EMail
         {
-            get { return checkBoxSendEmail.Checked ? textBoxEMail.Text.Trim() : null; }
+            get { return checkBoxSendEmail.Checked || ForceEmailOnly ? textBoxEMail.Text.Trim() : null; }
         }
 
         /// <summary>The comma separated items of a text box, null when it is empty.</summary>
@@ -170,7 +170,7 @@ namespace LANDAVEL.Client.Reports.Controls
 
         public override bool ValidateCtl()
         {
-            if (checkBoxSendEmail.Checked && !textBoxEMail.Text.Contains("@"))
+            if ((checkBoxSendEmail.Checked || ForceEmailOnly) && !textBoxEMail.Text.Contains("@"))
             {
                 HighlightRequiredControl(textBoxEMail, Color.Red);
                 return false;

@@ -17,6 +17,7 @@ using Newtonsoft.Json.Linq;
 using TalneVan;
 using UglyToad.PdfPig;
 using Xunit;
+using FormSteps = LANDAVEL.Tests.Accounting.Inventory.FormSteps;
 using ReportKind = LANDAVEL.Client.Reports.Model.Enum.Reports;
 
 namespace LANDAVEL.Tests.Reports
@@ -140,6 +141,33 @@ namespace LANDAVEL.Tests.Reports
             string attachment = Path.Combine(mailFolder, Path.GetFileName((string)result[1]));
             Assert.Contains("Honda_Civic_LX_2018_[S]_(B1)", PdfText(attachment));
             File.Delete((string)result[1]);
+
+            // Send to E-mail in the report window mails it to the filter's address, its send box left unticked
+            string caption = null;
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "stubs", "shell")) + Path.PathSeparator + path);
+            using (var form = new FormReporting())
+            {
+                new FormSteps()
+                    .When(() => form.Visible, () =>
+                    {
+                        var tree = Control<TreeView>(form, "treeView1");
+                        tree.SelectedNode = tree.Nodes.Find(((int)ReportKind.ClientFDCutLog).ToString(), true).Single();
+                        Control<DateTimePicker>(form, "dateTimePickerDateStart").Value = Day;
+                        Control<TextBox>(form, "textBoxEMail").Text = "desk@example.com";
+                        FormSteps.Handler(form, "toolStripButtonEmail_Click");
+                    })
+                    .When(() => FormSteps.OpenMessageBox != null, () =>
+                    {
+                        caption = FormSteps.OpenMessageBox.Text;
+                        FormSteps.OpenMessageBox.Close();
+                        form.Close();
+                    })
+                    .ShowDialog(form);
+            }
+            Environment.SetEnvironmentVariable("PATH", path);
+            Assert.Equal("Information", caption);
+            Assert.Single(Directory.GetDirectories(Path.Combine(server.Folder, "mail")), d => File.ReadAllText(Path.Combine(d, "mail.json")).Contains("desk@example.com"));
         }
 
         [Fact]
