@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Globalization;
 using System.Windows.Forms;
 using LANDAVEL.Client.Framework;
@@ -29,7 +30,7 @@ namespace LANDAVEL.Client.Reports.Controls
         {
             string user = textBoxUser.Text.Trim();
             return new object[] { FileNamePrefix, "", ReportsFolder, null, "", CultureInfo.CurrentCulture, user.Length == 0 ? null : user, Start, Finish,
-                comboBoxGroupBy.Text, PriceTableId, numericUpDownLength.Value, false, RollWidthsByTypes, numericUpDownTrim.Value, checkBoxMultiply.Checked, "",
+                comboBoxGroupBy.Text, PriceTableId, numericUpDownLength.Value, false, checkBoxNormalize.Checked ? RollWidthsByTypes : new Dictionary<string, double[]>(), numericUpDownTrim.Value, checkBoxMultiply.Checked, "",
                 textBoxFilmType.Text.Trim(), EMail };
         }
     }

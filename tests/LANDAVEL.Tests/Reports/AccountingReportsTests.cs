@@ -226,9 +226,9 @@ namespace LANDAVEL.Tests.Reports
         [Fact]
         public void Job_summary_imitation_rounds_the_cut_widths_up_to_the_rolls()
         {
-            string text = Report(ReportKind.JobSummaryAuto, Period(new ReportJobSummaryExt(null, null)));
+            string text = Report(ReportKind.JobSummaryAuto, Period(new ReportJobSummaryExt(null, null)), f => Control<CheckBox>(f, "checkBoxNormalize").Checked = true);
 
-            // [S] cuts 24 in wide take a 36 in roll: 24x60 -> 36x60 (15 sq ft), 24x12 -> 36x12 (3): 37 cut, 43 full
+            // rounded up as asked, [S] cuts 24 in wide take a 36 in roll: 24x60 -> 36x60 (15 sq ft), 24x12 -> 36x12 (3): 37 cut, 43 full
             Assert.Contains("Sq ft cut: 37 Sq ft full: 43", text);
             Assert.Contains("VIN1 Ford Focus 2014 12 18", text);
             Assert.Contains("VIN2 Honda Civic 2018 15 15", text);

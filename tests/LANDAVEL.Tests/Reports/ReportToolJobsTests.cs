@@ -228,7 +228,9 @@ namespace LANDAVEL.Tests.Reports
                 Assert.Equal((int)ReportKind.JobSummaryAuto, rule.ReportID);
                 Assert.Equal(new[] { 36.0, 60.0 }, filter.RollWidthsByTypes["S"]);
 
-                // the [S] cuts 24 in wide are counted on a 36 in roll
+                // the [S] cuts 24 in wide are counted on a 36 in roll, when the widths are to be rounded up
+                Assert.Contains("Sq ft cut: 37 Sq ft full: 37", RunToText(ReportKind.JobSummaryAuto, filter.CollectData()));
+                Control<CheckBox>(filter, "checkBoxNormalize").Checked = true;
                 string text = RunToText(ReportKind.JobSummaryAuto, filter.CollectData());
                 Assert.Contains("Sq ft cut: 37 Sq ft full: 43", text);
 
