@@ -116,9 +116,8 @@ namespace LANDAVEL.Client.Reports.Controls
 				{
 					d_usersLogin.Add((d_user.Tag as UserInfo).Username);
 				}
+				textBoxUsers.Text = String.Join(",", d_usersLogin.ToArray());
 			}
-
-			textBoxUsers.Text = String.Join(",", d_usersLogin.ToArray());
 		}
 
 		private void buttonClearUsers_Click(object sender, EventArgs e)

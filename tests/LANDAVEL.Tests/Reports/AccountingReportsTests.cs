@@ -18,6 +18,7 @@ using Mono.Data.Sqlite;
 using LANDAVEL.Client.Reports;
 using Timer = System.Windows.Forms.Timer;
 using Xunit;
+using FormSteps = LANDAVEL.Tests.Accounting.Inventory.FormSteps;
 using ReportKind = LANDAVEL.Client.Reports.Model.Enum.Reports;
 using static LANDAVEL.Tests.Reports.ReportRun;
 
@@ -180,6 +181,27 @@ namespace LANDAVEL.Tests.Reports
             object[] result = (object[])controller.OpState.OutParameters;
             File.Delete((string)result[1]);
             Assert.Equal("boss@example.com", result[2]);
+
+            // the users chosen stay when the user picker is cancelled
+            TextBox users = Control<TextBox>(filter, "textBoxUsers");
+            using (var host = new Form())
+            {
+                host.Controls.Add(filter);
+                new FormSteps()
+                    .When(() => host.Visible, () =>
+                    {
+                        users.Text = "bob";
+                        typeof(ReportLaborVsRevenueFilter).GetMethod("textBoxUsers_MouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(filter, new object[] { filter, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0) });
+                    })
+                    .When(() => FormSteps.Open<global::IxvoTia.FormItemList2>() != null, () => FormSteps.Open<global::IxvoTia.FormItemList2>().Close())
+                    .When(() => FormSteps.Open<global::IxvoTia.FormItemList2>() == null, () =>
+                    {
+                        Assert.Equal("bob", users.Text);
+                        host.Close();
+                    })
+                    .ShowDialog(host);
+            }
         }
 
         [Fact]
