@@ -505,6 +505,11 @@ namespace LANDAVEL.LogService
                 {
                     try
                     {
+                        if (cfgWatcher != null)
+                        {
+                            cfgWatcher.Dispose();
+                            cfgWatcher = null;
+                        }
 
                         if (thumbnailFilesExplorer != null)
                         {
