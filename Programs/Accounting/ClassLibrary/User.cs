@@ -113,9 +113,15 @@ namespace Accounting.ClassLibrary
 				byte[] salt = new byte[16];
 				using (RandomNumberGenerator random = RandomNumberGenerator.Create())
 					random.GetBytes(salt);
-				using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(this._password, salt, 10000))
-					return HashPrefix + Convert.ToBase64String(salt) + "$" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+				return HashPrefix + Convert.ToBase64String(salt) + "$" + Derive(this._password, salt);
 			}
+		}
+
+		/// <summary>The PBKDF2 hash of a password with its salt (10,000 rounds, 32 bytes), as Base64.</summary>
+		private static string Derive(string password, byte[] salt)
+		{
+			using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, salt, 10000))
+				return Convert.ToBase64String(pbkdf2.GetBytes(32));
 		}
 
 		/// <summary>True when password is the user's loaded one: against its hash, or as it is when it was stored before hashing (or is none).</summary>
@@ -124,8 +130,7 @@ namespace Accounting.ClassLibrary
 			if (!this._password.StartsWith(HashPrefix))
 				return this._password == password;
 			string[] parts = this._password.Split('$');
-			using (Rfc2898DeriveBytes pbkdf2 = new Rfc2898DeriveBytes(password, Convert.FromBase64String(parts[1]), 10000))
-				return Convert.ToBase64String(pbkdf2.GetBytes(32)) == parts[2];
+			return Derive(password, Convert.FromBase64String(parts[1])) == parts[2];
 		}
 
 		/// <summary>All users, by user name.</summary>
